@@ -1,0 +1,5 @@
+public enum CoinType
+{
+	Primary		= 0,
+	Secondary	= 1
+}

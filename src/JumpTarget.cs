@@ -1,0 +1,44 @@
+using System;
+using UnityEngine;
+
+using InfiniteRunner.Player;
+
+public class JumpTarget : Target
+{
+    public JumpTarget(int targetAmountIn) : base (targetAmountIn)
+    {
+    }
+
+    public override void Activate()
+    {
+        // Each jump event adds one to progress.
+        PlayerController.instance.OnJump += _HandleJump;
+    }
+
+    public override void Deactivate()
+    {
+        // The player can already be destroyed at teardown, so unsubscribe only while the instance
+        // still exists.
+        if (PlayerController.instance != null)
+        {
+            PlayerController.instance.OnJump -= _HandleJump;
+        }
+    }
+
+    public override string GetTargetDescription()
+    {
+        // The format receives only the required count, as {0}.
+        string description = string.Format(LanguageManager.Instance.GetLanguageText("Target jump"), _targetAmount);
+        if (_singleRun)
+        {
+            description += LanguageManager.Instance.GetLanguageText("Single run suffix");
+        }
+
+        return description;
+    }
+
+    private void _HandleJump()
+    {
+        _UpdateProgress(_progress + 1);
+    }
+}

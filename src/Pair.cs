@@ -1,0 +1,15 @@
+/// <summary>
+/// A mutable two-field holder. Fields are public and can be reassigned.
+/// </summary>
+public class Pair<T1, T2>
+{
+	public T1 first;
+
+	public T2 second;
+
+	public Pair(T1 first, T2 second)
+	{
+		this.first = first;
+		this.second = second;
+	}
+}

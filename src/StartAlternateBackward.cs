@@ -1,0 +1,23 @@
+using UnityEngine;
+using InfiniteRunner.Game;
+using InfiniteRunner.Player;
+
+public class StartAlternateBackward : StateMachineBehaviour
+{
+	public override void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
+	{
+		animator.SetBool("StartAlternateBackward", false);
+	    InputController.instance.enableControls	= false;
+	    PlayerController.instance.emitDustParticles = false;
+	}
+
+	public override void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
+	{
+		// A value taken modulo 1 is always less than 1, so this check never passes.
+		if (animator.GetCurrentAnimatorStateInfo(0).normalizedTime % 1 == 1)
+		{
+			// Freezes the animator. StartAlternateForward sets speed back to 1.
+			animator.speed	= 0;
+		}
+	}
+}
