@@ -193,7 +193,7 @@ public class BossController : MonoBehaviour
         transform.position = position;
         transform.forward = Vector3.forward;
         gameObject.SetActive(true);
-        _bossAnimation.ResetValues();
+        _bossAnimation.ResetValues(true);
 
         switch (dialogContext)
         {
@@ -221,7 +221,7 @@ public class BossController : MonoBehaviour
 
         _currentState = State.WaitingForBattle;
         _bossAnimation.Init();
-        _bossAnimation.ResetValues();
+        _bossAnimation.ResetValues(true);
         _distanceToPlayer = _battleStartDistance;
         _currentLane = 0;
         _previewTimer = 0;

@@ -1,10 +1,10 @@
 public enum CharacterFace
 {
 	None			= 0,
-	JalbetiaDefault	= 1,
-	JalbetiaHappy		= 2,
-	JalbetiaSad		= 3,
-	JalbetiaSurprised	= 4,
+	MessiDefault	= 1,
+	MessiHappy		= 2,
+	MessiSad		= 3,
+	MessiSurprised	= 4,
 	Boss1Default	= 5,
 	Boss1Happy		= 6,
 	Boss1Mad		= 7,

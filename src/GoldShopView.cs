@@ -111,7 +111,7 @@ public class GoldShopView : View {
             }
         }
 
-        _getScooterButtonText.text = LanguageManager.Instance.GetLanguageText("Get a real SelriVel").ToUpper();
+        _getScooterButtonText.text = LanguageManager.Instance.GetLanguageText(LanguageTextIDs.GET_A_REAL_SCOOTER).ToUpper();
         _getScooterButtonSubtext.text = LanguageManager.Instance.GetLanguageText("Open webshop");
 
         // The panel appears only until the like reward has been granted.

@@ -74,7 +74,7 @@ public class InputController : MonoBehaviour
 							tapCount = 0;
 							if (swipeValue.y > 0)
 							{
-								playerController.Jump();
+								playerController.Jump(false);
 								TutorialInput(TutorialAction.Jump);
 								acceptInput = false;
 							}
@@ -90,7 +90,7 @@ public class InputController : MonoBehaviour
 					{
 						tapCount = 0;
 						playerController.ChangeSlots((swipeValue.x > 0) ? true : false);
-						TutorialInput((swipeValue.x > 0) ? TutorialAction.SlideRight : TutorialAction.SlideLeft);
+						TutorialInput((swipeValue.x > 0) ? TutorialAction.Right : TutorialAction.Left);
 						acceptInput = false;
 					}
 				}

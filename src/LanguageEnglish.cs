@@ -400,15 +400,15 @@ public class LanguageEnglish : Language
 		Language._languageDictionary.Add("Outfits", "Outfits");
 		// {0} is the name of what must be unlocked first, for example a character's display name.
 		Language._languageDictionary.Add("Unlock first", "Unlock {0} first");
-		Language._languageDictionary.Add("Jalbetia", "Jalbetia");
+		Language._languageDictionary.Add("Messi", "Jalbetia");
 		// Bosses are keyed by number. Their outfit keys below reuse the same "Boss N" prefix.
 		Language._languageDictionary.Add("Boss 1", "Qorg");
 		Language._languageDictionary.Add("Boss 2", "Officer Dash");
 		Language._languageDictionary.Add("Boss 3", "Nova");
-		Language._languageDictionary.Add("Jalbetia Outfit Scooter", "Space Scooter shirt");
-		Language._languageDictionary.Add("Jalbetia Outfit Jalbetia", "Jalbetia shirt");
-		Language._languageDictionary.Add("Jalbetia Outfit 3", "Sport pro outfit");
-		Language._languageDictionary.Add("Jalbetia Outfit 4", "Space suit");
+		Language._languageDictionary.Add("Messi Outfit Scooter", "Space Scooter shirt");
+		Language._languageDictionary.Add("Messi Outfit Messi", "Jalbetia shirt");
+		Language._languageDictionary.Add("Messi Outfit 3", "Sport pro outfit");
+		Language._languageDictionary.Add("Messi Outfit 4", "Space suit");
 		Language._languageDictionary.Add("Jalbetia Outfit 5", "Striped shirt");
 		// Several outfits share the value "Space suit" but need their distinct keys.
 		Language._languageDictionary.Add("Boss 1 Outfit 1", "Space suit");

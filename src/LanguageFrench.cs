@@ -254,16 +254,16 @@ public class LanguageFrench : Language
 		Language._languageDictionary.Add("Outfits","Tenues");
 		// "\n" places the item name that fills {0} on its own line below the prompt.
 		Language._languageDictionary.Add("Unlock first","Débloquez d'abord :\n{0}");
-		Language._languageDictionary.Add("Jalbetia","Jalbetia");
+		Language._languageDictionary.Add("Messi","Jalbetia");
 		// The three boss keys are numbered to match the "Boss N Outfit M" and "Dialog boss N" keys
 		// further down. Renumbering one set means renumbering the others.
 		Language._languageDictionary.Add("Boss 1","Qorg");
 		Language._languageDictionary.Add("Boss 2","Officer Dash");
 		Language._languageDictionary.Add("Boss 3","Nova");
-		Language._languageDictionary.Add("Jalbetia Outfit Scooter","Chemise Space Scooter");
-		Language._languageDictionary.Add("Jalbetia Outfit Jalbetia","Chemise Jalbetia");
-		Language._languageDictionary.Add("Jalbetia Outfit 3","Tenue de sport pro");
-		Language._languageDictionary.Add("Jalbetia Outfit 4","Combinaison spatiale");
+		Language._languageDictionary.Add("Messi Outfit Scooter","Chemise Space Scooter");
+		Language._languageDictionary.Add("Messi Outfit Messi","Chemise Jalbetia");
+		Language._languageDictionary.Add("Messi Outfit 3","Tenue de sport pro");
+		Language._languageDictionary.Add("Messi Outfit 4","Combinaison spatiale");
 		Language._languageDictionary.Add("Boss 1 Outfit 1","Combinaison spatiale");
 		Language._languageDictionary.Add("Boss 1 Outfit 2","Costume de Dark lord");
 		Language._languageDictionary.Add("Boss 1 Outfit 3","Pyjama ours");

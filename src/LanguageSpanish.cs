@@ -259,16 +259,16 @@ public class LanguageSpanish : Language
 		_languageDictionary.Add("Outfits", "Trajes");
 		// {0} receives the name of the item that must be unlocked first.
 		_languageDictionary.Add("Unlock first", "Desbloquea primero: {0}");
-		_languageDictionary.Add("Jalbetia", "Jalbetia");
+		_languageDictionary.Add("Messi", "Jalbetia");
 		// Opponents are keyed by number, and outfits by opponent number and outfit number. For
 		// example, "Boss 2 Outfit 3" is the third outfit of the second opponent.
 		_languageDictionary.Add("Boss 1", "Qorg");
 		_languageDictionary.Add("Boss 2", "Officer Dash");
 		_languageDictionary.Add("Boss 3", "Nova");
-		_languageDictionary.Add("Jalbetia Outfit Scooter", "Camiseta de Space Scooter");
-		_languageDictionary.Add("Jalbetia Outfit Jalbetia", "Camiseta de Jalbetia");
-		_languageDictionary.Add("Jalbetia Outfit 3", "Traje de deporte profesional");
-	    _languageDictionary.Add("Jalbetia Outfit 4", "Traje espacial");
+		_languageDictionary.Add("Messi Outfit Scooter", "Camiseta de Space Scooter");
+		_languageDictionary.Add("Messi Outfit Messi", "Camiseta de Jalbetia");
+		_languageDictionary.Add("Messi Outfit 3", "Traje de deporte profesional");
+	    _languageDictionary.Add("Messi Outfit 4", "Traje espacial");
 		_languageDictionary.Add("Boss 1 Outfit 1", "Traje espacial");
 		_languageDictionary.Add("Boss 1 Outfit 2", "Traje de señor oscuro");
 		_languageDictionary.Add("Boss 1 Outfit 3", "Pijama de oso");

@@ -176,9 +176,9 @@ public static class PlayerPrefs
         // Ciphertext is never shorter than the plaintext with padding removed, so this buffer is
         // large enough.
         byte[] plainTextBytes = new byte[cipherTextBytes.Length];
-        // A single Read is trusted to return the whole plaintext; only decryptedByteCount bytes
-        // are decoded.
-        int decryptedByteCount = cryptoStream.Read(plainTextBytes, 0, plainTextBytes.Length);
+        // One Read may return only part of the plaintext, so reading goes on to the end of the
+        // stream; only decryptedByteCount bytes are decoded.
+        int decryptedByteCount = cryptoStream.ReadAtLeast(plainTextBytes, plainTextBytes.Length, false);
         memoryStream.Close();
         cryptoStream.Close();
 

@@ -81,7 +81,7 @@ public class SkipMissionShopItem : ShopItem
 	{
 		// Buying is allowed when the price is at most the coin total; a price equal to the total
 		// passes.
-		if(_skipMission.GetPrice() <= DataManager.instance.GetTotalCoins())
+		if(_skipMission.GetPrice() <= DataManager.instance.GetTotalCoins(true))
 		{
 			_skipMission.Buy();
 			// After buying, the skip is disabled right away without waiting for the objective

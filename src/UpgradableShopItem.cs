@@ -88,7 +88,7 @@ public class UpgradableShopItem : ShopItem
     
     public void HandleBuyButtonClicked()
     {
-        if(_upgradable.GetPrice() <= DataManager.instance.GetTotalCoins())
+        if(_upgradable.GetPrice() <= DataManager.instance.GetTotalCoins(true))
         {
             _upgradable.Upgrade();
             AudioManager.instance.PlaySoundEffect(SoundEffects.BuyItem);

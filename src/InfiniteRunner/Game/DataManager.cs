@@ -557,7 +557,7 @@ namespace InfiniteRunner.Game
                 BossController.Instance.Disable();
                 DialogCompletion.Reset();
 
-                Character jalbetiaChar = Singleton<CharacterManager>.Instance.GetCharacterByLanguageTextID("Jalbetia");
+                Character jalbetiaChar = Singleton<CharacterManager>.Instance.GetCharacterByLanguageTextID("Messi");
                 Singleton<CharacterManager>.Instance.ChangeSelectedCharacter(jalbetiaChar, jalbetiaChar.currentOutfit);
             }
 

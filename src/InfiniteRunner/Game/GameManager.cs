@@ -170,7 +170,7 @@ namespace InfiniteRunner.Game
                     GameOver(GameOverType.JumpObstacle, true);
                 }
 
-                if (BossController.Instance.CurrentState != BossController.State.Dormant)
+                if (BossController.Instance.CurrentState != BossController.State.Disabled)
                 {
                     BossController.Instance.StopFight();
                 }
@@ -200,7 +200,7 @@ namespace InfiniteRunner.Game
                     GameOver(GameOverType.JumpObstacle, true);
                 }
 
-                if (BossController.Instance.CurrentState != BossController.State.Dormant)
+                if (BossController.Instance.CurrentState != BossController.State.Disabled)
                 {
                     BossController.Instance.StopFight();
                 }
@@ -255,7 +255,7 @@ namespace InfiniteRunner.Game
                     ? levelPiece.currentBlockVariant.name
                     : "Empty";
                 AnalyticsManager.Instance.LogEvent("Game", "GameOver",
-                    levelPiece.name + "." + blockVariant + "." + gameOverType);
+                    levelPiece.name + "." + blockVariant + "." + gameOverType, 1);
                 OnEndGame?.Invoke(gameOverType);
             }
         }

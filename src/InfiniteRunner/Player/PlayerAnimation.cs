@@ -197,7 +197,7 @@ namespace InfiniteRunner.Player
         // Only for Jalbetia
         public void BossVictory()
         {
-            if (thisAnimator.name.Contains("Jalbetia"))
+            if (thisAnimator.name.Contains("Messi"))
             {
                 SetInteger(actionAnimationName, bossVictoryAnimationAction, false);
             }

@@ -1,0 +1,115 @@
+// The host's part: the pickup and projectile prefabs that Unity's Resources folder would hold.
+using InfiniteRunner.Game;
+using UnityEngine;
+
+namespace Example
+{
+	/// <summary>
+	/// The pickups ("Prefabs/Pickups/..."): coins, the coin stack, power-ups, revives, crates and
+	/// the weekly challenge's trophies, each a trigger with its game component; and the boss's
+	/// missile ("Prefabs/Missile").
+	/// </summary>
+	public static class PickupAssets
+	{
+		public static void Register()
+		{
+			EngineHost.RegisterResource("Prefabs/Pickups/Coin", () => Coin("Coin", CoinType.Primary));
+			EngineHost.RegisterResource("Prefabs/Pickups/Space/SpaceCoin", () => Coin("SpaceCoin", CoinType.Primary));
+			EngineHost.RegisterResource("Prefabs/Pickups/Revive", () => Coin("Revive", CoinType.Secondary));
+			EngineHost.RegisterResource("Prefabs/Pickups/Coinstack", () =>
+			{
+				GameObject stack = Pickup("Coinstack");
+				stack.Add<CustomCoin>()
+					.Set("_coinValue", 10)
+					.Set("_soundEffect", SoundEffects.CoinSoundEffect)
+					.Set("_isPulledByMagnet", true)
+					.Set("_collectSpeed", 2f)
+					.Set("_collectPoint", new Vector3(0f, 1f, 0f))
+					.Set("_sqrCollectDistance", 0.25f)
+					.Set("_pullCurve", SceneTools.Curve(0f, 1f));
+				return stack;
+			});
+			EngineHost.RegisterResource("Prefabs/Pickups/Glow", () => new GameObject("Glow"));
+
+			PowerUp("Booster", PowerupTypes.Boost);
+			PowerUp("Raket", PowerupTypes.PowerJump);
+			PowerUp("DoubleScore", PowerupTypes.ScoreDoubler);
+			PowerUp("Magnet", PowerupTypes.CoinMagnet);
+			PowerUp("Shield", PowerupTypes.Shield);
+
+			EngineHost.RegisterResource("Prefabs/Pickups/SurpriseCrate", () =>
+			{
+				GameObject crate = Pickup("SurpriseCrate");
+				crate.Add<SurpriseCrateObject>();
+				return crate;
+			});
+			EngineHost.RegisterResource("Prefabs/Pickups/TrofeeScooter", () =>
+			{
+				GameObject trophy = Pickup("TrofeeScooter");
+				trophy.Add<WeeklyChallengeObject>();
+				return trophy;
+			});
+
+			EngineHost.RegisterResource("Prefabs/Missile", () =>
+			{
+				// Child 0 is the mesh that spins; the last child is the part hidden for some
+				// patterns.
+				GameObject missile = new GameObject("Missile").Layer("Missile");
+				SceneTools.Node("missile_geo", missile.transform);
+				GameScene.Particles(missile.transform, "TrailParticles");
+				SceneTools.Node("Flame", missile.transform);
+				BoxCollider box = missile.AddComponent<BoxCollider>();
+				box.size = new Vector3(0.5f, 0.5f, 1f);
+				missile.Add<VelocityTracker>();
+				missile.Add<Missile>()
+					.Set("_rotation", new Vector3(0f, 0f, 360f))
+					.Set("_removalDistance", -5f);
+				return missile;
+			});
+		}
+
+		/// <summary>
+		/// A pickup's root: a trigger box half a unit above its holder.
+		/// </summary>
+		static GameObject Pickup(string name)
+		{
+			GameObject pickup = new GameObject(name);
+			BoxCollider box = pickup.AddComponent<BoxCollider>();
+			box.isTrigger = true;
+			box.center = new Vector3(0f, 0.5f, 0f);
+			box.size = new Vector3(0.6f, 0.6f, 0.6f);
+			return pickup;
+		}
+
+		/// <summary>
+		/// A coin: its mesh (child 0) turns with the legacy clip "Rotate"; the magnet pulls
+		/// primary coins to the player.
+		/// </summary>
+		static GameObject Coin(string name, CoinType coinType)
+		{
+			GameObject coin = Pickup(name);
+			GameObject mesh = SceneTools.Node("coin_geo", coin.transform);
+			Animation animation = mesh.AddComponent<Animation>();
+			AnimationClip rotate = new AnimationClip("Rotate", 1f, WrapMode.Loop);
+			animation.AddClip(rotate, "Rotate");
+			animation.clip = rotate;
+			coin.Add<CoinObject>()
+				.Set("_coinType", coinType)
+				.Set("_collectSpeed", 2f)
+				.Set("_collectPoint", new Vector3(0f, 1f, 0f))
+				.Set("_sqrCollectDistance", 0.25f)
+				.Set("_pullCurve", SceneTools.Curve(0f, 1f));
+			return coin;
+		}
+
+		static void PowerUp(string name, PowerupTypes powerupType)
+		{
+			EngineHost.RegisterResource("Prefabs/Pickups/" + name, () =>
+			{
+				GameObject powerUp = Pickup(name);
+				powerUp.Add<PowerUpObject>().Set("powerUpType", powerupType);
+				return powerUp;
+			});
+		}
+	}
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// The looping background ambiences.
+/// </summary>
+public enum AmbientSound
+{
+	Space
+}

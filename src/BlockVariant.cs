@@ -1,0 +1,54 @@
+using UnityEngine;
+
+/// <summary>
+/// One layout of obstacles and pickups for a level piece, loaded from Resources
+/// ("BlockVariants/..."). Its contents are PrefabHolders, filled from the pools when the variant is
+/// laid on a block and emptied when the block is removed. It is picked only while the player's
+/// speed is within [minSpeed, maxSpeed].
+/// </summary>
+public class BlockVariant : MonoBehaviour
+{
+	public float minSpeed;
+	/// <summary>
+	/// No upper limit unless one is set.
+	/// </summary>
+	public float maxSpeed = float.MaxValue;
+
+	private PrefabHolder[] _prefabHolders;
+
+	/// <summary>
+	/// Fills every holder of the variant with an instance placed on it.
+	/// </summary>
+	public void CreatePrefabInstances()
+	{
+		foreach (PrefabHolder prefabHolder in _GetPrefabHolders())
+		{
+			prefabHolder.CreatePrefabInstance(true);
+		}
+	}
+
+	/// <summary>
+	/// Hands every holder's instance back to its pool.
+	/// </summary>
+	public void Clear()
+	{
+		foreach (PrefabHolder prefabHolder in _GetPrefabHolders())
+		{
+			prefabHolder.RemovePrefabInstance();
+		}
+	}
+
+	/// <summary>
+	/// The variant's own holders, inactive ones included, looked up once before any instance is
+	/// placed, so holders inside the placed prefabs are not taken for the variant's.
+	/// </summary>
+	private PrefabHolder[] _GetPrefabHolders()
+	{
+		if (_prefabHolders == null)
+		{
+			_prefabHolders = GetComponentsInChildren<PrefabHolder>(true);
+		}
+
+		return _prefabHolders;
+	}
+}

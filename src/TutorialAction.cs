@@ -1,0 +1,14 @@
+/// <summary>
+/// The steps a tutorial trigger asks for and the inputs the player gives in the tutorial.
+/// </summary>
+public enum TutorialAction
+{
+	Jump		= 0,
+	Duck		= 1,
+	Left		= 2,
+	Right		= 3,
+	SlideLeft	= 4,
+	SlideRight	= 5,
+	DoubleTap	= 6,
+	Completed	= 7
+}
