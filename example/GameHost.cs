@@ -201,7 +201,14 @@ namespace Example
 				Button button = component as Button;
 				if (button != null)
 				{
-					button.onClick.Invoke();
+					try
+					{
+						button.onClick.Invoke();
+					}
+					catch (Exception e)
+					{
+						Debug.LogException(e);
+					}
 				}
 			}
 
@@ -217,7 +224,17 @@ namespace Example
 					if (method != null)
 					{
 						object[] arguments = ConvertArguments(method, argument, component);
-						method.Invoke(component, arguments);
+						try
+						{
+							method.Invoke(component, arguments);
+						}
+						catch (TargetInvocationException e)
+						{
+							// As Unity does with a click handler that throws: logged, and the
+							// game goes on.
+							Debug.LogException(e.InnerException);
+							return "exception in " + methodName + ": " + e.InnerException.Message + Environment.NewLine;
+						}
 						return string.Empty;
 					}
 				}

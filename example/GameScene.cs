@@ -1,9 +1,7 @@
 // The host's part: what Unity's scene 1 would hold (the managers, the player, the camera, the boss, the track's roots).
-using System.Collections.Generic;
 using InfiniteRunner.Game;
 using InfiniteRunner.Player;
 using UnityEngine;
-using UnityEngine.UI;
 
 namespace Example
 {
@@ -23,6 +21,7 @@ namespace Example
 			BossController boss = BuildBoss();
 			BuildSpace();
 			BuildFog();
+			// The track's bend, changed at each trip to space.
 			GameObject curveShaderManager = SceneTools.Node("CurveShaderManager");
 			curveShaderManager.Add<CurveShaderManager>()
 				.Set("_offsets", new Vector2[] { new Vector2(-2f, 0f), new Vector2(0f, -2f), new Vector2(2f, 0f) })
@@ -32,6 +31,7 @@ namespace Example
 			BuildTrack();
 			TapBattlePanel tapBattlePanel = UIScene.BuildViews(characterHolder);
 			UIScene.BuildPopups();
+			// The boss's tap-battle meter lives on the HUD canvas.
 			boss.Set("_bossPanel", tapBattlePanel);
 		}
 

@@ -1,6 +1,5 @@
 // The host's part: small tools for building what Unity's scenes and prefabs would hold (objects, components, inspector values).
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
@@ -179,7 +178,7 @@ namespace Example
 
 		static bool IsSerialized(FieldInfo field)
 		{
-			if (field.IsInitOnly || field.IsLiteral || field.IsNotSerialized)
+			if (field.IsInitOnly || field.IsLiteral || field.IsDefined(typeof(NonSerializedAttribute), false))
 			{
 				return false;
 			}
@@ -226,7 +225,7 @@ namespace Example
 
 		static bool IsGameSerializableClass(Type type)
 		{
-			return type.IsClass && !type.IsAbstract && type.IsSerializable && !typeof(Object).IsAssignableFrom(type)
+			return type.IsClass && !type.IsAbstract && type.IsDefined(typeof(SerializableAttribute), false) && !typeof(Object).IsAssignableFrom(type)
 				&& !typeof(Delegate).IsAssignableFrom(type) && type.Assembly != typeof(object).Assembly
 				&& type.Assembly != typeof(GameObject).Assembly && type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null;
 		}

@@ -36,8 +36,8 @@ public class InputController : MonoBehaviour
 		acceptInput = true;
 		tapCount = 0;
 
-		// On a fresh start input stays off until something else enables it; a revive enables it at
-		// once.
+		// On a fresh start input stays off until the Start animation behaviour gives back control; a
+		// revive enables it at once.
 		enabled = fromRevive;
 	}
 

@@ -29,6 +29,7 @@ public class Start : StateMachineBehaviour
 			// Control returns halfway through each loop of the start animation.
 			if (animator.GetCurrentAnimatorStateInfo(0).normalizedTime % 1 > 0.5f)
 			{
+				InputController.instance.enabled			= true;
 				InputController.instance.enableControls		= true;
 				PlayerController.instance.startAnimationFinished = true;
 			}
