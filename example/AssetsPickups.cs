@@ -31,8 +31,9 @@ namespace Example
 			});
 			EngineHost.RegisterResource("Prefabs/Pickups/Glow", () => new GameObject("Glow"));
 
-			PowerUp("Booster", PowerupTypes.Boost);
-			PowerUp("Raket", PowerupTypes.PowerJump);
+			// ResourcePaths: HIGH_JUMP is the "Booster", BOOST the "Raket".
+			PowerUp("Booster", PowerupTypes.PowerJump);
+			PowerUp("Raket", PowerupTypes.Boost);
 			PowerUp("DoubleScore", PowerupTypes.ScoreDoubler);
 			PowerUp("Magnet", PowerupTypes.CoinMagnet);
 			PowerUp("Shield", PowerupTypes.Shield);

@@ -91,10 +91,11 @@ namespace Example
 			GameObject runMultiplier = SceneTools.Node("RunMultiplier", player);
 			ParticleSystem rockDestruction = Particles(player, "RockDestructionParticles");
 
-			// The coins laid ahead during a boost, at the boost's height, running along the track
-			// (the trail runs along its local y).
+			// The coins laid ahead during a boost, running along the track (the trail runs along its
+			// local y). Its holders turn the coins over, so a coin's box lies half a unit below
+			// the trail: one unit above the boost's height (4) puts it at the flying player's body.
 			GameObject boosterCoinsTrailObject = SceneTools.Node("BoosterCoinsTrail");
-			boosterCoinsTrailObject.transform.position = new Vector3(0f, 4f, 0f);
+			boosterCoinsTrailObject.transform.position = new Vector3(0f, 5f, 0f);
 			boosterCoinsTrailObject.transform.rotation = Quaternion.Euler(90f, 0f, 0f);
 			DynamicCoinTrail boosterCoinsTrail = boosterCoinsTrailObject.Add<DynamicCoinTrail>()
 				.Set("holderAmount", 30)

@@ -221,6 +221,12 @@ namespace Example
 				if (powerupType != PowerupTypes.None)
 				{
 					activePowerups.Child(powerupType + "Item").Add<ActivePowerupItem>().Set("powerupType", powerupType);
+					string name = PowerupName(powerupType);
+					if (name != null)
+					{
+						// The indicator's icon, as its name.
+						Label(activePowerups, powerupType + "Item/PowerupIcon/Name", name);
+					}
 				}
 			}
 
@@ -229,6 +235,30 @@ namespace Example
 			tutorialIndicator.Add<TutorialIndicatorUI>();
 			tutorialIndicator.Child("Arrow").gameObject.AddComponent<Image>();
 			tutorialIndicator.Child("Text").gameObject.AddComponent<Text>();
+		}
+
+		/// <summary>
+		/// The language key of a power-up's name (the shop's), or null for one that has none.
+		/// </summary>
+		static string PowerupName(PowerupTypes powerupType)
+		{
+			switch (powerupType)
+			{
+				case PowerupTypes.DoubleCoin:
+					return LanguageTextIDs.COIN_DOUBLER;
+				case PowerupTypes.CoinMagnet:
+					return LanguageTextIDs.COIN_MAGNET;
+				case PowerupTypes.Shield:
+					return LanguageTextIDs.SHIELD;
+				case PowerupTypes.ScoreDoubler:
+					return LanguageTextIDs.SCORE_DOUBLER;
+				case PowerupTypes.PowerJump:
+					return LanguageTextIDs.HIGH_JUMP;
+				case PowerupTypes.Boost:
+					return LanguageTextIDs.BOOST;
+				default:
+					return null;
+			}
 		}
 
 		static void BuildPauseView(Transform container)
