@@ -1,5 +1,6 @@
 // The host's part: the pickup and projectile prefabs that Unity's Resources folder would hold.
 using InfiniteRunner.Game;
+using InfiniteRunner.InfiniteObjects;
 using UnityEngine;
 
 namespace Example
@@ -49,6 +50,17 @@ namespace Example
 				GameObject trophy = Pickup("TrofeeScooter");
 				trophy.Add<WeeklyChallengeObject>();
 				return trophy;
+			});
+
+			// A letter of the run's word: its text (on the root and on child 0) is set when its
+			// block variant is laid.
+			EngineHost.RegisterResource("Prefabs/Letters/letter", () =>
+			{
+				GameObject letter = Pickup("letter");
+				letter.AddComponent<TextMesh>();
+				SceneTools.Node("letter_back", letter.transform).AddComponent<TextMesh>();
+				letter.Add<CollectLetter>();
+				return letter;
 			});
 
 			EngineHost.RegisterResource("Prefabs/Missile", () =>

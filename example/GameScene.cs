@@ -338,6 +338,11 @@ namespace Example
 		{
 			SceneTools.Node("PoolingCacheStart").Add<PoolingCacheStart>();
 
+			// The words whose letters the track lays out (block variant "Letters"); its Start
+			// picks the first run's word before the first blocks are laid.
+			SceneTools.Node("CollectableCoinsManager").Add<CollectableCoinsManager>()
+				.Set("collectWords", new[] { "SPACE", "QORG", "BOOST" });
+
 			GameObject infiniteObjects = SceneTools.Node("Infinite Objects");
 			SceneTools.Node("Generated", infiniteObjects.transform);
 			TrackAssets.PlaceInfiniteObjectManager(infiniteObjects);

@@ -1,4 +1,5 @@
 using UnityEngine;
+using InfiniteRunner.InfiniteObjects;
 
 /// <summary>
 /// One layout of obstacles and pickups for a level piece, loaded from Resources
@@ -24,6 +25,36 @@ public class BlockVariant : MonoBehaviour
 		foreach (PrefabHolder prefabHolder in _GetPrefabHolders())
 		{
 			prefabHolder.CreatePrefabInstance(true);
+		}
+
+		_SetLetters();
+	}
+
+	/// <summary>
+	/// The variant's letters, in holder order, take the run's collect word one slot each; letters
+	/// past the word's end, or all of them once the word is complete, are handed back.
+	/// </summary>
+	private void _SetLetters()
+	{
+		int index = 0;
+		foreach (PrefabHolder prefabHolder in _GetPrefabHolders())
+		{
+			CollectLetter letter = prefabHolder.GetComponentInChildren<CollectLetter>(true);
+			if (letter == null)
+			{
+				continue;
+			}
+
+			CollectableCoinsManager collectableCoinsManager = CollectableCoinsManager.instance;
+			if (collectableCoinsManager.fullCollect || index >= collectableCoinsManager.GetWordLenght())
+			{
+				prefabHolder.RemovePrefabInstance();
+				continue;
+			}
+
+			letter._letter = collectableCoinsManager.GetLetter(index);
+			letter.Set(index);
+			index++;
 		}
 	}
 

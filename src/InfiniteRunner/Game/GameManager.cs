@@ -317,6 +317,8 @@ namespace InfiniteRunner.Game
 
             gamePaused = false;
             dataManager.ResetValues();
+            // A new run's word, before its track (and the letters on it) is laid.
+            CollectableCoinsManager.instance.SetCollectWord();
             InfiniteObjectManager.Instance.ResetValues(true, tempCheatValue);
             InfiniteObjectManager.Instance.ResetNrOfBlocksBeforeBoss();
             PowerupsManager.Instance.DeactivateAllPowerups();
