@@ -13,7 +13,8 @@ namespace Example
 {
 	/// <summary>
 	/// Starts the game as the player would and interprets the player's input lines: wait, swipe,
-	/// tap, doubletap, press, show, quit. Program reads the lines; tests call the same methods.
+	/// tap, doubletap, press, back (the device's Back key), leave and return (the player leaves the
+	/// app and comes back), show, quit. Program reads the lines; tests call the same methods.
 	/// </summary>
 	public static class GameHost
 	{
@@ -85,6 +86,21 @@ namespace Example
 						break;
 					case "press":
 						output.Append(Press(Argument(words, 1), Argument(words, 2), words.Length > 3 ? string.Join(" ", words, 3, words.Length - 3) : null));
+						break;
+					case "back":
+						EngineHost.PressKey(KeyCode.Escape);
+						Frames(1);
+						break;
+					case "leave":
+						// The player switches to another app: focus goes, then the app pauses.
+						EngineHost.SendApplicationFocus(false);
+						EngineHost.SendApplicationPause(true);
+						Frames(1);
+						break;
+					case "return":
+						EngineHost.SendApplicationPause(false);
+						EngineHost.SendApplicationFocus(true);
+						Frames(1);
 						break;
 					case "show":
 						output.Append(Show());
@@ -196,6 +212,11 @@ namespace Example
 				return "no object named " + objectPath + Environment.NewLine;
 			}
 
+			if (!Clickable(target))
+			{
+				return objectPath + " is not interactable" + Environment.NewLine;
+			}
+
 			foreach (Component component in target.GetComponents<Component>())
 			{
 				Button button = component as Button;
@@ -240,6 +261,33 @@ namespace Example
 				}
 			}
 			return "no public method " + methodName + " on " + objectPath + Environment.NewLine;
+		}
+
+		/// <summary>
+		/// False where Unity's event system would not click: the object's button is not
+		/// interactable, or a CanvasGroup above it blocks raycasts or is not interactable.
+		/// </summary>
+		static bool Clickable(GameObject target)
+		{
+			// GetComponents: GetComponent would add a blank Button where there is none.
+			foreach (Button button in target.GetComponents<Button>())
+			{
+				if (!button.interactable)
+				{
+					return false;
+				}
+			}
+			for (Transform holder = target.transform; holder != null; holder = holder.parent)
+			{
+				foreach (CanvasGroup group in holder.GetComponents<CanvasGroup>())
+				{
+					if (!group.blocksRaycasts || !group.interactable)
+					{
+						return false;
+					}
+				}
+			}
+			return true;
 		}
 
 		/// <summary>
