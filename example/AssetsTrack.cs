@@ -222,8 +222,8 @@ namespace Example
 		}
 
 		/// <summary>
-		/// The piece after a boss fight: its portal takes the player to space; the activator ahead
-		/// of it opens it.
+		/// The piece after a boss fight: the tap battle's finish line, then the activator that opens
+		/// the portal, and the portal that takes the player to space.
 		/// </summary>
 		static LevelPiece PortalPiece(string name, LevelSection[] sections)
 		{
@@ -238,6 +238,12 @@ namespace Example
 					.Set("isSectionTransitionToSpace", true)
 					.Set("_portalMask", mask)
 					.Set("_openTime", 0.5f);
+
+				// The tap battle ends where the player or the boss first crosses this line.
+				GameObject finishLine = SceneTools.Node("FinishLine", piece.transform);
+				finishLine.transform.localPosition = new Vector3(0f, 0f, -12f);
+				Assets.Box(finishLine, new Vector3(3.4f, 4f, 0.5f), true);
+				finishLine.Add<FinishLine>();
 
 				GameObject activator = SceneTools.Node("PortalActivator", piece.transform);
 				activator.transform.localPosition = new Vector3(0f, 0f, -10f);
