@@ -14,7 +14,7 @@ namespace Game.Tests
 	/// </summary>
 	public class BossTests
 	{
-		static void StartRunToBoss()
+		static void StartRunToBoss(bool dialogsSeen)
 		{
 			TestSetup.NewSaveFolder();
 			EngineHost.Reset();
@@ -22,6 +22,11 @@ namespace Game.Tests
 			global::PlayerPrefs.Save();
 			GameHost.Start();
 			GameHost.Wait(5f);
+			if (dialogsSeen)
+			{
+				DialogCompletion.SetDialogCompleted(DialogContext.Boss1Battle);
+				DialogCompletion.SetDialogCompleted(DialogContext.Boss1Defeat);
+			}
 			EngineHost.SetField(PlayerController.instance, "_godMode", true);
 			InfiniteObjectManager.Instance.nrOfBlocksBeforeBoss = 2;
 			GameHost.Execute("press OnScreenPlayButton HandleRegularPlayButtonClicked");
@@ -44,15 +49,23 @@ namespace Game.Tests
 			Assert.True(condition(), "timed out; screen:\n" + GameHost.Show());
 		}
 
-		static void PlayToTapBattle()
+		static void PlayToTapBattle(bool dialogsSeen = false)
 		{
-			StartRunToBoss();
+			StartRunToBoss(dialogsSeen);
 			RunUntil(() => BossController.Instance.CurrentState == BossController.State.Missile, 60f);
 			Transform boss = BossController.Instance.transform;
 			Assert.StartsWith("Boss1", boss.GetChild(boss.childCount - 1).name);
 			RunUntil(() => UnityEngine.Object.FindObjectsOfType<Missile>().Length > 0, 10f);
 			RunUntil(() => BossController.Instance.CurrentState == BossController.State.Tap, 40f);
 			Assert.Contains("panel TapBattlePanel", GameHost.Show());
+		}
+
+		static void TapUntilTheFinishLine()
+		{
+			for (int i = 0; i < 300 && BossController.Instance.CurrentState == BossController.State.Tap; i++)
+			{
+				GameHost.Tap();
+			}
 		}
 
 		[Fact]
@@ -62,15 +75,28 @@ namespace Game.Tests
 			bool defeated = false;
 			GameManager.instance.OnBossDefeated += () => defeated = true;
 
-			for (int i = 0; i < 300 && BossController.Instance.CurrentState == BossController.State.Tap; i++)
-			{
-				GameHost.Tap();
-			}
+			TapUntilTheFinishLine();
 
 			Assert.Equal(BossController.State.PlayerWon, BossController.Instance.CurrentState);
 			Assert.True(defeated);
 			Assert.True(GameManager.instance.IsGameActive());
 			Assert.DoesNotContain("panel TapBattlePanel", GameHost.Show());
+		}
+
+		/// <summary>
+		/// Once the boss's defeat dialog has been seen, the hero's model plays the boss-victory
+		/// animation (PlayerAnimation checks the model's name).
+		/// </summary>
+		[Fact]
+		public void WinWithTheDefeatDialogSeenPlaysTheHerosVictory()
+		{
+			PlayToTapBattle(true);
+			TapUntilTheFinishLine();
+
+			Transform player = PlayerController.instance.transform;
+			Animator model = player.GetChild(player.childCount - 1).GetComponent<Animator>();
+			Assert.Equal(BossController.State.PlayerWon, BossController.Instance.CurrentState);
+			Assert.True(model.GetCurrentAnimatorStateInfo(0).IsName("BossVictory"), model.name);
 		}
 
 		[Fact]
@@ -96,10 +122,7 @@ namespace Game.Tests
 			PortalManager.Instance.OnPortalExit += () => portalExits++;
 			// The next level's boss waits as long as in a normal run.
 			InfiniteObjectManager.Instance.nrOfBlocksBeforeBoss = 20;
-			for (int i = 0; i < 300 && BossController.Instance.CurrentState == BossController.State.Tap; i++)
-			{
-				GameHost.Tap();
-			}
+			TapUntilTheFinishLine();
 
 			RunUntil(() => PlayerController.instance.IsInSpace, 30f);
 			Assert.Equal(LevelSection.Level2, InfiniteObjectManager.Instance.CurrentLevelSection);
