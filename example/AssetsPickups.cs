@@ -6,8 +6,9 @@ namespace Example
 {
 	/// <summary>
 	/// The pickups ("Prefabs/Pickups/..."): coins, the coin stack, power-ups, revives, crates and
-	/// the weekly challenge's trophies, each a trigger with its game component; and the boss's
-	/// missile ("Prefabs/Missile").
+	/// the weekly challenge's trophies, each a trigger with its game component; and the
+	/// projectiles: the boss's missile ("Prefabs/Missile"), the track's missile dispenser and the
+	/// dragon's fireball.
 	/// </summary>
 	public static class PickupAssets
 	{
@@ -65,6 +66,29 @@ namespace Example
 					.Set("_rotation", new Vector3(0f, 0f, 360f))
 					.Set("_removalDistance", -5f);
 				return missile;
+			});
+
+			// A track's missile launcher: entering its trigger fires one missile back at the
+			// player (the prefab's name is spelled so in the game).
+			EngineHost.RegisterResource("Prefabs/MissleDispenser", () =>
+			{
+				GameObject dispenser = new GameObject("MissleDispenser");
+				Assets.Box(dispenser, new Vector3(3.4f, 3f, 1f), true);
+				dispenser.Add<MissileDispenser>()
+					.Set("_missileSpeed", 20f)
+					.Set("_missileSpawnDistance", 30f);
+				return dispenser;
+			});
+
+			// The dragon's fireball: a ball under physics without gravity, on the obstacle layer.
+			EngineHost.RegisterResource("Prefabs/FireBall", () =>
+			{
+				GameObject fireBall = new GameObject("FireBall").Layer("Obstacle");
+				fireBall.AddComponent<SphereCollider>().radius = 0.4f;
+				fireBall.AddComponent<Rigidbody>();
+				GameScene.Particles(fireBall.transform, "FireParticles");
+				fireBall.Add<FireBall>();
+				return fireBall;
 			});
 		}
 
