@@ -363,8 +363,9 @@ namespace Example
 		}
 
 		/// <summary>
-		/// What the screen shows: the open view, the panels over it (dialog, tap battle) and the
-		/// open popups, each with its active Texts (path under it and text), one per line.
+		/// What the screen shows: the open view, during a run the world and the boss, the panels
+		/// over it (dialog, tap battle) and the open popups, each with its active Texts (path under
+		/// it and text), one per line.
 		/// </summary>
 		public static string Show()
 		{
@@ -378,6 +379,18 @@ namespace Example
 			else
 			{
 				output.AppendLine("view (none)");
+			}
+
+			// During a run, the world on screen (the level's section, or space) and the boss when
+			// it is in view with the state of its fight.
+			if (currentView != null && currentView.name == "InGameView" && Singleton<InfiniteObjectManager>.Exists())
+			{
+				bool inSpace = InfiniteRunner.Player.PlayerController.instance.IsInSpace;
+				output.AppendLine("world " + (inSpace ? "space" : Singleton<InfiniteObjectManager>.Instance.CurrentLevelSection.ToString()));
+				if (!inSpace && BossController.Instance.gameObject.activeInHierarchy && BossController.Instance.CurrentState != BossController.State.Idle)
+				{
+					output.AppendLine("boss " + BossController.Instance.CurrentState);
+				}
 			}
 
 			foreach (string panelName in new[] { "DialogPanel", "TapBattlePanel" })
