@@ -1,5 +1,6 @@
 // The host's part: the user interface that Unity's scene 1 would hold (views, popups, HUD panels).
 using System;
+using System.Linq;
 using InfiniteRunner.Game;
 using UnityEngine;
 using UnityEngine.UI;
@@ -49,9 +50,10 @@ namespace Example
 			BuildView<InformationView>(container, View.INFORMATION_VIEW, "BackButton");
 			BuildView<ContestInformationView>(container, View.CONTEST_INFORMATION_VIEW, "BackButton");
 			BuildCharacterSelectView(container, characterHolder);
-			BuildResourcesView<ScooterSelectView>(container, View.SCOOTER_SELECT_VIEW);
+			BuildResourcesView<ScooterSelectView>(container, View.SCOOTER_SELECT_VIEW,
+				"CharactersButton", "CenterPanel/PrevScooterButton", "CenterPanel/NextScooterButton", "CenterPanel/BuyButton", "CenterPanel/SelectButton");
 			BuildGoldShopView(container);
-			BuildResourcesView<IAPShopView>(container, View.IAP_SHOP_VIEW);
+			BuildResourcesView<IAPShopView>(container, View.IAP_SHOP_VIEW, "BottomPanel/GoldShopButton", "BottomPanel/RestoreButton");
 			BuildResourcesView<ContestView>(container, View.CONTEST_VIEW);
 			BuildView<LevelSelectView>(container, View.LEVEL_SELECT_VIEW, "MainMenuButton");
 
@@ -138,11 +140,12 @@ namespace Example
 		}
 
 		/// <summary>
-		/// A view with a CurrentResourcesItem at TopPanel/CurrentResourcesItem and a main-menu button.
+		/// A view with a CurrentResourcesItem at TopPanel/CurrentResourcesItem, a main-menu button
+		/// and the other buttons at the given paths.
 		/// </summary>
-		static Transform BuildResourcesView<T>(Transform container, string name) where T : View
+		static Transform BuildResourcesView<T>(Transform container, string name, params string[] buttons) where T : View
 		{
-			Transform view = BuildView<T>(container, name, "MainMenuButton");
+			Transform view = BuildView<T>(container, name, new[] { "MainMenuButton" }.Concat(buttons).ToArray());
 			view.Path("TopPanel/CurrentResourcesItem").Add<CurrentResourcesItem>();
 			return view;
 		}

@@ -202,10 +202,15 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Nothing is opened: the URL is printed ("OpenURL: url") on standard output.</summary>
+		/// <summary>
+		/// Nothing is opened: the URL is printed ("OpenURL: url") on standard output. As on a phone,
+		/// the app loses focus to the page and gets it back when the player returns (here at once).
+		/// </summary>
 		public static void OpenURL(string url)
 		{
 			Console.WriteLine("OpenURL: " + url);
+			EngineHost.SendApplicationFocus(false);
+			EngineHost.SendApplicationFocus(true);
 		}
 
 		/// <summary>Sets <see cref="EngineHost.QuitRequested"/>; OnApplicationQuit goes out at the end of the frame.</summary>
