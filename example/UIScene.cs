@@ -202,6 +202,8 @@ namespace Example
 			LabelledButton(view, "BottomPanel/PlayForPrizesButton", "Play for prizes");
 			LabelledButton(view, "BottomPanel/ShopButton", LanguageTextIDs.SHOP);
 			LabelledButton(view, "BottomPanel/PlayerButton", LanguageTextIDs.PLAYER);
+			// The button's second listener turns the stage to the character picker.
+			view.Path("BottomPanel/PlayerButton").GetComponent<Button>().onClick.AddListener(() => CharacterScooterSelect.Instance.EnableCharacterSelect());
 			LabelledButton(view, "TopPanel/SettingsButton", LanguageTextIDs.SETTINGS);
 			LabelledButton(view, "TopPanel/MissionsButton", LanguageTextIDs.MISSIONS);
 		}
