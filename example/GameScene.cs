@@ -51,6 +51,8 @@ namespace Example
 
 			SceneTools.Node("GeneralManager").Add<GeneralManager>();
 			SceneTools.Node("AudioManager").Add<AudioManager>();
+			// Its Start schedules the weekly notification at every start while it is on.
+			SceneTools.Node("NotificationManager").Add<NotificationManager>();
 
 			// AnalyticsManager finds the tracker by this name.
 			SceneTools.Node("GAv3").Add<GoogleAnalyticsV3>();

@@ -53,7 +53,8 @@ namespace Example
 			BuildGoldShopView(container);
 			BuildResourcesView<IAPShopView>(container, View.IAP_SHOP_VIEW);
 			BuildResourcesView<ContestView>(container, View.CONTEST_VIEW);
-			BuildView<LevelSelectView>(container, View.LEVEL_SELECT_VIEW, "MainMenuButton");
+			BuildView<LevelSelectView>(container, View.LEVEL_SELECT_VIEW, "MainMenuButton", "CenterPanel/Level1Button",
+				"CenterPanel/Level2Button", "CenterPanel/Level3Button", "CenterPanel/CoinsAndRevivesButton");
 
 			TapBattlePanel tapBattlePanel = BuildTapBattlePanel(canvas);
 			BuildDialogPanel(canvas);
@@ -296,6 +297,8 @@ namespace Example
 			LabelledButton(view, buttons + "InformationButton", LanguageTextIDs.INFORMATION);
 			LabelledButton(view, buttons + "LogoutButton", LanguageTextIDs.LOGOUT);
 			LabelledButton(view, buttons + "ResetTutorialButton", LanguageTextIDs.RESET_TUTORIAL);
+			// The developers' way to LevelSelectView (no label: it has no language text).
+			view.Path(buttons + "LevelSelectButton").gameObject.AddComponent<Button>();
 		}
 
 		static void BuildLanguageSelectView(Transform container)

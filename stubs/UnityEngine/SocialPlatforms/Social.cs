@@ -75,6 +75,7 @@ namespace UnityEngine.SocialPlatforms
 		{
 			public void Authenticate(Action<bool> callback)
 			{
+				Debug.Log("Social: sign-in refused (no platform signed in)");
 				if (callback != null)
 				{
 					callback(false);
