@@ -103,12 +103,12 @@ public class DialogPanel : MonoBehaviour
 		// Fills the dialog table through RegisterDialog; it runs again on language change so the
 		// text is swapped for the new language.
 		InitDialogCommand.Execute();
+		// Here, not in Start: the panel hides itself above, so its Start waits for the first dialog.
+		Singleton<LanguageManager>.Instance.OnLanguageChanged += InitDialogCommand.Execute;
 	}
 
 	private void Start()
 	{
-		Singleton<LanguageManager>.Instance.OnLanguageChanged += InitDialogCommand.Execute;
-		
 		GameManager.instance.OnStartGame += HandleStartGame;
 	}
 

@@ -43,6 +43,11 @@ namespace Game.Tests
 			Singleton<ViewsManager>.Instance.ShowView(View.CHARACTER_SELECT_VIEW);
 			Assert.Contains("CharacterNameText: Jalbetia", GameHost.Show());
 			Assert.Contains("OutfitNameText: Chemise Space Scooter", GameHost.Show());
+			// The dialogs too, though none has been shown yet.
+			Run("press MainMenuButton HandleMainMenuButtonClicked",
+				"press OnScreenPlayButton HandleOnScreenPlayButtonClicked");
+			GameHost.Wait(3);
+			Assert.Contains("DialogText: Bienvenue", GameHost.Show());
 
 			StartGame();
 
