@@ -81,6 +81,26 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void LogoutEndsTheSessionAndTheNextStartStaysLoggedOut()
+		{
+			TestSetup.NewSaveFolder();
+			StartGame();
+			// As the register popup submits it.
+			PlayFabServerManager.Instance.RegisterPlayFabUser("runner", "runner@mail.example", "secret1", "male", 30, true);
+			GameHost.Wait(1);
+			StartGame();
+			Run("press TutorialSettingsButton HandleSettingsButtonClicked");
+			Assert.True(GameHost.FindObject("LogoutButton").activeInHierarchy);
+
+			Run("press LogoutButton HandleLogoutButtonClicked");
+			Assert.False(GameHost.FindObject("LogoutButton").activeInHierarchy);
+			Assert.False(PlayFabServerManager.Instance.IsLoggedIn());
+
+			StartGame();
+			Assert.False(PlayFabServerManager.Instance.IsLoggedIn());
+		}
+
+		[Fact]
 		public void ResetTutorialMakesTheNextRunTheTutorial()
 		{
 			TestSetup.NewSaveFolder();
