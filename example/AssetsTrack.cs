@@ -64,23 +64,34 @@ namespace Example
 					EngineHost.RegisterResource(VariantPath(n, name), () => BuildVariant(n, name));
 				}
 			}
-			EngineHost.RegisterResource(TUTORIAL_PATHS[0], () => TutorialVariant("TutorialJump", TutorialAction.Jump, 0, v => Obstacle(v, 1, _LOW_BARRIER, 0, 2f)));
-			EngineHost.RegisterResource(TUTORIAL_PATHS[1], () => TutorialVariant("TutorialDuck", TutorialAction.Duck, 0, v => Obstacle(v, 1, _HIGH_BAR, 0, 2f)));
+			EngineHost.RegisterResource(TUTORIAL_PATHS[0], () => TutorialVariant("TutorialJump", TutorialAction.Jump, 0, v =>
+			{
+				Obstacle(v, 1, _LOW_BARRIER, 0, 2f);
+				Coins(v, 0, -6f, 3);
+			}));
+			EngineHost.RegisterResource(TUTORIAL_PATHS[1], () => TutorialVariant("TutorialDuck", TutorialAction.Duck, 0, v =>
+			{
+				Obstacle(v, 1, _HIGH_BAR, 0, 2f);
+				Coins(v, 0, -6f, 3);
+			}));
 			EngineHost.RegisterResource(TUTORIAL_PATHS[2], () => TutorialVariant("TutorialLeft", TutorialAction.Left, -1, v =>
 			{
 				Obstacle(v, 1, _WALL, 0, 4f);
 				Obstacle(v, 1, _WALL, 1, 4f);
+				Coins(v, -1, 2f, 3);
 			}));
 			EngineHost.RegisterResource(TUTORIAL_PATHS[3], () => TutorialVariant("TutorialRight", TutorialAction.Right, 1, v =>
 			{
 				Obstacle(v, 1, _WALL, -1, 8f);
 				Obstacle(v, 1, _WALL, 0, 8f);
+				Coins(v, 1, 4f, 3);
 			}));
 			EngineHost.RegisterResource(TUTORIAL_PATHS[4], () => TutorialVariant("TutorialDoubleTap", TutorialAction.DoubleTap, 0, v =>
 			{
 				Obstacle(v, 1, _WALL, -1, 6f);
 				Obstacle(v, 1, _WALL, 0, 6f);
 				Obstacle(v, 1, _WALL, 1, 6f);
+				Coins(v, 1, -4f, 3);
 			}));
 			EngineHost.RegisterResource(TUTORIAL_PATHS[5], () => TutorialVariant("TutorialCompleted", TutorialAction.Completed, 0, BossActionTarget));
 			BuildPieces();
@@ -324,7 +335,7 @@ namespace Example
 
 		/// <summary>
 		/// A tutorial block: the trigger that shows the step's hint (ten units before the piece's
-		/// middle, across the road), then the step's obstacles.
+		/// middle, across the road), then the step's obstacles and coins.
 		/// </summary>
 		static GameObject TutorialVariant(string name, TutorialAction action, int targetLane, System.Action<Transform> obstacles)
 		{
