@@ -1,0 +1,139 @@
+using Example;
+using InfiniteRunner.Game;
+using InfiniteRunner.Player;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// The core run: the tutorial, a run that ends on an obstacle, a revive.
+	/// </summary>
+	public class RunTests
+	{
+		static void Play(params string[] lines)
+		{
+			foreach (string line in lines)
+			{
+				GameHost.Execute(line);
+			}
+		}
+
+		/// <summary>
+		/// Starts the game from the menu and taps through the tutorial's opening dialog.
+		/// </summary>
+		static void StartTutorial()
+		{
+			TestSetup.NewSaveFolder();
+			GameHost.Start();
+			Play("wait 3", "press MainMenuView HandleOnScreenPlayButtonClicked", "wait 3");
+			for (int i = 0; i < 17; i++)
+			{
+				Play("press DialogPanel Advance", "wait 0.1");
+			}
+		}
+
+		/// <summary>
+		/// A first start of a player who has finished the tutorial, with the level's blocks drawn
+		/// from a fixed seed; then a run from the menu that swipes into the coins of the left
+		/// lane and crashes into a wall (level 1 opens with the "Lanes" block).
+		/// </summary>
+		static void RunIntoWall()
+		{
+			TestSetup.NewSaveFolder();
+			EngineHost.Reset();
+			global::PlayerPrefs.SetInt("TutorialCompleted", 1);
+			global::PlayerPrefs.Save();
+			GameHost.Start();
+			Random.InitState(1);
+			Play("wait 3", "press MainMenuView HandleOnScreenPlayButtonClicked", "wait 5", "swipe left", "wait 2.05", "swipe right", "swipe right", "wait 3");
+		}
+
+		[Fact]
+		public void TutorialStepsLeadToItsEndAndItIsSavedAsCompleted()
+		{
+			StartTutorial();
+			Play("wait 6.6", "swipe up", "wait 3", "swipe down", "wait 2.3", "swipe left");
+			// The lane-change hint clears once the swipe reaches the target lane.
+			Assert.Equal(TutorialAction.Left, TutorialIndicatorUI.instance.currentAction);
+			Assert.False(TutorialIndicatorUI.instance.transform.GetChild(0).gameObject.activeSelf);
+			Play("wait 2.7", "swipe right", "wait 0.3", "swipe right", "wait 2.8", "doubletap", "wait 3");
+
+			Assert.Equal(TutorialAction.Completed, TutorialIndicatorUI.instance.currentAction);
+			Assert.False(GameManager.instance.tutorialOn);
+			Assert.True(DataManager.instance.GetLevelCoins(true) > 0);
+			Assert.Empty(EngineHost.Exceptions);
+
+			GameHost.Start();
+			Play("wait 3");
+			Assert.True(DataManager.instance.GetTutorialCompleted());
+			Assert.False(GameManager.instance.tutorialOn);
+		}
+
+		[Fact]
+		public void CrashInTheTutorialSendsThePlayerBackToTheCheckpoint()
+		{
+			StartTutorial();
+			// No jump over the first barrier.
+			Play("wait 8");
+
+			Assert.True(GameManager.instance.tutorialOn);
+			Assert.True(GameManager.instance.IsGameActive());
+			Assert.Equal(GameManager.instance.TutorialCheckpoint.z, PlayerController.instance.transform.position.z, 1);
+			Assert.DoesNotContain("popup RevivePopup", GameHost.Show());
+		}
+
+		[Fact]
+		public void RunEndsOnAnObstacleAndItsCoinsAreAddedToTheSavedTotal()
+		{
+			RunIntoWall();
+			int coins = DataManager.instance.GetLevelCoins(true);
+			int totalBefore = DataManager.instance.GetTotalCoins(true);
+			Assert.True(coins > 0);
+			Assert.False(GameManager.instance.IsGameActive());
+			Assert.Contains("popup RevivePopup", GameHost.Show());
+
+			Play("press RevivePopup/ContentPanel/CancelButton HandleCancelButtonClicked", "wait 1");
+			int score = DataManager.instance.GetScore();
+			Assert.StartsWith("view EndGameMissionsView", GameHost.Show());
+			Assert.Equal(totalBefore + coins, DataManager.instance.GetTotalCoins(true));
+
+			Play("press EndGameMissionsView/BottomPanel/NextButton HandleNextButtonClicked", "wait 2");
+			string screen = GameHost.Show();
+			Assert.StartsWith("view EndGameScoreView", screen);
+			Assert.Contains("ScoreValueText: " + score + "\n", screen.Replace("\r", ""));
+			Assert.Contains("CoinsPanel/CoinsText: " + coins + "\n", screen.Replace("\r", ""));
+			Assert.Contains("New highscore!", screen);
+
+			// A second start keeps the coins, the high score and the play count.
+			GameHost.Start();
+			Play("wait 3");
+			Assert.Equal(totalBefore + coins, DataManager.instance.GetTotalCoins(true));
+			Assert.Equal(score, DataManager.instance.GetHighScore());
+			Assert.Equal(1, global::PlayerPrefs.GetInt("PlayCount", 0));
+		}
+
+		[Fact]
+		public void PaidReviveContinuesTheSameRun()
+		{
+			RunIntoWall();
+			int coins = DataManager.instance.GetLevelCoins(true);
+			int score = DataManager.instance.GetScore();
+			int revives = DataManager.instance.GetTotalCoins(false);
+
+			Play("press RevivePopup/ContentPanel/ConfirmButton HandleConfirmButtonClicked", "wait 1.5");
+			Assert.True(GameManager.instance.IsGameActive());
+			Assert.Equal(revives - 1, DataManager.instance.GetTotalCoins(false));
+
+			// Once running again, a double tap spends a shield.
+			int shields = DataManager.instance.GetConsumableAmount("Shield");
+			Play("doubletap", "wait 1");
+			Assert.Equal(shields - 1, DataManager.instance.GetConsumableAmount("Shield"));
+			Assert.True(PowerupsManager.Instance.IsPowerupActive(PowerupTypes.Shield));
+			Assert.True(GameManager.instance.IsGameActive());
+			Assert.True(DataManager.instance.GetScore() > score);
+			Assert.Equal(coins, DataManager.instance.GetLevelCoins(true));
+			Assert.Empty(EngineHost.Exceptions);
+		}
+	}
+}
