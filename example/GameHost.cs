@@ -46,7 +46,6 @@ namespace Example
 		{
 			_quit = false;
 			EngineHost.Reset();
-			PlugInStandIns.PlugInHost.Reset();
 			Assets.RegisterAll();
 			EngineHost.RegisterScene(0, LoadingScene.Build);
 			EngineHost.RegisterScene(1, GameScene.Build);

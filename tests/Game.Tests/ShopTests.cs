@@ -1,3 +1,4 @@
+using System;
 using Example;
 using InfiniteRunner.Game;
 using UnityEngine;
@@ -9,18 +10,29 @@ namespace Game.Tests
 	/// The gold shop, the character and scooter pickers, surprise crates and the in-app shops,
 	/// driven from the main menu of a first launch (2000 coins, 10 revives, 20 shields).
 	/// </summary>
-	public class ShopTests
+	public class ShopTests : IDisposable
 	{
 		const string SHIELD_BUY = "ConsumablesPanel/ConsumableShopItem(Clone)/BuyButton[0]";
 		const string MULTIPLIER_BUY = "ConsumablesPanel/ConsumableShopItem(Clone)/BuyButton[2]";
 		const string CRATE_BUY = "ConsumablesPanel/ConsumableShopItem(Clone)/BuyButton[3]";
 		const string COIN_MAGNET_UPGRADE = "UpgradablesPanel/UpgradableShopItem(Clone)/BuyButton[0]";
 
+		/// <summary>
+		/// GameHost.Start forgets the engine's world but not the store stand-in's subscribers, so
+		/// the views of an earlier start would answer purchases too: the store starts clean here and
+		/// is left clean.
+		/// </summary>
 		static void StartAtMainMenu()
 		{
 			TestSetup.NewSaveFolder();
+			PlugInStandIns.PlugInHost.Reset();
 			GameHost.Start();
 			GameHost.Wait(5f);
+		}
+
+		public void Dispose()
+		{
+			PlugInStandIns.PlugInHost.Reset();
 		}
 
 		static void Run(params string[] lines)
@@ -202,7 +214,7 @@ namespace Game.Tests
 		public void CrateRewardsFollowTheTypeOdds()
 		{
 			StartAtMainMenu();
-			Random.InitState(1);
+			UnityEngine.Random.InitState(1);
 			SurpriseCrateManager crates = Singleton<SurpriseCrateManager>.Instance;
 			int picks = 4000;
 			int coinsPicks = 0;
