@@ -13,7 +13,7 @@ namespace Example
 {
 	/// <summary>
 	/// Starts the game as the player would and interprets the player's input lines: wait, swipe,
-	/// tap, doubletap, press, show, quit. Program reads the lines; tests call the same methods.
+	/// tap, doubletap, press, type, show, quit. Program reads the lines; tests call the same methods.
 	/// </summary>
 	public static class GameHost
 	{
@@ -85,6 +85,9 @@ namespace Example
 						break;
 					case "press":
 						output.Append(Press(Argument(words, 1), Argument(words, 2), words.Length > 3 ? string.Join(" ", words, 3, words.Length - 3) : null));
+						break;
+					case "type":
+						output.Append(Type(Argument(words, 1), words.Length > 2 ? string.Join(" ", words, 2, words.Length - 2) : string.Empty));
 						break;
 					case "show":
 						output.Append(Show());
@@ -240,6 +243,22 @@ namespace Example
 				}
 			}
 			return "no public method " + methodName + " on " + objectPath + Environment.NewLine;
+		}
+
+		/// <summary>
+		/// Typing into a text field: the InputField of the object (found as press finds it) gets
+		/// the text in place of what it held.
+		/// </summary>
+		public static string Type(string objectPath, string text)
+		{
+			GameObject target = FindObject(objectPath);
+			InputField inputField = target != null ? target.GetComponents<InputField>().FirstOrDefault() : null;
+			if (inputField == null)
+			{
+				return "no text field named " + objectPath + Environment.NewLine;
+			}
+			inputField.text = text;
+			return string.Empty;
 		}
 
 		/// <summary>

@@ -104,11 +104,14 @@ namespace Example
 			BuildPopup<LoginOptionsPopup>(root, "LoginOptionsPopup", "ContentPanel/RegisterButton", "ContentPanel/LoginButton",
 				"ContentPanel/FacebookLoginButton", "ContentPanel/CancelButton");
 			BuildPopup<WeeklyChallengeRewardPopup>(root, "WeeklyChallengeRewardPopup", "ContentPanel/CloseButton");
-			BuildPopup<RateUsPopup>(root, "RateUsPopup");
+			BuildPopup<RateUsPopup>(root, "RateUsPopup", "ContentPanel/ButtonsPanel/RateButton", "ContentPanel/ButtonsPanel/NotNowButton",
+				"ContentPanel/ButtonsPanel/NeverButton");
 			BuildPopup<NewsEventPopup>(root, "NewsEventPopup", "ConfirmButton");
 			BuildPopup<UpdatePopup>(root, "UpdatePopup", "ContentPanel/CloseButton");
-			BuildPopup<LoginPopup>(root, Popup.LOGIN_POPUP);
-			BuildPopup<RegisterPopup>(root, Popup.REGISTER_POPUP);
+			BuildPopup<LoginPopup>(root, Popup.LOGIN_POPUP, "ContentPanel/ResetPasswordButton", "ContentPanel/ButtonsPanel/SubmitButton",
+				"ContentPanel/ButtonsPanel/CancelButton");
+			BuildPopup<RegisterPopup>(root, Popup.REGISTER_POPUP, "ContentPanel/SexPanel/MaleButton", "ContentPanel/SexPanel/FemaleButton",
+				"ContentPanel/AgreeButton", "ContentPanel/ButtonsPanel/SubmitButton", "ContentPanel/ButtonsPanel/CancelButton");
 			BuildPopup<ReviveShopPopUp>(root, Popup.REVIVESHOP_POPUP, "ContentPanel/CancelButton");
 
 			// Hidden popups are kept here; GameObject.Find looks it up by this path, so it stays

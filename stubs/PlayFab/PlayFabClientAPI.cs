@@ -1,8 +1,10 @@
-// Stand-in for the PlayFab SDK's client API: a game server kept on this machine (accounts in a file); CloudScript is not rebuilt.
+// Stand-in for the PlayFab SDK's client API: a game server kept on this machine (accounts in a file); of CloudScript only "GetUserInfo" answers (the account as kept here), every other action answers an error.
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Text.RegularExpressions;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using PlayFab.ClientModels;
 using UnityEngine;
 
@@ -12,8 +14,8 @@ namespace PlayFab
 	/// The game-server calls. Each answers on a later frame, through its result callback or its
 	/// error callback (after PlayFabSettings.GlobalErrorHandler), as a network answer would.
 	/// Accounts register and log in for real and, with their player data, are kept in
-	/// PlayFabAccounts.json beside the PlayerPrefs file. There is no Facebook and no CloudScript
-	/// here: those calls answer errors.
+	/// PlayFabAccounts.json beside the PlayerPrefs file. There is no Facebook here, and of
+	/// CloudScript only GetUserInfo answers: those other calls answer errors.
 	/// </summary>
 	public static class PlayFabClientAPI
 	{
@@ -23,6 +25,7 @@ namespace PlayFab
 		private const int _PASSWORD_MAX_LENGTH = 100;
 		private const string _CLOUD_SCRIPT_URL = "http://127.0.0.1/cloudscript";
 		private const string _CLOUD_SCRIPT_UNAVAILABLE = "CloudScript is not available on this machine";
+		private const string _GET_USER_INFO = "GetUserInfo";
 
 		private static readonly Regex _emailPattern = new Regex(@"^[^@\s]+@[^@\s]+\.[^@\s]+$");
 
@@ -232,9 +235,10 @@ namespace PlayFab
 		}
 
 		/// <summary>
-		/// CloudScript is the game's server logic, which is not rebuilt here: every action answers
-		/// UnknownError ("CloudScript is not available on this machine"), or NotAuthenticated when
-		/// logged out.
+		/// CloudScript is the game's server logic, which is not rebuilt here: "GetUserInfo" answers
+		/// the logged-in account as kept here (see _GetUserInfo); every other action answers
+		/// UnknownError ("CloudScript is not available on this machine"). Logged out, all answer
+		/// NotAuthenticated.
 		/// </summary>
 		public static void RunCloudScript(RunCloudScriptRequest request, Action<RunCloudScriptResult> resultCallback, Action<PlayFabError> errorCallback)
 		{
@@ -242,6 +246,22 @@ namespace PlayFab
 			{
 				if (!_CheckLoggedIn("RunCloudScript " + request.ActionId, errorCallback))
 				{
+					return;
+				}
+				if (request.ActionId == _GET_USER_INFO)
+				{
+					AccountRecord account = AccountsFile.Load().FindById(_playFabId);
+					if (account == null)
+					{
+						// The account left the file while logged in (the file was removed).
+						Logout();
+						_CheckLoggedIn("RunCloudScript " + request.ActionId, errorCallback);
+						return;
+					}
+					if (resultCallback != null)
+					{
+						resultCallback(new RunCloudScriptResult { Results = _GetUserInfo(account) });
+					}
 					return;
 				}
 				_Fail("RunCloudScript " + request.ActionId, errorCallback, PlayFabErrorCode.UnknownError, _CLOUD_SCRIPT_UNAVAILABLE, "CloudScript", _CLOUD_SCRIPT_UNAVAILABLE);
@@ -311,6 +331,28 @@ namespace PlayFab
 			{
 				resultCallback(new LoginResult { PlayFabId = _playFabId, SessionTicket = _sessionTicket, NewlyCreated = false });
 			}
+		}
+
+		/// <summary>
+		/// The answer to "GetUserInfo": a JSON object with "userAccountInfo" (id, username, email),
+		/// "userData" (the account's data records) and "userStatistics" (empty: no statistics are
+		/// kept here, as the actions that would set them are not rebuilt).
+		/// </summary>
+		private static JObject _GetUserInfo(AccountRecord account)
+		{
+			UserAccountInfo accountInfo = new UserAccountInfo
+			{
+				PlayFabId = account.PlayFabId,
+				Username = account.Username,
+				PrivateInfo = new UserPrivateAccountInfo { Email = account.Email }
+			};
+			JsonSerializer serializer = JsonSerializer.Create(new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore });
+			return new JObject
+			{
+				{ "userAccountInfo", JObject.FromObject(accountInfo, serializer) },
+				{ "userData", JObject.FromObject(account.Data, serializer) },
+				{ "userStatistics", new JObject() }
+			};
 		}
 
 		private static void _StartSession(AccountRecord account)
