@@ -39,13 +39,15 @@ namespace Example
 		}
 
 		/// <summary>
-		/// Starts the game from nothing: registers the assets and both scenes, and loads scene 0
+		/// Starts the game from nothing (the engine and the plug-in stand-ins forget what they hold
+		/// in memory; saved files stay): registers the assets and both scenes, and loads scene 0
 		/// ("Loading"), which loads scene 1 as frames run.
 		/// </summary>
 		public static void Start()
 		{
 			_quit = false;
 			EngineHost.Reset();
+			PlugInStandIns.PlugInHost.Reset();
 			Assets.RegisterAll();
 			EngineHost.RegisterScene(0, LoadingScene.Build);
 			EngineHost.RegisterScene(1, GameScene.Build);

@@ -283,7 +283,7 @@ namespace Example
 		{
 			Transform view = BuildView<FriendsScoresView>(container, View.FRIENDS_SCORES_VIEW, "MainMenuButton",
 				"CenterPanel/ScrollContent/FacebookLoginButton", "CenterPanel/ScrollContent/RewardedFacebookLoginButton",
-				"CenterPanel/ScrollContent/InviteFacebookFriendsButton");
+				"CenterPanel/ScrollContent/InviteFacebookFriendsButton", "LeaderboardButton");
 			view.Path("CenterPanel/ScrollContent/ScoreListItem").Add<ScoreListItem>();
 		}
 

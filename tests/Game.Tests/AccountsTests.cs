@@ -1,0 +1,151 @@
+using System.Text;
+using Example;
+using PlayFab;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>
+	/// Accounts on the game server stand-in, the contests behind them and the Facebook sign-in,
+	/// driven through the example's host as the player would.
+	/// </summary>
+	public class AccountsTests
+	{
+		private const string _EMAIL = "rider@example.org";
+		private const string _PASSWORD = "secret1";
+
+		private static string _Run(params string[] lines)
+		{
+			StringBuilder output = new StringBuilder();
+			foreach (string line in lines)
+			{
+				output.Append(GameHost.Execute(line));
+			}
+			return output.ToString();
+		}
+
+		/// <summary>
+		/// Once the main menu is up, opens contests (logged out: the login options) and registers.
+		/// </summary>
+		private static string _RegisterFromContests()
+		{
+			return _Run(
+				"wait 3",
+				"press PlayForPrizesButton HandlePlayForPrizesButtonClicked",
+				"wait 0.5",
+				"press LoginOptionsPopup/ContentPanel/RegisterButton HandleRegisterButtonClicked",
+				"wait 0.5",
+				"type RegisterPopup/ContentPanel/UsernameInputField rider",
+				"type RegisterPopup/ContentPanel/EmailInputField " + _EMAIL,
+				"type RegisterPopup/ContentPanel/PasswordInputField " + _PASSWORD,
+				"type RegisterPopup/ContentPanel/RepeatPasswordInputField " + _PASSWORD,
+				"press RegisterPopup/ContentPanel/SexPanel/MaleButton HandleMaleButtonClicked",
+				"type RegisterPopup/ContentPanel/AgeInputField 30",
+				"press RegisterPopup/ContentPanel/ButtonsPanel/SubmitButton HandleSubmitButtonClicked",
+				"wait 1",
+				"show");
+		}
+
+		/// <summary>
+		/// Logs out in the settings and opens the login popup from contests.
+		/// </summary>
+		private static void _LogOutAndOpenLogin()
+		{
+			_Run(
+				"press AlertPopup/ContentPanel/CloseButton HandleCloseButtonClicked",
+				"press ContestView/MainMenuButton HandleBackButtonClicked",
+				"press SettingsButton HandleSettingsButtonClicked",
+				"press LogoutButton HandleLogoutButtonClicked",
+				"press SettingsView/MainMenuButton HandleMainMenuButtonClicked",
+				"wait 0.5",
+				"press PlayForPrizesButton HandlePlayForPrizesButtonClicked",
+				"wait 0.5",
+				"press LoginOptionsPopup/ContentPanel/LoginButton HandleLoginButtonClicked",
+				"wait 0.5");
+		}
+
+		[Fact]
+		public void RegisteredAccountIsLoggedInAgainAtTheNextStart()
+		{
+			TestSetup.NewSaveFolder();
+			GameHost.Start();
+			_RegisterFromContests();
+			Assert.True(Singleton<PlayFabServerManager>.Instance.IsLoggedIn());
+
+			// The next start logs in by email with the saved login method and password.
+			GameHost.Start();
+			GameHost.Wait(3f);
+
+			Assert.True(Singleton<PlayFabServerManager>.Instance.IsLoggedIn());
+			Assert.Equal("rider", Singleton<PlayFabServerManager>.Instance.GetCurrentName());
+			Assert.Equal(_EMAIL, Singleton<PlayFabServerManager>.Instance.GetCurrentEmail());
+		}
+
+		[Fact]
+		public void WrongPasswordIsRefusedAndTheRightOneLogsIn()
+		{
+			TestSetup.NewSaveFolder();
+			GameHost.Start();
+			_RegisterFromContests();
+			_LogOutAndOpenLogin();
+			Assert.False(Singleton<PlayFabServerManager>.Instance.IsLoggedIn());
+
+			string refused = _Run(
+				"type LoginPopup/ContentPanel/UsernameInputField " + _EMAIL,
+				"type LoginPopup/ContentPanel/PasswordInputField wrong12",
+				"press LoginPopup/ContentPanel/ButtonsPanel/SubmitButton HandleSubmitButtonClicked",
+				"wait 0.5",
+				"show");
+			Assert.Contains("HeaderPanel/HeaderText: Invalid login", refused);
+			Assert.False(Singleton<PlayFabServerManager>.Instance.IsLoggedIn());
+
+			_Run(
+				"press AlertPopup/ContentPanel/CloseButton HandleCloseButtonClicked",
+				"type LoginPopup/ContentPanel/PasswordInputField " + _PASSWORD,
+				"press LoginPopup/ContentPanel/ButtonsPanel/SubmitButton HandleSubmitButtonClicked",
+				"wait 1");
+			Assert.True(Singleton<PlayFabServerManager>.Instance.IsLoggedIn());
+		}
+
+		[Fact]
+		public void ContestsLoggedInEndInTheConnectionErrorPopup()
+		{
+			TestSetup.NewSaveFolder();
+			GameHost.Start();
+
+			string shown = _RegisterFromContests();
+
+			// Logged in, the view asks the server for prizes and results; CloudScript answers an
+			// error and the view lists no contests behind the connection-error popup.
+			Assert.Contains("view ContestView", shown);
+			Assert.Contains("popup AlertPopup", shown);
+			Assert.Contains("HeaderPanel/HeaderText: Connection failure", shown);
+			Assert.Contains("There are no new contests at this moment", shown);
+			Assert.DoesNotContain("popup LoginOptionsPopup", shown);
+		}
+
+		[Fact]
+		public void FacebookLoginReportsCancelled()
+		{
+			TestSetup.NewSaveFolder();
+			GameHost.Start();
+			PlayFabErrorCode? reported = null;
+			_Run(
+				"wait 3",
+				"press PlayForPrizesButton HandlePlayForPrizesButtonClicked",
+				"wait 0.5");
+			Singleton<FacebookManager>.Instance.OnAddReadPermissions += errorCode => reported = errorCode;
+
+			string shown = _Run(
+				"press LoginOptionsPopup/ContentPanel/FacebookLoginButton HandleFacebookLoginButtonClicked",
+				"wait 0.5",
+				"show");
+
+			Assert.Equal(PlayFabErrorCode.FacebookCancelled, reported);
+			// A cancelled login keeps the login options open, with no alert.
+			Assert.Contains("popup LoginOptionsPopup", shown);
+			Assert.DoesNotContain("popup AlertPopup", shown);
+			Assert.False(Singleton<FacebookManager>.Instance.IsLoggedIn());
+		}
+	}
+}
