@@ -53,6 +53,7 @@ namespace Game.Tests
 		{
 			_Run(
 				"press AlertPopup/ContentPanel/CloseButton HandleCloseButtonClicked",
+				"wait 0.5",
 				"press ContestView/MainMenuButton HandleBackButtonClicked",
 				"press SettingsButton HandleSettingsButtonClicked",
 				"press LogoutButton HandleLogoutButtonClicked",
@@ -101,6 +102,7 @@ namespace Game.Tests
 
 			_Run(
 				"press AlertPopup/ContentPanel/CloseButton HandleCloseButtonClicked",
+				"wait 0.5",
 				"type LoginPopup/ContentPanel/PasswordInputField " + _PASSWORD,
 				"press LoginPopup/ContentPanel/ButtonsPanel/SubmitButton HandleSubmitButtonClicked",
 				"wait 1");
