@@ -200,6 +200,10 @@ namespace Example
 			{
 				return "no object named " + objectPath + Environment.NewLine;
 			}
+			if (!IsClickable(target))
+			{
+				return objectPath + " takes no click now" + Environment.NewLine;
+			}
 
 			foreach (Component component in target.GetComponents<Component>())
 			{
@@ -245,6 +249,25 @@ namespace Example
 				}
 			}
 			return "no public method " + methodName + " on " + objectPath + Environment.NewLine;
+		}
+
+		/// <summary>
+		/// As Unity's event system: an object under a CanvasGroup that blocks no raycasts (the
+		/// popups while one opens or closes) gets no click.
+		/// </summary>
+		private static bool IsClickable(GameObject target)
+		{
+			for (Transform t = target.transform; t != null; t = t.parent)
+			{
+				foreach (CanvasGroup group in t.GetComponents<CanvasGroup>())
+				{
+					if (!group.blocksRaycasts || !group.interactable)
+					{
+						return false;
+					}
+				}
+			}
+			return true;
 		}
 
 		/// <summary>
