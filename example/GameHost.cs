@@ -13,7 +13,7 @@ namespace Example
 {
 	/// <summary>
 	/// Starts the game as the player would and interprets the player's input lines: wait, swipe,
-	/// tap, doubletap, press, show, quit. Program reads the lines; tests call the same methods.
+	/// tap, doubletap, press, type, show, quit. Program reads the lines; tests call the same methods.
 	/// </summary>
 	public static class GameHost
 	{
@@ -39,13 +39,15 @@ namespace Example
 		}
 
 		/// <summary>
-		/// Starts the game from nothing: registers the assets and both scenes, and loads scene 0
+		/// Starts the game from nothing (the engine and the plug-in stand-ins forget what they hold
+		/// in memory; saved files stay): registers the assets and both scenes, and loads scene 0
 		/// ("Loading"), which loads scene 1 as frames run.
 		/// </summary>
 		public static void Start()
 		{
 			_quit = false;
 			EngineHost.Reset();
+			PlugInStandIns.PlugInHost.Reset();
 			Assets.RegisterAll();
 			EngineHost.RegisterScene(0, LoadingScene.Build);
 			EngineHost.RegisterScene(1, GameScene.Build);
@@ -85,6 +87,9 @@ namespace Example
 						break;
 					case "press":
 						output.Append(Press(Argument(words, 1), Argument(words, 2), words.Length > 3 ? string.Join(" ", words, 3, words.Length - 3) : null));
+						break;
+					case "type":
+						output.Append(Type(Argument(words, 1), words.Length > 2 ? string.Join(" ", words, 2, words.Length - 2) : string.Empty));
 						break;
 					case "show":
 						output.Append(Show());
@@ -195,6 +200,10 @@ namespace Example
 			{
 				return "no object named " + objectPath + Environment.NewLine;
 			}
+			if (!IsClickable(target))
+			{
+				return objectPath + " takes no click now" + Environment.NewLine;
+			}
 
 			foreach (Component component in target.GetComponents<Component>())
 			{
@@ -240,6 +249,41 @@ namespace Example
 				}
 			}
 			return "no public method " + methodName + " on " + objectPath + Environment.NewLine;
+		}
+
+		/// <summary>
+		/// As Unity's event system: an object under a CanvasGroup that blocks no raycasts (the
+		/// popups while one opens or closes) gets no click.
+		/// </summary>
+		private static bool IsClickable(GameObject target)
+		{
+			for (Transform t = target.transform; t != null; t = t.parent)
+			{
+				foreach (CanvasGroup group in t.GetComponents<CanvasGroup>())
+				{
+					if (!group.blocksRaycasts || !group.interactable)
+					{
+						return false;
+					}
+				}
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// Typing into a text field: the InputField of the object (found as press finds it) gets
+		/// the text in place of what it held.
+		/// </summary>
+		public static string Type(string objectPath, string text)
+		{
+			GameObject target = FindObject(objectPath);
+			InputField inputField = target != null ? target.GetComponents<InputField>().FirstOrDefault() : null;
+			if (inputField == null)
+			{
+				return "no text field named " + objectPath + Environment.NewLine;
+			}
+			inputField.text = text;
+			return string.Empty;
 		}
 
 		/// <summary>

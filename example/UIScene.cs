@@ -1,5 +1,6 @@
 // The host's part: the user interface that Unity's scene 1 would hold (views, popups, HUD panels).
 using System;
+using System.Linq;
 using InfiniteRunner.Game;
 using UnityEngine;
 using UnityEngine.UI;
@@ -49,11 +50,13 @@ namespace Example
 			BuildView<InformationView>(container, View.INFORMATION_VIEW, "BackButton");
 			BuildView<ContestInformationView>(container, View.CONTEST_INFORMATION_VIEW, "BackButton");
 			BuildCharacterSelectView(container, characterHolder);
-			BuildResourcesView<ScooterSelectView>(container, View.SCOOTER_SELECT_VIEW);
+			BuildResourcesView<ScooterSelectView>(container, View.SCOOTER_SELECT_VIEW,
+				"CharactersButton", "CenterPanel/PrevScooterButton", "CenterPanel/NextScooterButton", "CenterPanel/BuyButton", "CenterPanel/SelectButton");
 			BuildGoldShopView(container);
-			BuildResourcesView<IAPShopView>(container, View.IAP_SHOP_VIEW);
+			BuildResourcesView<IAPShopView>(container, View.IAP_SHOP_VIEW, "BottomPanel/GoldShopButton", "BottomPanel/RestoreButton");
 			BuildResourcesView<ContestView>(container, View.CONTEST_VIEW);
-			BuildView<LevelSelectView>(container, View.LEVEL_SELECT_VIEW, "MainMenuButton");
+			BuildView<LevelSelectView>(container, View.LEVEL_SELECT_VIEW, "MainMenuButton", "CenterPanel/Level1Button",
+				"CenterPanel/Level2Button", "CenterPanel/Level3Button", "CenterPanel/CoinsAndRevivesButton");
 
 			TapBattlePanel tapBattlePanel = BuildTapBattlePanel(canvas);
 			BuildDialogPanel(canvas);
@@ -104,11 +107,14 @@ namespace Example
 			BuildPopup<LoginOptionsPopup>(root, "LoginOptionsPopup", "ContentPanel/RegisterButton", "ContentPanel/LoginButton",
 				"ContentPanel/FacebookLoginButton", "ContentPanel/CancelButton");
 			BuildPopup<WeeklyChallengeRewardPopup>(root, "WeeklyChallengeRewardPopup", "ContentPanel/CloseButton");
-			BuildPopup<RateUsPopup>(root, "RateUsPopup");
+			BuildPopup<RateUsPopup>(root, "RateUsPopup", "ContentPanel/ButtonsPanel/RateButton", "ContentPanel/ButtonsPanel/NotNowButton",
+				"ContentPanel/ButtonsPanel/NeverButton");
 			BuildPopup<NewsEventPopup>(root, "NewsEventPopup", "ConfirmButton");
 			BuildPopup<UpdatePopup>(root, "UpdatePopup", "ContentPanel/CloseButton");
-			BuildPopup<LoginPopup>(root, Popup.LOGIN_POPUP);
-			BuildPopup<RegisterPopup>(root, Popup.REGISTER_POPUP);
+			BuildPopup<LoginPopup>(root, Popup.LOGIN_POPUP, "ContentPanel/ResetPasswordButton", "ContentPanel/ButtonsPanel/SubmitButton",
+				"ContentPanel/ButtonsPanel/CancelButton");
+			BuildPopup<RegisterPopup>(root, Popup.REGISTER_POPUP, "ContentPanel/SexPanel/MaleButton", "ContentPanel/SexPanel/FemaleButton",
+				"ContentPanel/AgreeButton", "ContentPanel/ButtonsPanel/SubmitButton", "ContentPanel/ButtonsPanel/CancelButton");
 			BuildPopup<ReviveShopPopUp>(root, Popup.REVIVESHOP_POPUP, "ContentPanel/CancelButton");
 
 			// Hidden popups are kept here; GameObject.Find looks it up by this path, so it stays
@@ -138,11 +144,12 @@ namespace Example
 		}
 
 		/// <summary>
-		/// A view with a CurrentResourcesItem at TopPanel/CurrentResourcesItem and a main-menu button.
+		/// A view with a CurrentResourcesItem at TopPanel/CurrentResourcesItem, a main-menu button
+		/// and the other buttons at the given paths.
 		/// </summary>
-		static Transform BuildResourcesView<T>(Transform container, string name) where T : View
+		static Transform BuildResourcesView<T>(Transform container, string name, params string[] buttons) where T : View
 		{
-			Transform view = BuildView<T>(container, name, "MainMenuButton");
+			Transform view = BuildView<T>(container, name, new[] { "MainMenuButton" }.Concat(buttons).ToArray());
 			view.Path("TopPanel/CurrentResourcesItem").Add<CurrentResourcesItem>();
 			return view;
 		}
@@ -199,6 +206,8 @@ namespace Example
 			LabelledButton(view, "BottomPanel/PlayForPrizesButton", "Play for prizes");
 			LabelledButton(view, "BottomPanel/ShopButton", LanguageTextIDs.SHOP);
 			LabelledButton(view, "BottomPanel/PlayerButton", LanguageTextIDs.PLAYER);
+			// The button's second listener turns the stage to the character picker.
+			view.Path("BottomPanel/PlayerButton").GetComponent<Button>().onClick.AddListener(() => CharacterScooterSelect.Instance.EnableCharacterSelect());
 			LabelledButton(view, "TopPanel/SettingsButton", LanguageTextIDs.SETTINGS);
 			LabelledButton(view, "TopPanel/MissionsButton", LanguageTextIDs.MISSIONS);
 		}
@@ -280,7 +289,7 @@ namespace Example
 		{
 			Transform view = BuildView<FriendsScoresView>(container, View.FRIENDS_SCORES_VIEW, "MainMenuButton",
 				"CenterPanel/ScrollContent/FacebookLoginButton", "CenterPanel/ScrollContent/RewardedFacebookLoginButton",
-				"CenterPanel/ScrollContent/InviteFacebookFriendsButton");
+				"CenterPanel/ScrollContent/InviteFacebookFriendsButton", "LeaderboardButton");
 			view.Path("CenterPanel/ScrollContent/ScoreListItem").Add<ScoreListItem>();
 		}
 
@@ -296,6 +305,8 @@ namespace Example
 			LabelledButton(view, buttons + "InformationButton", LanguageTextIDs.INFORMATION);
 			LabelledButton(view, buttons + "LogoutButton", LanguageTextIDs.LOGOUT);
 			LabelledButton(view, buttons + "ResetTutorialButton", LanguageTextIDs.RESET_TUTORIAL);
+			// The developers' way to LevelSelectView (no label: it has no language text).
+			view.Path(buttons + "LevelSelectButton").gameObject.AddComponent<Button>();
 		}
 
 		static void BuildLanguageSelectView(Transform container)
