@@ -212,6 +212,9 @@ namespace Example
 			view.Path("LeftPanel/ScoreTriplerItem").Add<ScoreTriplerItem>();
 			view.Path("LeftPanel/HeadstartItem/Button").gameObject.AddComponent<Button>();
 			view.Path("LeftPanel/ScoreTriplerItem/Button").gameObject.AddComponent<Button>();
+			// The banner MissionsManager shows when a mission is completed in a run.
+			view.Path("TopPanel/MissionCompletedItem").Add<MissionCompletedItem>();
+			view.Path("TopPanel/MissionCompletedItem/MissionText").gameObject.AddComponent<Text>();
 
 			// One indicator per power-up type; ActivePowerupsPanel keys them by type.
 			Transform activePowerups = view.Path("LeftPanel/ActivePowerupsPanel");

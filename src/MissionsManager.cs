@@ -8,7 +8,7 @@ using InfiniteRunner.Game;
 /// rewarded; a slot is null when none is left. Completed current missions are rewarded at the end
 /// of a run: each one adds a step of progress, and reaching the required progress raises the score
 /// multiplier. The requirement starts at 3 and grows by one with each raise, so the 63 missions give
-/// nine raises, to x10. Once all are done, the missions start over and each 3 completed give a
+/// nine raises, to x10. Once all are done, the missions start over and each 12 completed give a
 /// surprise crate.
 /// </summary>
 public class MissionsManager : Singleton<MissionsManager>
@@ -33,6 +33,10 @@ public class MissionsManager : Singleton<MissionsManager>
 	/// </summary>
 	private List<Objective> _objectives;
 	private List<Objective> _currentObjectives;
+	/// <summary>
+	/// Completed missions waiting for the in-run banner, the first one showing.
+	/// </summary>
+	private List<Objective> _bannerObjectives;
 
 	private int _currentMissionsProgress;
 	/// <summary>
@@ -50,6 +54,7 @@ public class MissionsManager : Singleton<MissionsManager>
 	{
 		_objectives			= new List<Objective>();
 		_currentObjectives	= new List<Objective>();
+		_bannerObjectives	= new List<Objective>();
 
 		_currentMissionsProgress	= PlayerPrefs.GetInt(_MISSIONS_PROGRESS_SAVE_ID, 0);
 		_multiplierIncreases		= PlayerPrefs.GetInt(_MULTIPLIER_INCREASES_SAVE_ID, 0);
@@ -91,6 +96,7 @@ public class MissionsManager : Singleton<MissionsManager>
 	public void RegisterObjective(Objective objective)
 	{
 		_objectives.Add(objective);
+		objective.OnObjectiveCompleted += _HandleObjectiveCompleted;
 	}
 
 	/// <summary>
@@ -99,6 +105,8 @@ public class MissionsManager : Singleton<MissionsManager>
 	/// </summary>
 	public void ResetCurrentMissionsForNewRun(bool runCompleted)
 	{
+		_bannerObjectives.Clear();
+
 		foreach (Objective objective in _currentObjectives)
 		{
 			if (objective != null)
@@ -193,6 +201,49 @@ public class MissionsManager : Singleton<MissionsManager>
 		}
 	}
 
+	/// <summary>
+	/// Shows the completed mission on the in-game view's banner (MissionCompletedItem), one at a
+	/// time; with no run on screen (a mission skipped in the shop) there is no banner.
+	/// </summary>
+	private void _HandleObjectiveCompleted(Objective objective)
+	{
+		_bannerObjectives.Add(objective);
+
+		if (_bannerObjectives.Count == 1)
+		{
+			_ShowNextBanner();
+		}
+	}
+
+	private void _ShowNextBanner()
+	{
+		MissionCompletedItem banner = FindObjectOfType<MissionCompletedItem>();
+		if (banner == null)
+		{
+			_bannerObjectives.Clear();
+			return;
+		}
+
+		banner.OnDisplayCompleted -= _HandleBannerDisplayCompleted;
+		banner.OnDisplayCompleted += _HandleBannerDisplayCompleted;
+		banner.Init();
+		banner.Show(_bannerObjectives[0]);
+	}
+
+	private void _HandleBannerDisplayCompleted()
+	{
+		// The list is emptied when a new run starts, even while a banner is showing.
+		if (_bannerObjectives.Count > 0)
+		{
+			_bannerObjectives.RemoveAt(0);
+		}
+
+		if (_bannerObjectives.Count > 0)
+		{
+			_ShowNextBanner();
+		}
+	}
+
 	private void _Save()
 	{
 		for (int i = 0; i < _currentObjectives.Count; i++)
@@ -226,20 +277,11 @@ public class MissionsManager : Singleton<MissionsManager>
 	}
 
 	/// <summary>
-	/// 3, 4, 5 ... 11 completed missions for each multiplier raise; 3 for each crate once all are
-	/// done.
+	/// 3, 4, 5 ... 11 completed missions for each multiplier raise; then 12 for each crate.
 	/// </summary>
 	public int requiredMissionsProgress
 	{
-		get
-		{
-			if (_allMissionsCompleted)
-			{
-				return _REQUIRED_MISSIONS_PROGRESS_BASE;
-			}
-
-			return _REQUIRED_MISSIONS_PROGRESS_BASE + _multiplierIncreases;
-		}
+		get { return _REQUIRED_MISSIONS_PROGRESS_BASE + _multiplierIncreases; }
 	}
 	#endregion
 }
