@@ -52,6 +52,8 @@ namespace Game.Tests
 			{
 				GameHost.Wait(1);
 			}
+			// The popup takes clicks once it has opened.
+			GameHost.Wait(0.5f);
 			GameHost.Press("RevivePopup/ContentPanel/CancelButton", "HandleCancelButtonClicked", null);
 			GameHost.Wait(5);
 
