@@ -13,8 +13,9 @@ namespace Example
 {
 	/// <summary>
 	/// Starts the game as the player would and interprets the player's input lines: wait, swipe,
-	/// tap, doubletap, press, back (the device's Back key), leave and return (the player leaves the
-	/// app and comes back), show, quit. Program reads the lines; tests call the same methods.
+	/// tap, doubletap, press, type, back (the device's Back key), leave and return (the player
+	/// leaves the app and comes back), show, quit. Program reads the lines; tests call the same
+	/// methods.
 	/// </summary>
 	public static class GameHost
 	{
@@ -40,13 +41,15 @@ namespace Example
 		}
 
 		/// <summary>
-		/// Starts the game from nothing: registers the assets and both scenes, and loads scene 0
+		/// Starts the game from nothing (the engine and the plug-in stand-ins forget what they hold
+		/// in memory; saved files stay): registers the assets and both scenes, and loads scene 0
 		/// ("Loading"), which loads scene 1 as frames run.
 		/// </summary>
 		public static void Start()
 		{
 			_quit = false;
 			EngineHost.Reset();
+			PlugInStandIns.PlugInHost.Reset();
 			Assets.RegisterAll();
 			EngineHost.RegisterScene(0, LoadingScene.Build);
 			EngineHost.RegisterScene(1, GameScene.Build);
@@ -86,6 +89,9 @@ namespace Example
 						break;
 					case "press":
 						output.Append(Press(Argument(words, 1), Argument(words, 2), words.Length > 3 ? string.Join(" ", words, 3, words.Length - 3) : null));
+						break;
+					case "type":
+						output.Append(Type(Argument(words, 1), words.Length > 2 ? string.Join(" ", words, 2, words.Length - 2) : string.Empty));
 						break;
 					case "back":
 						EngineHost.PressKey(KeyCode.Escape);
@@ -211,10 +217,9 @@ namespace Example
 			{
 				return "no object named " + objectPath + Environment.NewLine;
 			}
-
-			if (!Clickable(target))
+			if (!IsClickable(target))
 			{
-				return objectPath + " is not interactable" + Environment.NewLine;
+				return objectPath + " takes no click now" + Environment.NewLine;
 			}
 
 			foreach (Component component in target.GetComponents<Component>())
@@ -264,10 +269,11 @@ namespace Example
 		}
 
 		/// <summary>
-		/// False where Unity's event system would not click: the object's button is not
-		/// interactable, or a CanvasGroup above it blocks raycasts or is not interactable.
+		/// As Unity's event system: a button that is not interactable, or an object under a
+		/// CanvasGroup that blocks no raycasts (the popups while one opens or closes), gets no
+		/// click.
 		/// </summary>
-		static bool Clickable(GameObject target)
+		private static bool IsClickable(GameObject target)
 		{
 			// GetComponents: GetComponent would add a blank Button where there is none.
 			foreach (Button button in target.GetComponents<Button>())
@@ -277,9 +283,9 @@ namespace Example
 					return false;
 				}
 			}
-			for (Transform holder = target.transform; holder != null; holder = holder.parent)
+			for (Transform t = target.transform; t != null; t = t.parent)
 			{
-				foreach (CanvasGroup group in holder.GetComponents<CanvasGroup>())
+				foreach (CanvasGroup group in t.GetComponents<CanvasGroup>())
 				{
 					if (!group.blocksRaycasts || !group.interactable)
 					{
@@ -288,6 +294,22 @@ namespace Example
 				}
 			}
 			return true;
+		}
+
+		/// <summary>
+		/// Typing into a text field: the InputField of the object (found as press finds it) gets
+		/// the text in place of what it held.
+		/// </summary>
+		public static string Type(string objectPath, string text)
+		{
+			GameObject target = FindObject(objectPath);
+			InputField inputField = target != null ? target.GetComponents<InputField>().FirstOrDefault() : null;
+			if (inputField == null)
+			{
+				return "no text field named " + objectPath + Environment.NewLine;
+			}
+			inputField.text = text;
+			return string.Empty;
 		}
 
 		/// <summary>
@@ -411,8 +433,9 @@ namespace Example
 		}
 
 		/// <summary>
-		/// What the screen shows: the open view, the panels over it (dialog, tap battle) and the
-		/// open popups, each with its active Texts (path under it and text), one per line.
+		/// What the screen shows: the open view, during a run the world and the boss, the panels
+		/// over it (dialog, tap battle) and the open popups, each with its active Texts (path under
+		/// it and text), one per line.
 		/// </summary>
 		public static string Show()
 		{
@@ -426,6 +449,18 @@ namespace Example
 			else
 			{
 				output.AppendLine("view (none)");
+			}
+
+			// During a run, the world on screen (the level's section, or space) and the boss when
+			// it is in view with the state of its fight.
+			if (currentView != null && currentView.name == "InGameView" && Singleton<InfiniteObjectManager>.Exists())
+			{
+				bool inSpace = InfiniteRunner.Player.PlayerController.instance.IsInSpace;
+				output.AppendLine("world " + (inSpace ? "space" : Singleton<InfiniteObjectManager>.Instance.CurrentLevelSection.ToString()));
+				if (!inSpace && BossController.Instance.gameObject.activeInHierarchy && BossController.Instance.CurrentState != BossController.State.Idle)
+				{
+					output.AppendLine("boss " + BossController.Instance.CurrentState);
+				}
 			}
 
 			foreach (string panelName in new[] { "DialogPanel", "TapBattlePanel" })

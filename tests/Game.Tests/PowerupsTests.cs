@@ -122,7 +122,7 @@ namespace Game.Tests
 			Assert.Contains("ScoreTriplerItem/Button/AmountText: 0", screen);
 			Assert.True(PlayerHeight > 3.5f);
 			// Used up: the button takes no second click.
-			Assert.Contains("not interactable", GameHost.Execute("press HeadstartItem/Button HandleButtonClicked"));
+			Assert.Contains("takes no click", GameHost.Execute("press HeadstartItem/Button HandleButtonClicked"));
 
 			GameHost.Wait(8f);
 
