@@ -35,7 +35,7 @@ namespace Example
 		/// <summary>
 		/// The block variants each level's pieces choose from.
 		/// </summary>
-		static readonly string[] _VARIANTS = { "Jump", "Duck", "Lanes", "Block", "Pickups1", "Pickups2", "Pickups3", "Pickups4", "Letters" };
+		static readonly string[] _VARIANTS = { "Jump", "Duck", "Lanes", "Block", "Pickups1", "Pickups2", "Pickups3", "Pickups4" };
 
 		/// <summary>
 		/// The obstacle shapes: a low barrier across the road (jump over), a high bar across the
@@ -312,14 +312,12 @@ namespace Example
 					Coins(v, 0, -12f, 6);
 					Assets.Holder(v, "Prefabs/Pickups/Booster", new Vector3(-1f, 0.5f, 0f));
 					Assets.Holder(v, "Prefabs/Pickups/Coinstack", new Vector3(1f, 0.5f, 4f));
-					break;
-				case "Letters":
-					// As many letters as the longest word, in order along the centre lane.
+					// The run's word: as many letters as the longest word, in order along the
+					// centre lane.
 					for (int i = 0; i < 5; i++)
 					{
-						Assets.Holder(v, "Prefabs/Letters/letter", new Vector3(0f, 0.5f, -8f + 4f * i));
+						Assets.Holder(v, "Prefabs/Letters/letter", new Vector3(0f, 0.5f, 2f + 3f * i));
 					}
-					Coins(v, 1, -12f, 8);
 					break;
 				default:
 					Coins(v, -1, -12f, 6);

@@ -340,8 +340,8 @@ namespace Example
 		{
 			SceneTools.Node("PoolingCacheStart").Add<PoolingCacheStart>();
 
-			// The words whose letters the track lays out (block variant "Letters"); its Start
-			// picks the first run's word before the first blocks are laid.
+			// The words whose letters the track lays out (block variant "Pickups3"); it starts
+			// (and so is found) before the first blocks are laid.
 			SceneTools.Node("CollectableCoinsManager").Add<CollectableCoinsManager>()
 				.Set("collectWords", new[] { "SPACE", "QORG", "BOOST" });
 

@@ -32,7 +32,9 @@ public class BlockVariant : MonoBehaviour
 
 	/// <summary>
 	/// The variant's letters, in holder order, take the run's collect word one slot each; letters
-	/// past the word's end, or all of them once the word is complete, are handed back.
+	/// past the word's end, or all of them once the word is complete, are handed back. The first
+	/// word is drawn when the first letters are laid; each new run draws its own
+	/// (GameManager.RestartGame).
 	/// </summary>
 	private void _SetLetters()
 	{
@@ -46,6 +48,11 @@ public class BlockVariant : MonoBehaviour
 			}
 
 			CollectableCoinsManager collectableCoinsManager = CollectableCoinsManager.instance;
+			// No word has been drawn until SetCollectWord fills the shown string ("- - - -").
+			if (string.IsNullOrEmpty(collectableCoinsManager._showCollectedString))
+			{
+				collectableCoinsManager.SetCollectWord();
+			}
 			if (collectableCoinsManager.fullCollect || index >= collectableCoinsManager.GetWordLenght())
 			{
 				prefabHolder.RemovePrefabInstance();

@@ -24,8 +24,6 @@ public class CollectableCoinsManager : MonoBehaviour {
         // Set in Start, so other scripts cannot reach the instance during their Awake.
         instance = this;
         currIndex = 0;
-        // The first run's word; each new run draws its own (GameManager.RestartGame).
-        SetCollectWord();
     }
 
     // Update is called once per frame

@@ -74,14 +74,14 @@ namespace Game.Tests
 			string screen = GameHost.Show();
 			Assert.DoesNotContain("BoostItem", screen);
 			Assert.DoesNotContain("RevivePopup", screen);
-			Assert.Empty(EngineHost.Exceptions);
+			Assert.True(EngineHost.Exceptions.Count == 0, string.Join("\n", EngineHost.Exceptions));
 		}
 
 		[Fact]
 		public void CollectingTheRunsWordTurnsOnTheScoreDoublerForItsDuration()
 		{
 			StartRun();
-			GameObject letters = PlaceAhead("BlockVariants/Level1/Letters", 10f);
+			GameObject letters = PlaceAhead("BlockVariants/Level1/Pickups3", 10f);
 			letters.GetComponent<BlockVariant>().CreatePrefabInstances();
 			GameHost.Wait(3f);
 
@@ -91,7 +91,7 @@ namespace Game.Tests
 			GameHost.Wait(7f);
 
 			Assert.Contains("MultiplierText: x01", GameHost.Show());
-			Assert.Empty(EngineHost.Exceptions);
+			Assert.True(EngineHost.Exceptions.Count == 0, string.Join("\n", EngineHost.Exceptions));
 		}
 
 		[Fact]
