@@ -151,7 +151,6 @@ namespace Game.Tests
 		{
 			if (_PopupOpen("RevivePopup"))
 			{
-				var pl = PlayerController.instance.transform.position;
 				// Once it has opened, as a player would.
 				GameHost.Wait(0.5f);
 				GameHost.Press("RevivePopup", "HandleConfirmButtonClicked", null);
