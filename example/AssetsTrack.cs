@@ -64,23 +64,34 @@ namespace Example
 					EngineHost.RegisterResource(VariantPath(n, name), () => BuildVariant(n, name));
 				}
 			}
-			EngineHost.RegisterResource(TUTORIAL_PATHS[0], () => TutorialVariant("TutorialJump", TutorialAction.Jump, 0, v => Obstacle(v, 1, _LOW_BARRIER, 0, 2f)));
-			EngineHost.RegisterResource(TUTORIAL_PATHS[1], () => TutorialVariant("TutorialDuck", TutorialAction.Duck, 0, v => Obstacle(v, 1, _HIGH_BAR, 0, 2f)));
+			EngineHost.RegisterResource(TUTORIAL_PATHS[0], () => TutorialVariant("TutorialJump", TutorialAction.Jump, 0, v =>
+			{
+				Obstacle(v, 1, _LOW_BARRIER, 0, 2f);
+				Coins(v, 0, -6f, 3);
+			}));
+			EngineHost.RegisterResource(TUTORIAL_PATHS[1], () => TutorialVariant("TutorialDuck", TutorialAction.Duck, 0, v =>
+			{
+				Obstacle(v, 1, _HIGH_BAR, 0, 2f);
+				Coins(v, 0, -6f, 3);
+			}));
 			EngineHost.RegisterResource(TUTORIAL_PATHS[2], () => TutorialVariant("TutorialLeft", TutorialAction.Left, -1, v =>
 			{
 				Obstacle(v, 1, _WALL, 0, 4f);
 				Obstacle(v, 1, _WALL, 1, 4f);
+				Coins(v, -1, 2f, 3);
 			}));
 			EngineHost.RegisterResource(TUTORIAL_PATHS[3], () => TutorialVariant("TutorialRight", TutorialAction.Right, 1, v =>
 			{
 				Obstacle(v, 1, _WALL, -1, 8f);
 				Obstacle(v, 1, _WALL, 0, 8f);
+				Coins(v, 1, 4f, 3);
 			}));
 			EngineHost.RegisterResource(TUTORIAL_PATHS[4], () => TutorialVariant("TutorialDoubleTap", TutorialAction.DoubleTap, 0, v =>
 			{
 				Obstacle(v, 1, _WALL, -1, 6f);
 				Obstacle(v, 1, _WALL, 0, 6f);
 				Obstacle(v, 1, _WALL, 1, 6f);
+				Coins(v, 1, -4f, 3);
 			}));
 			EngineHost.RegisterResource(TUTORIAL_PATHS[5], () => TutorialVariant("TutorialCompleted", TutorialAction.Completed, 0, BossActionTarget));
 			BuildPieces();
@@ -222,8 +233,8 @@ namespace Example
 		}
 
 		/// <summary>
-		/// The piece after a boss fight: its portal takes the player to space; the activator ahead
-		/// of it opens it.
+		/// The piece after a boss fight: the tap battle's finish line, then the activator that opens
+		/// the portal, and the portal that takes the player to space.
 		/// </summary>
 		static LevelPiece PortalPiece(string name, LevelSection[] sections)
 		{
@@ -238,6 +249,12 @@ namespace Example
 					.Set("isSectionTransitionToSpace", true)
 					.Set("_portalMask", mask)
 					.Set("_openTime", 0.5f);
+
+				// The tap battle ends where the player or the boss first crosses this line.
+				GameObject finishLine = SceneTools.Node("FinishLine", piece.transform);
+				finishLine.transform.localPosition = new Vector3(0f, 0f, -12f);
+				Assets.Box(finishLine, new Vector3(3.4f, 4f, 0.5f), true);
+				finishLine.Add<FinishLine>();
 
 				GameObject activator = SceneTools.Node("PortalActivator", piece.transform);
 				activator.transform.localPosition = new Vector3(0f, 0f, -10f);
@@ -324,7 +341,7 @@ namespace Example
 
 		/// <summary>
 		/// A tutorial block: the trigger that shows the step's hint (ten units before the piece's
-		/// middle, across the road), then the step's obstacles.
+		/// middle, across the road), then the step's obstacles and coins.
 		/// </summary>
 		static GameObject TutorialVariant(string name, TutorialAction action, int targetLane, System.Action<Transform> obstacles)
 		{

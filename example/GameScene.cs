@@ -51,6 +51,8 @@ namespace Example
 
 			SceneTools.Node("GeneralManager").Add<GeneralManager>();
 			SceneTools.Node("AudioManager").Add<AudioManager>();
+			// Its Start schedules the weekly notification at every start while it is on.
+			SceneTools.Node("NotificationManager").Add<NotificationManager>();
 
 			// AnalyticsManager finds the tracker by this name.
 			SceneTools.Node("GAv3").Add<GoogleAnalyticsV3>();
@@ -230,18 +232,18 @@ namespace Example
 			GameObject wings = SceneTools.Node("Wings", bossObject.transform, false, false);
 			BossController boss = bossObject.Add<BossController>()
 				.Set("_playerDialogDistance", 10f)
-				.Set("_battleStartDistance", 12f)
+				.Set("_battleStartDistance", 20f)
 				.Set("_strafingSpeed", 4f)
 				.Set("_jumpCurve", SceneTools.Curve(0f, 0f, 0.8f))
-				.Set("_missilePhaseEndDistance", 25f)
+				.Set("_missilePhaseEndDistance", 10f)
 				.Set("_patternSpawnTimer", new float[] { 3f, 2.5f, 2f })
 				.Set("_patternPositioningTimer", 1f)
 				.Set("_patternPreviewTimer", 1.5f)
 				.Set("_missileSpeed", new float[] { 25f, 30f, 35f })
 				.Set("_missileSpeedCurve", SceneTools.Curve(0f, 1f))
 				.Set("_laneChangeTimer", 2f)
-				.Set("_distanceDecrement", new float[] { 0.5f, 0.75f, 1f })
-				.Set("_minDistanceToPlayer", new float[] { 6f, 6f, 6f })
+				.Set("_distanceDecrement", new float[] { 1f, 1.25f, 1.5f })
+				.Set("_minDistanceToPlayer", new float[] { -5f, -5f, -5f })
 				.Set("_tapForces", new float[] { 1f, 0.8f, 0.6f })
 				.Set("_tapProgressDecrement", new float[] { 2f, 2.5f, 3f });
 			bossObject.Add<BossEffectsController>()
