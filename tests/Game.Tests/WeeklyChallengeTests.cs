@@ -35,11 +35,13 @@ namespace Game.Tests
 			{
 				GameHost.Wait(0.1f);
 				_Steer();
-				_ReviveIfAsked();
+				_Answer();
 			}
 			Assert.Equal(20, Singleton<WeeklyChallengeManager>.Instance.collectedPickupAmount);
 			Assert.Contains("WeeklyChallengeProgressItem/ProgressText: 20/20", GameHost.Show());
 			_WaitForCrash();
+			// No video: the revive is offered for revives only.
+			Assert.DoesNotContain("FreeReviveButton", GameHost.Show());
 			// The coins and revives picked up in the run are banked when it ends.
 			coins += data.GetLevelCoins(true);
 			int revives = data.GetTotalCoins(false) + data.GetLevelCoins(false);
@@ -71,7 +73,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void WithNoVideoTheRewardButtonsStayOutAndAPressSaysSo()
+		public void WithNoVideoTheVideoRewardButtonSaysSoAndGivesNothing()
 		{
 			TestSetup.NewSaveFolder();
 			EngineHost.Reset();
@@ -79,12 +81,7 @@ namespace Game.Tests
 			global::PlayerPrefs.Save();
 			GameHost.Start();
 			GameHost.Wait(4);
-			Transform buttons = GameHost.FindObject("RewardButtonsItem").transform;
-			float hiddenX = buttons.localPosition.x;
 			int revives = DataManager.instance.GetTotalCoins(false);
-
-			GameHost.Wait(1);
-			Assert.Equal(hiddenX, buttons.localPosition.x);
 
 			GameHost.Press("RevivesRewardButton", "HandleRevivesRewardButtonClicked", null);
 			GameHost.Wait(1);
@@ -94,7 +91,8 @@ namespace Game.Tests
 
 		/// <summary>
 		/// Plays as a player who sees the road ahead: jumps a low barrier, ducks a high bar, leaves a
-		/// lane a wall blocks, jumps what lies low in its lane, and otherwise heads for the lane of a trophy ahead.
+		/// lane a wall blocks, jumps what lies low in its lane, and otherwise heads for the lane of a
+		/// trophy ahead.
 		/// </summary>
 		static void _Steer()
 		{
@@ -147,13 +145,21 @@ namespace Game.Tests
 			return popup != null && popup.activeInHierarchy;
 		}
 
-		static void _ReviveIfAsked()
+		/// <summary>
+		/// Takes the revive the popup offers, and taps on through a dialog (the boss's, should the
+		/// run reach it).
+		/// </summary>
+		static void _Answer()
 		{
 			if (_PopupOpen("RevivePopup"))
 			{
 				// Once it has opened, as a player would.
 				GameHost.Wait(0.5f);
 				GameHost.Press("RevivePopup", "HandleConfirmButtonClicked", null);
+			}
+			if (_PopupOpen("DialogPanel"))
+			{
+				GameHost.Press("DialogPanel", "Advance", null);
 			}
 		}
 
@@ -165,6 +171,10 @@ namespace Game.Tests
 			for (int i = 0; i < 600 && !_PopupOpen("RevivePopup"); i++)
 			{
 				GameHost.Wait(0.1f);
+				if (_PopupOpen("DialogPanel"))
+				{
+					GameHost.Press("DialogPanel", "Advance", null);
+				}
 				PlayerController player = PlayerController.instance;
 				foreach (ObstacleObject obstacle in UnityEngine.Object.FindObjectsOfType<ObstacleObject>())
 				{
