@@ -12,13 +12,20 @@ namespace Game.Tests
 	/// The weekly challenge (trophies counted in runs, the reward) and the rewarded-video buttons
 	/// with no video to show.
 	/// </summary>
-	public class WeeklyChallengeTests
+	public class WeeklyChallengeTests : IDisposable
 	{
+		public void Dispose()
+		{
+			Environment.SetEnvironmentVariable("UNITY_RANDOM_SEED", null);
+		}
+
 		[Fact]
 		public void TrophiesCollectedInARunAreCountedAndTheRewardIsGrantedOnce()
 		{
-			// A player past the tutorial, one trophy short of this week's 20.
+			// A player past the tutorial, one trophy short of this week's 20, on a track drawn the
+			// same each time.
 			TestSetup.NewSaveFolder();
+			Environment.SetEnvironmentVariable("UNITY_RANDOM_SEED", "1");
 			EngineHost.Reset();
 			global::PlayerPrefs.SetInt("TutorialCompleted", 1);
 			global::PlayerPrefs.SetInt("WeeklyChallengeCollectedPickupAmount", 19);
