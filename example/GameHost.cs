@@ -269,9 +269,9 @@ namespace Example
 		}
 
 		/// <summary>
-		/// As Unity's event system: a button that is not interactable, or an object under a
-		/// CanvasGroup that blocks no raycasts (the popups while one opens or closes), gets no
-		/// click.
+		/// As Unity's event system: a button that is not interactable, an object in a closed popup,
+		/// or one under a CanvasGroup that blocks no raycasts (the popups while one opens or closes),
+		/// gets no click.
 		/// </summary>
 		private static bool IsClickable(GameObject target)
 		{
@@ -285,6 +285,11 @@ namespace Example
 			}
 			for (Transform t = target.transform; t != null; t = t.parent)
 			{
+				// A closed popup is not on screen: none of its buttons can be clicked.
+				if (!t.gameObject.activeSelf && t.GetComponents<Popup>().Length > 0)
+				{
+					return false;
+				}
 				foreach (CanvasGroup group in t.GetComponents<CanvasGroup>())
 				{
 					if (!group.blocksRaycasts || !group.interactable)
