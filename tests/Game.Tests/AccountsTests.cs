@@ -14,22 +14,12 @@ namespace Game.Tests
 		private const string _EMAIL = "rider@example.org";
 		private const string _PASSWORD = "secret1";
 
-		private static string _Run(params string[] lines)
-		{
-			StringBuilder output = new StringBuilder();
-			foreach (string line in lines)
-			{
-				output.Append(GameHost.Execute(line));
-			}
-			return output.ToString();
-		}
-
 		/// <summary>
 		/// Once the main menu is up, opens contests (logged out: the login options) and registers.
 		/// </summary>
 		private static string _RegisterFromContests()
 		{
-			return _Run(
+			return TestSetup.Run(
 				"wait 3",
 				"press PlayForPrizesButton HandlePlayForPrizesButtonClicked",
 				"wait 0.5",
@@ -51,7 +41,7 @@ namespace Game.Tests
 		/// </summary>
 		private static void _LogOutAndOpenLogin()
 		{
-			_Run(
+			TestSetup.Run(
 				"press AlertPopup/ContentPanel/CloseButton HandleCloseButtonClicked",
 				"wait 0.5",
 				"press ContestView/MainMenuButton HandleBackButtonClicked",
@@ -91,7 +81,7 @@ namespace Game.Tests
 			_LogOutAndOpenLogin();
 			Assert.False(Singleton<PlayFabServerManager>.Instance.IsLoggedIn());
 
-			string refused = _Run(
+			string refused = TestSetup.Run(
 				"type LoginPopup/ContentPanel/UsernameInputField " + _EMAIL,
 				"type LoginPopup/ContentPanel/PasswordInputField wrong12",
 				"press LoginPopup/ContentPanel/ButtonsPanel/SubmitButton HandleSubmitButtonClicked",
@@ -100,7 +90,7 @@ namespace Game.Tests
 			Assert.Contains("HeaderPanel/HeaderText: Invalid login", refused);
 			Assert.False(Singleton<PlayFabServerManager>.Instance.IsLoggedIn());
 
-			_Run(
+			TestSetup.Run(
 				"press AlertPopup/ContentPanel/CloseButton HandleCloseButtonClicked",
 				"wait 0.5",
 				"type LoginPopup/ContentPanel/PasswordInputField " + _PASSWORD,
@@ -132,13 +122,13 @@ namespace Game.Tests
 			TestSetup.NewSaveFolder();
 			GameHost.Start();
 			PlayFabErrorCode? reported = null;
-			_Run(
+			TestSetup.Run(
 				"wait 3",
 				"press PlayForPrizesButton HandlePlayForPrizesButtonClicked",
 				"wait 0.5");
 			Singleton<FacebookManager>.Instance.OnAddReadPermissions += errorCode => reported = errorCode;
 
-			string shown = _Run(
+			string shown = TestSetup.Run(
 				"press LoginOptionsPopup/ContentPanel/FacebookLoginButton HandleFacebookLoginButtonClicked",
 				"wait 0.5",
 				"show");

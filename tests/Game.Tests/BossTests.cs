@@ -16,10 +16,7 @@ namespace Game.Tests
 	{
 		static void StartRunToBoss(bool dialogsSeen)
 		{
-			TestSetup.NewSaveFolder();
-			EngineHost.Reset();
-			global::PlayerPrefs.SetInt("TutorialCompleted", 1);
-			global::PlayerPrefs.Save();
+			TestSetup.NewSavePastTutorial();
 			GameHost.Start();
 			GameHost.Wait(5f);
 			if (dialogsSeen)

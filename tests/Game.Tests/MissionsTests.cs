@@ -14,9 +14,7 @@ namespace Game.Tests
 		/// </summary>
 		static void StartPastTutorial(Dictionary<string, int> ints, Dictionary<string, string> strings = null)
 		{
-			TestSetup.NewSaveFolder();
-			EngineHost.Reset();
-			global::PlayerPrefs.SetInt("TutorialCompleted", 1);
+			TestSetup.NewSavePastTutorial();
 			foreach (KeyValuePair<string, int> pair in ints)
 			{
 				global::PlayerPrefs.SetInt(pair.Key, pair.Value);

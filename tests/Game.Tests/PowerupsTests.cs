@@ -24,10 +24,8 @@ namespace Game.Tests
 		/// </summary>
 		static void StartRun(int headstarts = 0, int scoreTriplers = 0)
 		{
-			TestSetup.NewSaveFolder();
 			Environment.SetEnvironmentVariable("UNITY_RANDOM_SEED", "1");
-			EngineHost.Reset();
-			global::PlayerPrefs.SetInt("TutorialCompleted", 1);
+			TestSetup.NewSavePastTutorial();
 			global::PlayerPrefs.SetInt("HeadstartAmount", headstarts);
 			global::PlayerPrefs.SetInt("ScoreTriplerAmount", scoreTriplers);
 			global::PlayerPrefs.Save();

@@ -11,14 +11,6 @@ namespace Game.Tests
 	/// </summary>
 	public class RunTests
 	{
-		static void Play(params string[] lines)
-		{
-			foreach (string line in lines)
-			{
-				GameHost.Execute(line);
-			}
-		}
-
 		/// <summary>
 		/// Starts the game from the menu and taps through the tutorial's opening dialog.
 		/// </summary>
@@ -26,10 +18,10 @@ namespace Game.Tests
 		{
 			TestSetup.NewSaveFolder();
 			GameHost.Start();
-			Play("wait 3", "press MainMenuView HandleOnScreenPlayButtonClicked", "wait 3");
+			TestSetup.Run("wait 3", "press MainMenuView HandleOnScreenPlayButtonClicked", "wait 3");
 			for (int i = 0; i < 17; i++)
 			{
-				Play("press DialogPanel Advance", "wait 0.1");
+				TestSetup.Run("press DialogPanel Advance", "wait 0.1");
 			}
 		}
 
@@ -40,24 +32,21 @@ namespace Game.Tests
 		/// </summary>
 		static void RunIntoWall()
 		{
-			TestSetup.NewSaveFolder();
-			EngineHost.Reset();
-			global::PlayerPrefs.SetInt("TutorialCompleted", 1);
-			global::PlayerPrefs.Save();
+			TestSetup.NewSavePastTutorial();
 			GameHost.Start();
 			Random.InitState(1);
-			Play("wait 3", "press MainMenuView HandleOnScreenPlayButtonClicked", "wait 5", "swipe left", "wait 2.05", "swipe right", "swipe right", "wait 3");
+			TestSetup.Run("wait 3", "press MainMenuView HandleOnScreenPlayButtonClicked", "wait 5", "swipe left", "wait 2.05", "swipe right", "swipe right", "wait 3");
 		}
 
 		[Fact]
 		public void TutorialStepsLeadToItsEndAndItIsSavedAsCompleted()
 		{
 			StartTutorial();
-			Play("wait 6.6", "swipe up", "wait 3", "swipe down", "wait 2.3", "swipe left");
+			TestSetup.Run("wait 6.6", "swipe up", "wait 3", "swipe down", "wait 2.3", "swipe left");
 			// The lane-change hint clears once the swipe reaches the target lane.
 			Assert.Equal(TutorialAction.Left, TutorialIndicatorUI.instance.currentAction);
 			Assert.False(TutorialIndicatorUI.instance.transform.GetChild(0).gameObject.activeSelf);
-			Play("wait 2.7", "swipe right", "wait 0.3", "swipe right", "wait 2.8", "doubletap", "wait 3");
+			TestSetup.Run("wait 2.7", "swipe right", "wait 0.3", "swipe right", "wait 2.8", "doubletap", "wait 3");
 
 			Assert.Equal(TutorialAction.Completed, TutorialIndicatorUI.instance.currentAction);
 			Assert.False(GameManager.instance.tutorialOn);
@@ -65,7 +54,7 @@ namespace Game.Tests
 			Assert.Empty(EngineHost.Exceptions);
 
 			GameHost.Start();
-			Play("wait 3");
+			TestSetup.Run("wait 3");
 			Assert.True(DataManager.instance.GetTutorialCompleted());
 			Assert.False(GameManager.instance.tutorialOn);
 		}
@@ -75,7 +64,7 @@ namespace Game.Tests
 		{
 			StartTutorial();
 			// No jump over the first barrier.
-			Play("wait 8");
+			TestSetup.Run("wait 8");
 
 			Assert.True(GameManager.instance.tutorialOn);
 			Assert.True(GameManager.instance.IsGameActive());
@@ -93,12 +82,12 @@ namespace Game.Tests
 			Assert.False(GameManager.instance.IsGameActive());
 			Assert.Contains("popup RevivePopup", GameHost.Show());
 
-			Play("press RevivePopup/ContentPanel/CancelButton HandleCancelButtonClicked", "wait 1");
+			TestSetup.Run("press RevivePopup/ContentPanel/CancelButton HandleCancelButtonClicked", "wait 1");
 			int score = DataManager.instance.GetScore();
 			Assert.StartsWith("view EndGameMissionsView", GameHost.Show());
 			Assert.Equal(totalBefore + coins, DataManager.instance.GetTotalCoins(true));
 
-			Play("press EndGameMissionsView/BottomPanel/NextButton HandleNextButtonClicked", "wait 2");
+			TestSetup.Run("press EndGameMissionsView/BottomPanel/NextButton HandleNextButtonClicked", "wait 2");
 			string screen = GameHost.Show();
 			Assert.StartsWith("view EndGameScoreView", screen);
 			Assert.Contains("ScoreValueText: " + score + "\n", screen.Replace("\r", ""));
@@ -107,7 +96,7 @@ namespace Game.Tests
 
 			// A second start keeps the coins, the high score and the play count.
 			GameHost.Start();
-			Play("wait 3");
+			TestSetup.Run("wait 3");
 			Assert.Equal(totalBefore + coins, DataManager.instance.GetTotalCoins(true));
 			Assert.Equal(score, DataManager.instance.GetHighScore());
 			Assert.Equal(1, global::PlayerPrefs.GetInt("PlayCount", 0));
@@ -121,13 +110,13 @@ namespace Game.Tests
 			int score = DataManager.instance.GetScore();
 			int revives = DataManager.instance.GetTotalCoins(false);
 
-			Play("press RevivePopup/ContentPanel/ConfirmButton HandleConfirmButtonClicked", "wait 1.5");
+			TestSetup.Run("press RevivePopup/ContentPanel/ConfirmButton HandleConfirmButtonClicked", "wait 1.5");
 			Assert.True(GameManager.instance.IsGameActive());
 			Assert.Equal(revives - 1, DataManager.instance.GetTotalCoins(false));
 
 			// Once running again, a double tap spends a shield.
 			int shields = DataManager.instance.GetConsumableAmount("Shield");
-			Play("doubletap", "wait 1");
+			TestSetup.Run("doubletap", "wait 1");
 			Assert.Equal(shields - 1, DataManager.instance.GetConsumableAmount("Shield"));
 			Assert.True(PowerupsManager.Instance.IsPowerupActive(PowerupTypes.Shield));
 			Assert.True(GameManager.instance.IsGameActive());

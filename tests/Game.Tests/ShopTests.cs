@@ -10,37 +10,18 @@ namespace Game.Tests
 	/// The gold shop, the character and scooter pickers, surprise crates and the in-app shops,
 	/// driven from the main menu of a first launch (2000 coins, 10 revives, 20 shields).
 	/// </summary>
-	public class ShopTests : IDisposable
+	public class ShopTests
 	{
 		const string SHIELD_BUY = "ConsumablesPanel/ConsumableShopItem(Clone)/BuyButton[0]";
 		const string MULTIPLIER_BUY = "ConsumablesPanel/ConsumableShopItem(Clone)/BuyButton[2]";
 		const string CRATE_BUY = "ConsumablesPanel/ConsumableShopItem(Clone)/BuyButton[3]";
 		const string COIN_MAGNET_UPGRADE = "UpgradablesPanel/UpgradableShopItem(Clone)/BuyButton[0]";
 
-		/// <summary>
-		/// GameHost.Start forgets the engine's world but not the store stand-in's subscribers, so
-		/// the views of an earlier start would answer purchases too: the store starts clean here and
-		/// is left clean.
-		/// </summary>
 		static void StartAtMainMenu()
 		{
 			TestSetup.NewSaveFolder();
-			PlugInStandIns.PlugInHost.Reset();
 			GameHost.Start();
 			GameHost.Wait(5f);
-		}
-
-		public void Dispose()
-		{
-			PlugInStandIns.PlugInHost.Reset();
-		}
-
-		static void Run(params string[] lines)
-		{
-			foreach (string line in lines)
-			{
-				GameHost.Execute(line);
-			}
 		}
 
 		static DataManager Data
@@ -48,17 +29,11 @@ namespace Game.Tests
 			get { return DataManager.instance; }
 		}
 
-		static bool PopupOpen(string name)
-		{
-			GameObject popup = GameHost.FindObject("PopupsUIRoot/" + name);
-			return popup != null && popup.activeInHierarchy;
-		}
-
 		[Fact]
 		public void ShieldAndUpgradeBoughtWithCoinsAreSaved()
 		{
 			StartAtMainMenu();
-			Run("press ShopButton HandleShopButtonClicked", "wait 1",
+			TestSetup.Run("press ShopButton HandleShopButtonClicked", "wait 1",
 				"press " + SHIELD_BUY + " HandleBuyButtonClicked",
 				"press " + COIN_MAGNET_UPGRADE + " HandleBuyButtonClicked", "wait 0.5");
 
@@ -76,11 +51,11 @@ namespace Game.Tests
 		public void TooFewCoinsOpensTheInsufficientCoinsPopupAndTakesNothing()
 		{
 			StartAtMainMenu();
-			Run("press ShopButton HandleShopButtonClicked", "wait 1",
+			TestSetup.Run("press ShopButton HandleShopButtonClicked", "wait 1",
 				"press " + COIN_MAGNET_UPGRADE + " HandleBuyButtonClicked",
 				"press " + MULTIPLIER_BUY + " HandleBuyButtonClicked", "wait 1");
 
-			Assert.True(PopupOpen("ConfirmPopup"));
+			Assert.True(TestSetup.IsOpen("ConfirmPopup"));
 			Assert.Equal(1000, Data.GetTotalCoins(true));
 			Assert.Equal(0, Data.GetConsumableAmount("ScoreTripler"));
 		}
@@ -89,7 +64,7 @@ namespace Game.Tests
 		public void LikeUsRewardIsGrantedOnceOnReturnFromThePage()
 		{
 			StartAtMainMenu();
-			Run("press ShopButton HandleShopButtonClicked", "wait 1",
+			TestSetup.Run("press ShopButton HandleShopButtonClicked", "wait 1",
 				"press LikeUsFacebookButton HandleLikeUsFacebookButtonClicked", "wait 1",
 				"press GetScooterButton HandleGetScooterButtonClicked", "wait 1");
 
@@ -103,7 +78,7 @@ namespace Game.Tests
 		{
 			StartAtMainMenu();
 			Data.AdjustTotalCoins(20, false);
-			Run("press PlayerButton HandlePlayerButtonClicked", "wait 1",
+			TestSetup.Run("press PlayerButton HandlePlayerButtonClicked", "wait 1",
 				"press OutfitButton(Clone)[1] HandleOutfitButtonClicked",
 				"press CenterPanel/BuyButton HandleBuyButtonClicked", "wait 1");
 
@@ -116,7 +91,7 @@ namespace Game.Tests
 			Assert.Contains("SelectButton/Text: SELECTED", GameHost.Show());
 
 			// The first outfit, bought before, is selected back without paying.
-			Run("press OutfitButton(Clone)[0] HandleOutfitButtonClicked",
+			TestSetup.Run("press OutfitButton(Clone)[0] HandleOutfitButtonClicked",
 				"press CenterPanel/SelectButton HandleSelectButtonClicked", "wait 0.5");
 			Assert.Equal(2, global::PlayerPrefs.GetInt(Outfit.MESSI_OUTFIT_SCOOTER));
 			Assert.Equal(1, global::PlayerPrefs.GetInt(Outfit.MESSI_OUTFIT_MESSI));
@@ -128,7 +103,7 @@ namespace Game.Tests
 		{
 			StartAtMainMenu();
 			Data.AdjustTotalCoins(100, false);
-			Run("press PlayerButton HandlePlayerButtonClicked", "wait 1",
+			TestSetup.Run("press PlayerButton HandlePlayerButtonClicked", "wait 1",
 				"press NextCharacterButton HandleNextCharacterButtonClicked",
 				"press OutfitButton(Clone)[1] HandleOutfitButtonClicked", "wait 0.5");
 
@@ -143,7 +118,7 @@ namespace Game.Tests
 			Data.AdjustTotalCoins(50, false);
 			PowerupsManager powerups = Singleton<PowerupsManager>.Instance;
 			float shieldDuration = powerups.GetPowerupDuration(PowerupTypes.Shield);
-			Run("press PlayerButton HandlePlayerButtonClicked", "wait 1",
+			TestSetup.Run("press PlayerButton HandlePlayerButtonClicked", "wait 1",
 				"press SpaceScootersButton HandleSpaceScootersButtonClicked", "wait 1",
 				"press NextScooterButton HandleNextScooterButtonClicked",
 				"press CenterPanel/BuyButton HandleBuyButtonClicked", "wait 0.5");
@@ -154,7 +129,7 @@ namespace Game.Tests
 			Assert.Equal(shieldDuration + PowerupsManager.SCOOTER_DURATION_BONUS_SHIELD, powerups.GetPowerupDuration(PowerupTypes.Shield));
 
 			// Selecting the first scooter again takes the bonus away.
-			Run("press PrevScooterButton HandlePrevScooterButtonClicked",
+			TestSetup.Run("press PrevScooterButton HandlePrevScooterButtonClicked",
 				"press CenterPanel/SelectButton HandleSelectButtonClicked", "wait 0.5");
 			Assert.Equal(Scooter.SCOOTER_HERO_A, Singleton<CharacterManager>.Instance.selectedScooter.itemId);
 			Assert.Equal(shieldDuration, powerups.GetPowerupDuration(PowerupTypes.Shield));
@@ -164,17 +139,17 @@ namespace Game.Tests
 		public void CrateBoughtForCoinsIsRevealedAndItsRewardAddedAndSaved()
 		{
 			StartAtMainMenu();
-			Run("press ShopButton HandleShopButtonClicked", "wait 1",
+			TestSetup.Run("press ShopButton HandleShopButtonClicked", "wait 1",
 				"press " + CRATE_BUY + " HandleBuyButtonClicked", "wait 1");
 			Assert.Equal(1400, Data.GetTotalCoins(true));
-			Assert.True(PopupOpen("SurpriseRevealPopup"));
+			Assert.True(TestSetup.IsOpen("SurpriseRevealPopup"));
 			int coins = Data.GetTotalCoins(true);
 			int revives = Data.GetTotalCoins(false);
 			int shields = Data.GetConsumableAmount("Shield");
 			int headstarts = Data.GetConsumableAmount("Headstart");
 			int triplers = Data.GetConsumableAmount("ScoreTripler");
 
-			Run("press OpenButton HandleOpenButtonClicked", "wait 3");
+			TestSetup.Run("press OpenButton HandleOpenButtonClicked", "wait 3");
 
 			SurpriseCrateManager crates = Singleton<SurpriseCrateManager>.Instance;
 			int amount = crates.pickedRewardAmount;
@@ -239,22 +214,22 @@ namespace Game.Tests
 		public void UnpaidPurchaseGrantsNothingAPaidOneGrantsItsPackAndRestoreRuns()
 		{
 			StartAtMainMenu();
-			Run("press ShopButton HandleShopButtonClicked", "wait 1",
+			TestSetup.Run("press ShopButton HandleShopButtonClicked", "wait 1",
 				"press IAPShopButton HandleIAPShopButtonClicked", "wait 1");
 			Assert.Contains("CoinsPackShopItem(Clone)/BuyButton/PriceText: $1.50", GameHost.Show());
 
-			Run("press CoinsPacksPanel/CoinsPackShopItem(Clone)/BuyButton[0] HandleBuyButtonClicked", "wait 1");
+			TestSetup.Run("press CoinsPacksPanel/CoinsPackShopItem(Clone)/BuyButton[0] HandleBuyButtonClicked", "wait 1");
 			Assert.Equal(2000, Data.GetTotalCoins(true));
-			Assert.False(PopupOpen("AlertPopup"));
+			Assert.False(TestSetup.IsOpen("AlertPopup"));
 
 			Soomla.Store.SoomlaStore.TestPayNextPurchase = true;
-			Run("press CoinsPacksPanel/CoinsPackShopItem(Clone)/BuyButton[0] HandleBuyButtonClicked", "wait 1");
+			TestSetup.Run("press CoinsPacksPanel/CoinsPackShopItem(Clone)/BuyButton[0] HandleBuyButtonClicked", "wait 1");
 			Assert.Equal(7000, Data.GetTotalCoins(true));
 			Assert.Equal(7000, global::PlayerPrefs.GetInt("Coins"));
-			Assert.True(PopupOpen("AlertPopup"));
+			Assert.True(TestSetup.IsOpen("AlertPopup"));
 
 			// Restore runs and finds nothing more to give.
-			Run("press AlertPopup/ContentPanel/CloseButton HandleCloseButtonClicked", "wait 1",
+			TestSetup.Run("press AlertPopup/ContentPanel/CloseButton HandleCloseButtonClicked", "wait 1",
 				"press RestoreButton HandleRestoreButtonClicked", "wait 1");
 			Assert.Contains("HeaderText: Purchases restored", GameHost.Show());
 			Assert.Equal(7000, Data.GetTotalCoins(true));
@@ -270,11 +245,11 @@ namespace Game.Tests
 			GameHost.Wait(1f);
 			Assert.Contains("RevivesPackShopItem(Clone)/BuyButton/PriceText: $1.50", GameHost.Show());
 
-			Run("press ShopItems/RevivesPackShopItem(Clone)/BuyButton[0] HandleBuyButtonClicked", "wait 1");
+			TestSetup.Run("press ShopItems/RevivesPackShopItem(Clone)/BuyButton[0] HandleBuyButtonClicked", "wait 1");
 			Assert.Equal(10, Data.GetTotalCoins(false));
 
 			Soomla.Store.SoomlaStore.TestPayNextPurchase = true;
-			Run("press ShopItems/RevivesPackShopItem(Clone)/BuyButton[0] HandleBuyButtonClicked", "wait 1");
+			TestSetup.Run("press ShopItems/RevivesPackShopItem(Clone)/BuyButton[0] HandleBuyButtonClicked", "wait 1");
 			Assert.Equal(20, Data.GetTotalCoins(false));
 			Assert.Contains(">20</color>", GameHost.Show());
 		}

@@ -24,10 +24,8 @@ namespace Game.Tests
 		{
 			// A player past the tutorial, one trophy short of this week's 20, on a track drawn the
 			// same each time.
-			TestSetup.NewSaveFolder();
 			Environment.SetEnvironmentVariable("UNITY_RANDOM_SEED", "1");
-			EngineHost.Reset();
-			global::PlayerPrefs.SetInt("TutorialCompleted", 1);
+			TestSetup.NewSavePastTutorial();
 			global::PlayerPrefs.SetInt("WeeklyChallengeCollectedPickupAmount", 19);
 			global::PlayerPrefs.SetString("WeeklyChallengeEndDateTime", DateTime.Now.AddDays(2).ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture));
 			global::PlayerPrefs.Save();
@@ -82,10 +80,7 @@ namespace Game.Tests
 		[Fact]
 		public void WithNoVideoTheVideoRewardButtonSaysSoAndGivesNothing()
 		{
-			TestSetup.NewSaveFolder();
-			EngineHost.Reset();
-			global::PlayerPrefs.SetInt("TutorialCompleted", 1);
-			global::PlayerPrefs.Save();
+			TestSetup.NewSavePastTutorial();
 			GameHost.Start();
 			GameHost.Wait(4);
 			int revives = DataManager.instance.GetTotalCoins(false);
@@ -146,25 +141,19 @@ namespace Game.Tests
 			}
 		}
 
-		static bool _PopupOpen(string name)
-		{
-			GameObject popup = GameHost.FindObject(name);
-			return popup != null && popup.activeInHierarchy;
-		}
-
 		/// <summary>
 		/// Takes the revive the popup offers, and taps on through a dialog (the boss's, should the
 		/// run reach it).
 		/// </summary>
 		static void _Answer()
 		{
-			if (_PopupOpen("RevivePopup"))
+			if (TestSetup.IsOpen("RevivePopup"))
 			{
 				// Once it has opened, as a player would.
 				GameHost.Wait(0.5f);
 				GameHost.Press("RevivePopup", "HandleConfirmButtonClicked", null);
 			}
-			if (_PopupOpen("DialogPanel"))
+			if (TestSetup.IsOpen("DialogPanel"))
 			{
 				GameHost.Press("DialogPanel", "Advance", null);
 			}
@@ -175,10 +164,10 @@ namespace Game.Tests
 		/// </summary>
 		static void _WaitForCrash()
 		{
-			for (int i = 0; i < 600 && !_PopupOpen("RevivePopup"); i++)
+			for (int i = 0; i < 600 && !TestSetup.IsOpen("RevivePopup"); i++)
 			{
 				GameHost.Wait(0.1f);
-				if (_PopupOpen("DialogPanel"))
+				if (TestSetup.IsOpen("DialogPanel"))
 				{
 					GameHost.Press("DialogPanel", "Advance", null);
 				}
@@ -205,7 +194,7 @@ namespace Game.Tests
 			GameHost.Press("RevivePopup", "HandleCancelButtonClicked", null);
 			GameHost.Wait(2);
 			// A surprise crate picked up in the run is revealed first.
-			if (_PopupOpen("SurpriseRevealPopup"))
+			if (TestSetup.IsOpen("SurpriseRevealPopup"))
 			{
 				GameHost.Press("SurpriseRevealPopup", "HandleCloseButtonClicked", null);
 				GameHost.Wait(2);
