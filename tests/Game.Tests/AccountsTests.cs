@@ -1,4 +1,3 @@
-using System.Text;
 using Example;
 using PlayFab;
 using Xunit;
