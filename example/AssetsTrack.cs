@@ -155,6 +155,26 @@ namespace Example
 				.Set("_headStartBlockIndex", 12);
 		}
 
+		/// <summary>
+		/// The exit portal (from space to the world) at the start of the track, where every level
+		/// and the tutorial begin: the player passes it at the start of every run (the camera then
+		/// follows, the speed grows, a boss without a dialog rides away) and on the way back from
+		/// space, which ends here (PlayerController.Space puts the player at z 1). It lies on the
+		/// track's root, not in the start pieces, since those also serve as safe blocks in the
+		/// middle of a run (InfiniteObjectManager.GenerateSafeBlock), where an exit portal would
+		/// send the player back to z 1.
+		/// </summary>
+		public static void PlaceExitPortal(Transform track)
+		{
+			GameObject exitPortal = SceneTools.Node("ExitPortal", track);
+			exitPortal.transform.localPosition = new Vector3(0f, -1f, 1.5f);
+			Assets.Box(exitPortal, new Vector3(3.4f, 6f, 0.5f), true);
+			exitPortal.Add<Portal>()
+				.Set("isSectionTransitionToSpace", false)
+				.Set("_portalMask", exitPortal.transform.Child("PortalMask"))
+				.Set("_openTime", 0.5f);
+		}
+
 		static string VariantPath(int level, string name)
 		{
 			return "BlockVariants/Level" + level + "/" + name;
@@ -211,14 +231,15 @@ namespace Example
 		/// A start piece leads the player onto the track along a short path (a straight one here,
 		/// in the centre lane): CurveTrigger walks the player along it and then lets lane changes
 		/// begin (PlayerController.movementEnabled). The trigger lies just before the path's first
-		/// node and clear of where the player waits in the menu, so the player meets it running
-		/// and is taken on from a little ahead.
+		/// node, past where the player waits in the menu and past the exit portal at the track's
+		/// start (the path puts the player on it at once, so it must not skip the portal), so the
+		/// player meets it running and is taken on from a little ahead.
 		/// </summary>
 		static LevelPiece CurvePiece(LevelPiece piece)
 		{
 			EngineHost.BuildAsset(() =>
 			{
-				float start = -PIECE_SIZE / 2f + 1f;
+				float start = -PIECE_SIZE / 2f + 3f;
 				GameObject curve = SceneTools.Node("Curve", piece.transform);
 				curve.Add<iTweenPath>()
 					.Set("pathName", piece.name + "Curve")

@@ -261,15 +261,18 @@ namespace Example
 		/// Space, where a portal after a boss fight leads: PlayerController.Space puts the player
 		/// at z -265, the start of the space root's resting place, and PortalManager moves the
 		/// root along the track (behind the portal while it opens, far away once left). It holds
-		/// the coin trail and, at its end, the portal back to the world.
+		/// the coin trail; the player leaves space through the exit portal at the track's start
+		/// (z 1, where PlayerController.Space puts the player back), that every level begins with.
 		/// </summary>
 		static void BuildSpace()
 		{
 			GameObject space = SceneTools.Node("Space");
 			space.transform.position = new Vector3(0f, 0f, -265f);
 			GameObject coinsTrail = SceneTools.Node("SpaceCoinsTrail", space.transform);
-			// The trail runs along its local y, so it is turned to run along the track.
-			coinsTrail.transform.localPosition = new Vector3(0f, 1.25f, 20f);
+			// The trail runs along its local y, so it is turned to run along the track. Its holders
+			// turn the coins over, so a coin's box lies half a unit below the trail: here at the
+			// middle of the player's body at its middle height in space (1.25).
+			coinsTrail.transform.localPosition = new Vector3(0f, 2.75f, 20f);
 			coinsTrail.transform.localRotation = Quaternion.Euler(90f, 0f, 0f);
 			coinsTrail.Add<CoinsTrail>()
 				.Set("_useSpaceCoins", true)
@@ -278,14 +281,6 @@ namespace Example
 				.Set("distanceBetweenCoins", 2f)
 				.Set("laneChangeDistance", 6f)
 				.Set("coinAmountForLaneChange", 10);
-
-			GameObject exitPortal = SceneTools.Node("ExitPortal", space.transform);
-			exitPortal.transform.localPosition = new Vector3(0f, -1f, 240f);
-			Assets.Box(exitPortal, new Vector3(3.4f, 6f, 0.5f), true);
-			exitPortal.Add<Portal>()
-				.Set("isSectionTransitionToSpace", false)
-				.Set("_portalMask", exitPortal.transform.Child("PortalMask"))
-				.Set("_openTime", 0.5f);
 
 			SceneTools.Node("PortalManager").Add<PortalManager>()
 				.Set("_worldBackgrounds", new Texture[] { new Texture2D(4, 4), new Texture2D(4, 4), new Texture2D(4, 4) })
@@ -347,6 +342,7 @@ namespace Example
 
 			GameObject infiniteObjects = SceneTools.Node("Infinite Objects");
 			SceneTools.Node("Generated", infiniteObjects.transform);
+			TrackAssets.PlaceExitPortal(infiniteObjects.transform);
 			TrackAssets.PlaceInfiniteObjectManager(infiniteObjects);
 		}
 

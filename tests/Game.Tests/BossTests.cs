@@ -125,12 +125,16 @@ namespace Game.Tests
 			Assert.Equal(LevelSection.Level2, InfiniteObjectManager.Instance.CurrentLevelSection);
 			Assert.Equal(1, DataManager.instance.GetCurrentLevel());
 			Assert.Equal(0, portalExits);
+			int coins = DataManager.instance.GetLevelCoins(true);
 
+			// Space's coin trail, laid when the run began, lies in the player's way.
 			RunUntil(() => !PlayerController.instance.IsInSpace, 30f);
 			Assert.Equal(1, portalExits);
-			// Leaving, the trail lays the coins of the next trip.
+			Assert.True(DataManager.instance.GetLevelCoins(true) > coins + 20);
+			Assert.True(PlayerController.instance.transform.position.z > 0f);
+			// Leaving, the trail lays the coins of the next trip, kept while the player runs on.
+			GameHost.Wait(5f);
 			Assert.Contains(UnityEngine.Object.FindObjectsOfType<CoinObject>(), coin => coin.name.StartsWith("SpaceCoin"));
-			Assert.True(PlayerController.instance.transform.position.z > -10f);
 		}
 	}
 }

@@ -35,7 +35,25 @@ namespace Game.Tests
 			TestSetup.NewSavePastTutorial();
 			GameHost.Start();
 			Random.InitState(1);
-			TestSetup.Run("wait 3", "press MainMenuView HandleOnScreenPlayButtonClicked", "wait 5", "swipe left", "wait 2.05", "swipe right", "swipe right", "wait 3");
+			TestSetup.Run("wait 3", "press MainMenuView HandleOnScreenPlayButtonClicked", "wait 5", "swipe left", "wait 2.05", "swipe right", "swipe right", "wait 4");
+		}
+
+		/// <summary>
+		/// A run begins by leaving the exit portal at the track's start: the camera leaves its
+		/// start pose to follow the player, the speed grows with the distance run, and the boss,
+		/// with nothing to say, rides away.
+		/// </summary>
+		[Fact]
+		public void RunStartsThroughTheExitPortalThenTheCameraFollowsAndTheSpeedGrows()
+		{
+			TestSetup.NewSavePastTutorial();
+			GameHost.Start();
+			TestSetup.Run("wait 3", "press OnScreenPlayButton HandleOnScreenPlayButtonClicked", "wait 4");
+
+			float playerZ = PlayerController.instance.transform.position.z;
+			Assert.InRange(CameraController.Instance.transform.position.z, playerZ - 6.5f, playerZ - 5.5f);
+			Assert.True(PlayerController.instance.ForwardSpeed > 10.1f);
+			Assert.True(BossController.Instance.transform.position.z > playerZ + 20f);
 		}
 
 		[Fact]
