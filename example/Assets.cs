@@ -5,8 +5,8 @@ namespace Example
 {
 	/// <summary>
 	/// Registers every prefab the game loads from Resources: the UI rows and icons, the character
-	/// models, the pickups and projectiles, and the track's level pieces, block variants and
-	/// obstacles. Art stays blank.
+	/// models, the pickups and projectiles, and the track's level pieces, block variants, obstacles
+	/// and moving parts. Art stays blank.
 	/// </summary>
 	public static class Assets
 	{
@@ -16,6 +16,7 @@ namespace Example
 			CharacterAssets.Register();
 			PickupAssets.Register();
 			TrackAssets.Register();
+			TrackPartAssets.Register();
 		}
 
 		/// <summary>

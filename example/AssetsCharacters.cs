@@ -8,7 +8,8 @@ namespace Example
 	/// calls the game's StateMachineBehaviours) with the scooter mesh
 	/// "scooter_basis_geo_chains" as a child. CharacterManager parents the hero's model under
 	/// "Player" and BossController the boss's under "BossBattle"; PlayerAnimation drives the
-	/// Animator of that last child.
+	/// Animator of that last child. The hero's models carry the CharacterAudioManager through
+	/// which AudioManager plays the jump, land and strafe sounds.
 	/// </summary>
 	public static class CharacterAssets
 	{
@@ -64,6 +65,15 @@ namespace Example
 			body.AddComponent<MeshRenderer>().sharedMaterial = SceneTools.Material(model.name + "Body");
 			GameObject scooter = SceneTools.Node("scooter_basis_geo_chains", model.transform);
 			scooter.AddComponent<MeshRenderer>().sharedMaterial = SceneTools.Material(model.name + "Scooter");
+			if (model.name.StartsWith("MessiOutfit"))
+			{
+				model.AddComponent<AudioSource>();
+				model.Add<CharacterAudioManager>()
+					.Set("jumpSound", new[] { AudioClip.Create("Jump", 4410, 1, 44100, false) })
+					.Set("landSound", new[] { AudioClip.Create("Land", 4410, 1, 44100, false) })
+					.Set("strafeSound", new[] { AudioClip.Create("Strafe", 4410, 1, 44100, false) })
+					.Set("fallSound", AudioClip.Create("Fall", 4410, 1, 44100, false));
+			}
 			return model;
 		}
 

@@ -7,7 +7,9 @@ namespace Example
 {
 	/// <summary>
 	/// The pickups ("Prefabs/Pickups/..."): coins, the coin stack, power-ups, revives, crates and
-	/// the weekly challenge's trophies, each a trigger with its game component; and the
+	/// the weekly challenge's trophies, each a trigger with its game component and its mesh in
+	/// motion (a glow that pulses, power-ups that turn, a crate that swells, a trophy that bobs
+	/// and shines); and the
 	/// projectiles: the boss's missile ("Prefabs/Missile"), the track's missile dispenser and the
 	/// dragon's fireball.
 	/// </summary>
@@ -21,6 +23,7 @@ namespace Example
 			EngineHost.RegisterResource("Prefabs/Pickups/Coinstack", () =>
 			{
 				GameObject stack = Pickup("Coinstack");
+				SceneTools.Node("Glow", stack.transform).Add<LocalPulse>();
 				stack.Add<CustomCoin>()
 					.Set("_coinValue", 10)
 					.Set("_soundEffect", SoundEffects.CoinSoundEffect)
@@ -43,12 +46,25 @@ namespace Example
 			EngineHost.RegisterResource("Prefabs/Pickups/SurpriseCrate", () =>
 			{
 				GameObject crate = Pickup("SurpriseCrate");
+				AnimationCurve swell = new AnimationCurve(new Keyframe(0f, 1f), new Keyframe(0.5f, 1.2f), new Keyframe(1f, 1f));
+				swell.postWrapMode = WrapMode.Loop;
+				SceneTools.Node("crate_geo", crate.transform).Add<LocalScale>()
+					.Set("_scaleCurve", swell)
+					.Set("_speed", 1f);
 				crate.Add<SurpriseCrateObject>();
 				return crate;
 			});
 			EngineHost.RegisterResource("Prefabs/Pickups/TrofeeScooter", () =>
 			{
 				GameObject trophy = Pickup("TrofeeScooter");
+				GameObject mesh = SceneTools.Node("trophy_geo", trophy.transform);
+				mesh.Add<LocalWaveTranslate>()
+					.Set("_translation", Vector3.up)
+					.Set("_speed", 3f)
+					.Set("_intensity", 0.1f);
+				SceneTools.Node("Shine", mesh.transform).Add<TimedPulse>()
+					.Set("_pulseCurve", new AnimationCurve(new Keyframe(0f, 1f), new Keyframe(0.5f, 1.5f), new Keyframe(1f, 1f)))
+					.Set("_pulseSpeed", 1f);
 				trophy.Add<WeeklyChallengeObject>();
 				return trophy;
 			});
@@ -119,8 +135,8 @@ namespace Example
 		}
 
 		/// <summary>
-		/// A coin: its mesh (child 0) turns with the legacy clip "Rotate"; the magnet pulls
-		/// primary coins to the player.
+		/// A coin: its mesh (child 0) turns with the legacy clip "Rotate", held by a pause; the
+		/// magnet pulls primary coins to the player.
 		/// </summary>
 		static GameObject Coin(string name, CoinType coinType)
 		{
@@ -130,6 +146,7 @@ namespace Example
 			AnimationClip rotate = new AnimationClip("Rotate", 1f, WrapMode.Loop);
 			animation.AddClip(rotate, "Rotate");
 			animation.clip = rotate;
+			mesh.Add<PausableAnimation>().Set("_animationName", "Rotate");
 			coin.Add<CoinObject>()
 				.Set("_coinType", coinType)
 				.Set("_collectSpeed", 2f)
@@ -144,6 +161,7 @@ namespace Example
 			EngineHost.RegisterResource("Prefabs/Pickups/" + name, () =>
 			{
 				GameObject powerUp = Pickup(name);
+				SceneTools.Node("powerup_geo", powerUp.transform).Add<LocalRotate>().Set("rotation", new Vector3(0f, 180f, 0f));
 				powerUp.Add<PowerUpObject>().Set("powerUpType", powerupType);
 				return powerUp;
 			});

@@ -8,7 +8,8 @@ namespace Example
 	/// The track. Level pieces (InfiniteObjectManager's inspector arrays) are 30-unit road blocks
 	/// on the "Platform" layer; lanes lie at x -1, 0 and 1. A piece of a level takes one of its
 	/// block variants ("BlockVariants/..."), whose PrefabHolders place the obstacles
-	/// ("Prefabs/Road/p_obsta_level{n}_{k}_ctrl_001", on the "Obstacle" layer) and the pickups.
+	/// ("Prefabs/Road/p_obsta_level{n}_{k}_ctrl_001", on the "Obstacle" layer), the moving parts
+	/// (TrackPartAssets) and the pickups.
 	/// The tutorial's variants carry the TutorialTriggers and, in the last one, the
 	/// TutorialBossAction that the boss's missile blows up.
 	/// </summary>
@@ -35,18 +36,20 @@ namespace Example
 		/// <summary>
 		/// The block variants each level's pieces choose from.
 		/// </summary>
-		static readonly string[] _VARIANTS = { "Jump", "Duck", "Lanes", "Block", "Pickups1", "Pickups2", "Pickups3", "Pickups4" };
+		static readonly string[] _VARIANTS = { "Jump", "Duck", "Lanes", "Block", "Pickups1", "Pickups2", "Pickups3", "Pickups4",
+			"Crushers", "Stampers", "Kick", "Wallride", "Dragon", "Missiles" };
 
 		/// <summary>
 		/// The obstacle shapes: a low barrier across the road (jump over), a high bar across the
 		/// road (duck under), a tall wall in one lane (go round), a long low block in one lane (run
-		/// on top) and a low barrier in one lane.
+		/// on top), a low barrier in one lane and a long tall wall in one lane (ride beside it).
 		/// </summary>
 		const int _LOW_BARRIER = 1;
 		const int _HIGH_BAR = 2;
 		const int _WALL = 3;
 		const int _BLOCK = 4;
 		const int _LANE_BARRIER = 5;
+		const int _LONG_WALL = 6;
 
 		public static void Register()
 		{
@@ -58,6 +61,7 @@ namespace Example
 				RegisterObstacle(n, _WALL, new Vector3(0.9f, 3f, 1f), false);
 				RegisterObstacle(n, _BLOCK, new Vector3(0.9f, 1f, 8f), true);
 				RegisterObstacle(n, _LANE_BARRIER, new Vector3(0.9f, 0.6f, 0.4f), false);
+				RegisterObstacle(n, _LONG_WALL, new Vector3(0.9f, 3f, 10f), false);
 				foreach (string variant in _VARIANTS)
 				{
 					string name = variant;
@@ -126,7 +130,7 @@ namespace Example
 					variants[i] = VariantPath(level, _VARIANTS[i]);
 				}
 				levelPieces.Add(Piece("LevelPieceLevel" + level, new[] { section }, true, variants));
-				levelPieces.Add(Piece("BossPieceLevel" + level, new[] { bossSection }, false, new string[0]));
+				levelPieces.Add(BossPiece("BossPieceLevel" + level, bossSection));
 				transitionPieces.Add(PortalPiece("PortalPieceLevel" + level, new[] { section, bossSection }));
 			}
 			levelPieces.Add(Piece("TutorialPiece", new[] { LevelSection.Tutorial }, false, TUTORIAL_PATHS));
@@ -186,19 +190,22 @@ namespace Example
 		}
 
 		/// <summary>
-		/// An obstacle prefab: a box on the "Obstacle" layer, bottom at bottomY above the road.
+		/// An obstacle prefab: its mesh a box on the "Obstacle" layer, bottom at bottomY above the
+		/// road, under the "ctrl" root that a kicked ball blows up (Ball looks it up from the
+		/// collider's parent).
 		/// </summary>
 		static void RegisterObstacle(int level, int kind, Vector3 size, bool canRunOnTop, float bottomY = 0f)
 		{
 			string path = ObstaclePath(level, kind);
 			EngineHost.RegisterResource(path, () =>
 			{
-				GameObject obstacle = new GameObject(path.Substring(path.LastIndexOf('/') + 1)).Layer("Obstacle");
-				BoxCollider box = obstacle.AddComponent<BoxCollider>();
+				GameObject obstacle = new GameObject(path.Substring(path.LastIndexOf('/') + 1));
+				GameObject mesh = SceneTools.Node("obstacle_geo", obstacle.transform).Layer("Obstacle");
+				BoxCollider box = mesh.AddComponent<BoxCollider>();
 				box.size = size;
 				box.center = new Vector3(0f, bottomY + size.y / 2f, 0f);
-				SceneTools.Node("obstacle_geo", obstacle.transform).AddComponent<MeshRenderer>();
-				obstacle.Add<ObstacleObject>().Set("canRunOnTop", canRunOnTop);
+				mesh.AddComponent<MeshRenderer>();
+				mesh.Add<ObstacleObject>().Set("canRunOnTop", canRunOnTop);
 				return obstacle;
 			});
 		}
@@ -254,6 +261,20 @@ namespace Example
 		}
 
 		/// <summary>
+		/// A piece of a boss fight: a ball in the centre lane that the player kicks at the boss.
+		/// </summary>
+		static LevelPiece BossPiece(string name, LevelSection section)
+		{
+			LevelPiece piece = Piece(name, new[] { section }, false, new string[0]);
+			EngineHost.BuildAsset(() =>
+			{
+				TrackPartAssets.KickSet<ShootingBall>(piece.transform, new Vector3(0f, 0f, -10f));
+				return piece;
+			});
+			return piece;
+		}
+
+		/// <summary>
 		/// The piece after a boss fight: the tap battle's finish line, then the activator that opens
 		/// the portal, and the portal that takes the player to space.
 		/// </summary>
@@ -298,7 +319,8 @@ namespace Example
 				case "Jump":
 					Obstacle(v, level, _LOW_BARRIER, 0, 0f);
 					Coins(v, 0, -12f, 4);
-					Coins(v, 0, 6f, 4);
+					CoinArc(v);
+					Coins(v, 0, 8f, 3);
 					break;
 				case "Duck":
 					Obstacle(v, level, _HIGH_BAR, 0, 2f);
@@ -340,6 +362,36 @@ namespace Example
 						Assets.Holder(v, "Prefabs/Letters/letter", new Vector3(0f, 0.5f, 2f + 3f * i));
 					}
 					break;
+				case "Crushers":
+					Coins(v, 0, -12f, 4);
+					Assets.Holder(v, TrackPartAssets.CrusherGatePath(level), Vector3.zero);
+					break;
+				case "Stampers":
+					Coins(v, 0, -12f, 4);
+					Assets.Holder(v, TrackPartAssets.StamperGatePath(level), Vector3.zero);
+					break;
+				case "Kick":
+					// Kicked, the ball blows up the wall behind it.
+					Assets.Holder(v, TrackPartAssets.KickBallPath(level), new Vector3(0f, 0f, -4f));
+					Obstacle(v, level, _WALL, 0, 8f);
+					Coins(v, -1, -6f, 6);
+					break;
+				case "Wallride":
+					// Riding beside the wall, in the centre lane, tilts the camera.
+					Obstacle(v, level, _LONG_WALL, 1, 0f);
+					WallrideZone(v, -2.5f);
+					WallrideZone(v, 2.5f);
+					CameraTilt(v);
+					Coins(v, 0, -4f, 5);
+					break;
+				case "Dragon":
+					Assets.Holder(v, TrackPartAssets.DRAGON, new Vector3(1f, 0f, 12f));
+					Coins(v, -1, -8f, 6);
+					break;
+				case "Missiles":
+					Assets.Holder(v, "Prefabs/MissleDispenser", new Vector3(-1f, 0f, 0f));
+					Coins(v, 1, -8f, 6);
+					break;
 				default:
 					Coins(v, -1, -12f, 6);
 					Assets.Holder(v, "Prefabs/Pickups/DoubleScore", new Vector3(0f, 0.5f, -2f));
@@ -354,6 +406,47 @@ namespace Example
 		static void Obstacle(Transform variant, int level, int kind, int lane, float z)
 		{
 			Assets.Holder(variant, ObstaclePath(level, kind), new Vector3(lane, 0f, z));
+		}
+
+		/// <summary>
+		/// Coins over the jump across the road at z 0: the ItemGroup spreads them along its local y
+		/// (turned to run along the track) over the length of one jump; their heights (local -z)
+		/// follow the jump.
+		/// </summary>
+		static void CoinArc(Transform variant)
+		{
+			GameObject group = SceneTools.Node("ItemGroup", variant);
+			group.transform.localRotation = Quaternion.Euler(90f, 0f, 0f);
+			foreach (float height in new[] { 0.5f, 1.2f, 1.6f, 1.2f, 0.5f })
+			{
+				Assets.Holder(group.transform, "Prefabs/Pickups/Coin", new Vector3(0f, 0f, -height));
+			}
+			group.Add<ItemGroup>();
+		}
+
+		/// <summary>
+		/// A wall-ride zone of the centre lane, five units long, beside the long wall on its right.
+		/// </summary>
+		static void WallrideZone(Transform variant, float z)
+		{
+			GameObject zone = SceneTools.Node("WallrideTrigger", variant);
+			zone.transform.localPosition = new Vector3(0f, 0f, z);
+			Assets.Box(zone, new Vector3(0.9f, 2f, 5f), true);
+			zone.Add<WallrideTrigger>().Set("isRightWall", true);
+		}
+
+		/// <summary>
+		/// A zone up to the end of the long wall where the camera, following the player into it,
+		/// rises and pitches down, and back.
+		/// </summary>
+		static void CameraTilt(Transform variant)
+		{
+			GameObject zone = SceneTools.Node("CameraTiltTrigger", variant);
+			zone.transform.localPosition = new Vector3(0f, 0f, -3f);
+			Assets.Box(zone, new Vector3(3.4f, 3f, 16f), true);
+			zone.Add<CameraTiltTrigger>()
+				.Set("_positionOffsetCurve", new AnimationCurve(new Keyframe(0f, 0f), new Keyframe(0.5f, 0.5f), new Keyframe(1f, 0f)))
+				.Set("_rotationOffsetCurve", new AnimationCurve(new Keyframe(0f, 0f), new Keyframe(0.5f, 5f), new Keyframe(1f, 0f)));
 		}
 
 		/// <summary>

@@ -17,9 +17,9 @@ namespace Example
 		{
 			BuildManagers();
 			Transform player = BuildPlayer();
-			BuildCamera(player);
+			Transform camera = BuildCamera(player);
 			BossController boss = BuildBoss();
-			BuildSpace();
+			BuildSpace(player, camera);
 			BuildFog();
 			// The track's bend, changed at each trip to space.
 			GameObject curveShaderManager = SceneTools.Node("CurveShaderManager");
@@ -136,7 +136,7 @@ namespace Example
 				.Set("landingParticleSystem", Particles(player, "LandingParticles"))
 				.Set("dustParticleSystems", new ParticleSystem[] { Particles(player, "DustParticlesLeft"), Particles(player, "DustParticlesRight") })
 				.Set("explosionParticles", Particles(player, "ExplosionParticles"))
-				.Set("speedLinesParticleSystem", Particles(player, "SpeedLinesParticles"))
+				.Set("speedLinesParticleSystem", SpeedLines(player))
 				.Set("boosterParticleSystems", new ParticleSystem[] { Particles(player, "BoosterParticlesLeft"), Particles(player, "BoosterParticlesRight") })
 				.Set("ParticleStartSpeed", 5f)
 				.Set("ParticleEndSpeed", 15f)
@@ -176,9 +176,21 @@ namespace Example
 		}
 
 		/// <summary>
-		/// The main camera, which follows the player, with its "CameraStart" clip.
+		/// The speed lines around the player, kept on the middle of the road while the player
+		/// changes lanes.
 		/// </summary>
-		static void BuildCamera(Transform player)
+		static ParticleSystem SpeedLines(Transform player)
+		{
+			ParticleSystem speedLines = Particles(player, "SpeedLinesParticles");
+			speedLines.gameObject.Add<OverridePosition>().Set("_useX", true);
+			return speedLines;
+		}
+
+		/// <summary>
+		/// The main camera, which follows the player, with its "CameraStart" clip. CameraController
+		/// is the follow camera: the game's PlayerCamera, a simpler one, is not in the scene.
+		/// </summary>
+		static Transform BuildCamera(Transform player)
 		{
 			GameObject cameraObject = SceneTools.Node("Main Camera");
 			cameraObject.tag = "MainCamera";
@@ -214,6 +226,7 @@ namespace Example
 				.Set("_boosterRotationOffset", new Vector3(5f, 0f, 0f))
 				.Set("_shakeDuration", 0.3f)
 				.Set("_shakeIntensity", 3f);
+			return cameraObject.transform;
 		}
 
 		/// <summary>
@@ -261,13 +274,20 @@ namespace Example
 		/// Space, where a portal after a boss fight leads: PlayerController.Space puts the player
 		/// at z -265, the start of the space root's resting place, and PortalManager moves the
 		/// root along the track (behind the portal while it opens, far away once left). It holds
-		/// the coin trail; the player leaves space through the exit portal at the track's start
-		/// (z 1, where PlayerController.Space puts the player back), that every level begins with.
+		/// the coin trail and a sun that faces the camera; the player leaves space through the exit
+		/// portal at the track's start (z 1, where PlayerController.Space puts the player back),
+		/// that every level begins with. The world's background runs ahead of the player, and the
+		/// portals' texture scrolls.
 		/// </summary>
-		static void BuildSpace()
+		static void BuildSpace(Transform player, Transform camera)
 		{
 			GameObject space = SceneTools.Node("Space");
 			space.transform.position = new Vector3(0f, 0f, -265f);
+			GameObject sun = SceneTools.Node("Sun", space.transform);
+			sun.transform.localPosition = new Vector3(20f, 30f, 200f);
+			sun.Add<RotatingBillboard>()
+				.Set("_camera", camera)
+				.Set("_rotation", new Vector3(0f, 0f, 10f));
 			GameObject coinsTrail = SceneTools.Node("SpaceCoinsTrail", space.transform);
 			// The trail runs along its local y, so it is turned to run along the track. Its holders
 			// turn the coins over, so a coin's box lies half a unit below the trail: here at the
@@ -282,13 +302,26 @@ namespace Example
 				.Set("laneChangeDistance", 6f)
 				.Set("coinAmountForLaneChange", 10);
 
+			Material worldBackground = SceneTools.Material("WorldBackground");
+			GameObject background = SceneTools.Node("WorldBackground");
+			background.AddComponent<MeshRenderer>().sharedMaterial = worldBackground;
+			background.Add<RelativePosition>()
+				.Set("target", player.gameObject)
+				.Set("useZ", true)
+				.Set("relativePosition", new Vector3(0f, 0f, 100f));
+			Material spacePortal = SceneTools.Material("SpacePortal");
+			object scrolling = SceneTools.NewSerializable(typeof(UVScrollManager), "ScrollableMaterial", ("material", spacePortal), ("scrolling", new Vector2(0.5f, 0f)));
+			System.Array scrollingMaterials = System.Array.CreateInstance(scrolling.GetType(), 1);
+			scrollingMaterials.SetValue(scrolling, 0);
+			SceneTools.Node("UVScrollManager").Add<UVScrollManager>().Set("_scrollableMaterials", scrollingMaterials);
+
 			SceneTools.Node("PortalManager").Add<PortalManager>()
 				.Set("_worldBackgrounds", new Texture[] { new Texture2D(4, 4), new Texture2D(4, 4), new Texture2D(4, 4) })
 				.Set("_levelBackgroundColors", new Color[] { new Color(0.5f, 0.75f, 1f), new Color(1f, 0.6f, 0.4f), new Color(0.4f, 0.3f, 0.6f) })
 				.Set("_spaceBackgroundColor", new Color(0.02f, 0.02f, 0.1f))
-				.Set("_worldBackground", SceneTools.Material("WorldBackground"))
+				.Set("_worldBackground", worldBackground)
 				.Set("_spaceBackground", SceneTools.Material("SpaceBackground"))
-				.Set("_spacePortalMaterial", SceneTools.Material("SpacePortal"))
+				.Set("_spacePortalMaterial", spacePortal)
 				.Set("_spaceRoot", space.transform)
 				.Set("_spaceOffset", 0f);
 		}

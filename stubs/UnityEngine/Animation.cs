@@ -1,6 +1,7 @@
-// Stand-in for Unity's legacy Animation, AnimationState, AnimationClip and AnimationCurve: clips play for their length (nothing is posed); curves evaluate as Unity's do.
+// Stand-in for Unity's legacy Animation, AnimationState, AnimationClip and AnimationCurve: clips play for their length (only the script fields a clip's curves animate are posed); curves evaluate as Unity's do.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -18,12 +19,14 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// A clip: a name and a length in seconds. Nothing is animated: sampling it changes nothing.
+	/// A clip: a name and a length in seconds, and curves that animate script fields (as a clip
+	/// keys a component's property). Nothing else is animated.
 	/// </summary>
 	public class AnimationClip : Object
 	{
 		private float _length;
 		private WrapMode _wrapMode;
+		private List<CurveBinding> _curves = new List<CurveBinding>();
 
 		public AnimationClip()
 		{
@@ -50,10 +53,39 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Would pose the object at the time; nothing is posed here.
+		/// Animates the field propertyName of the type's component on the object at relativePath
+		/// ("" for the animated object itself); a bool field is on where the curve is not 0.
+		/// </summary>
+		public void SetCurve(string relativePath, Type type, string propertyName, AnimationCurve curve)
+		{
+			_curves.Add(new CurveBinding { path = relativePath, type = type, field = propertyName, curve = curve });
+		}
+
+		/// <summary>
+		/// Poses the object at the time: sets the fields the clip's curves animate.
 		/// </summary>
 		public void SampleAnimation(GameObject go, float time)
 		{
+			foreach (CurveBinding binding in _curves)
+			{
+				Transform target = binding.path.Length == 0 ? go.transform : go.transform.Find(binding.path);
+				Component component = target != null ? target.GetComponent(binding.type) : null;
+				FieldInfo field = binding.type.GetField(binding.field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+				if (component == null || field == null)
+				{
+					continue;
+				}
+				float value = binding.curve.Evaluate(time);
+				field.SetValue(component, field.FieldType == typeof(bool) ? (object)(value != 0f) : value);
+			}
+		}
+
+		private struct CurveBinding
+		{
+			public string path;
+			public Type type;
+			public string field;
+			public AnimationCurve curve;
 		}
 	}
 
@@ -282,6 +314,7 @@ namespace UnityEngine
 				if (state.enabled)
 				{
 					state.Advance(deltaTime);
+					state.clip.SampleAnimation(gameObject, state.time);
 				}
 			}
 		}

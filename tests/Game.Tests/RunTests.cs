@@ -34,7 +34,7 @@ namespace Game.Tests
 		{
 			TestSetup.NewSavePastTutorial();
 			GameHost.Start();
-			Random.InitState(1);
+			Random.InitState(31);
 			TestSetup.Run("wait 3", "press MainMenuView HandleOnScreenPlayButtonClicked", "wait 5", "swipe left", "wait 2.05", "swipe right", "swipe right", "wait 4");
 		}
 
