@@ -44,17 +44,33 @@ public class FacebookManager : Singleton<FacebookManager>
 
 	/// <summary>
 	/// Signs in with the permissions, or asks for them when already signed in. OnAddReadPermissions
-	/// follows; Success does not mean every permission was granted (see ContainsPermissions).
+	/// follows; Success does not mean every permission was granted (see ContainsPermissions). A
+	/// player not logged in to PlayFab is logged in with the Facebook account first, and its result
+	/// is the one reported.
 	/// </summary>
 	public void AddReadPermissions(HashSet<string> permissions)
 	{
 		FB.LogInWithReadPermissions(permissions, (FacebookResult result) =>
 		{
-			if (OnAddReadPermissions != null)
+			if (_GetErrorCode(result) == PlayFabErrorCode.Success && !Singleton<PlayFabServerManager>.Instance.IsLoggedIn())
+			{
+				Singleton<PlayFabServerManager>.Instance.OnLoginWithFacebook += _HandleLoginWithFacebook;
+				Singleton<PlayFabServerManager>.Instance.LoginWithFacebook(GetCurrentAccessToken());
+			}
+			else if (OnAddReadPermissions != null)
 			{
 				OnAddReadPermissions(_GetErrorCode(result));
 			}
 		});
+	}
+
+	private void _HandleLoginWithFacebook(PlayFabErrorCode errorCode)
+	{
+		Singleton<PlayFabServerManager>.Instance.OnLoginWithFacebook -= _HandleLoginWithFacebook;
+		if (OnAddReadPermissions != null)
+		{
+			OnAddReadPermissions(errorCode);
+		}
 	}
 
 	/// <summary>

@@ -1,6 +1,8 @@
-// Stand-in for the Facebook SDK for Unity: nobody is signed in here; sign-in, permission, Graph and invite requests answer cancelled or failed.
+// Stand-in for the Facebook SDK for Unity: one Facebook user of this machine (an id and a name, no friends, no email shared), who signs in granting the permissions asked for.
 using System;
 using System.Collections.Generic;
+using System.Security.Cryptography;
+using System.Text;
 using UnityEngine;
 using PlugInStandIns;
 
@@ -13,11 +15,15 @@ namespace Facebook.Unity
 	public static class FB
 	{
 		/// <summary>
-		/// Always false: no sign-in can succeed here.
+		/// The user of this machine: the system's user name, and an id made from it and the machine's
+		/// name, the same at every start.
 		/// </summary>
+		internal static readonly string UserName = Environment.UserName;
+		internal static readonly string UserId = BitConverter.ToUInt64(SHA256.HashData(Encoding.UTF8.GetBytes(Environment.MachineName + "/" + UserName))).ToString();
+
 		public static bool IsLoggedIn
 		{
-			get { return false; }
+			get { return AccessToken.CurrentAccessToken != null; }
 		}
 
 		/// <summary>
@@ -29,36 +35,67 @@ namespace Facebook.Unity
 		}
 
 		/// <summary>
-		/// Asks the player to sign in and grant <paramref name="permissions"/>; answers cancelled.
+		/// Signs the user in, or keeps them signed in, with <paramref name="permissions"/> granted
+		/// beside those granted before: a new token, and success.
 		/// </summary>
 		public static void LogInWithReadPermissions(IEnumerable<string> permissions, Action<FacebookResult> callback)
 		{
-			Debug.Log("Facebook: sign-in with permissions " + string.Join(", ", permissions) + " cancelled (stand-in)");
-			NextFrame.Run(() => callback(new FacebookResult { Cancelled = true }));
+			NextFrame.Run(() =>
+			{
+				HashSet<string> granted = new HashSet<string>(permissions);
+				if (IsLoggedIn)
+				{
+					granted.UnionWith(AccessToken.CurrentAccessToken.Permissions);
+				}
+				AccessToken.CurrentAccessToken = new AccessToken
+				{
+					TokenString = Convert.ToHexString(RandomNumberGenerator.GetBytes(16)),
+					UserId = UserId,
+					Permissions = granted
+				};
+				Debug.Log("Facebook: signed in as " + UserName + " (" + UserId + "), permissions " + string.Join(", ", granted));
+				callback(new FacebookResult());
+			});
 		}
 
-		/// <summary>
-		/// Signs out; nobody is signed in, so nothing changes.
-		/// </summary>
 		public static void LogOut()
 		{
+			AccessToken.CurrentAccessToken = null;
 		}
 
 		/// <summary>
-		/// A Graph API GET of <paramref name="query"/>; answers an error, as no one is signed in.
+		/// A Graph API GET of <paramref name="query"/> for the signed-in user: "/me" answers the id
+		/// alone (the user shares no email); a picture answers none.
 		/// </summary>
 		public static void API(string query, Action<FacebookResult> callback)
 		{
-			NextFrame.Run(() => callback(new FacebookResult { Error = "Not signed in to Facebook" }));
+			NextFrame.Run(() =>
+			{
+				if (!IsLoggedIn)
+				{
+					callback(new FacebookResult { Error = "Not signed in to Facebook" });
+					return;
+				}
+				callback(new FacebookResult { ResultDictionary = new Dictionary<string, object> { { "id", UserId } } });
+			});
 		}
 
 		/// <summary>
-		/// Opens the invite (app request) dialog; answers cancelled.
+		/// Opens the invite (app request) dialog, which the user closes with nobody chosen: answers
+		/// cancelled.
 		/// </summary>
 		public static void AppRequest(string message, string title, Action<FacebookResult> callback)
 		{
-			Debug.Log("Facebook: invite \"" + title + "\" cancelled (stand-in)");
+			Debug.Log("Facebook: invite \"" + title + "\" closed with nobody chosen (the user has no friends here)");
 			NextFrame.Run(() => callback(new FacebookResult { Cancelled = true }));
+		}
+
+		/// <summary>
+		/// Signs out (PlugInHost.Reset): the sign-in lasts while the program runs.
+		/// </summary>
+		internal static void ResetStandIn()
+		{
+			LogOut();
 		}
 	}
 
@@ -75,7 +112,7 @@ namespace Facebook.Unity
 	}
 
 	/// <summary>
-	/// The signed-in player's token. There is never one here.
+	/// The signed-in user's token; null when nobody is signed in.
 	/// </summary>
 	public class AccessToken
 	{
@@ -83,12 +120,6 @@ namespace Facebook.Unity
 		public string UserId;
 		public IEnumerable<string> Permissions;
 
-		/// <summary>
-		/// Always null: nobody is signed in.
-		/// </summary>
-		public static AccessToken CurrentAccessToken
-		{
-			get { return null; }
-		}
+		public static AccessToken CurrentAccessToken { get; internal set; }
 	}
 }

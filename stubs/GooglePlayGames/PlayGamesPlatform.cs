@@ -1,13 +1,14 @@
-// Stand-in for the Google Play Games plug-in: there are no Play Games services here, so the player is never signed in.
+// Stand-in for the Google Play Games plug-in: the Play Games platform behind Unity's Social, on this machine (the local player signs in; scores and achievements are kept beside the PlayerPrefs file; the screens print what is kept).
 using UnityEngine;
+using UnityEngine.SocialPlatforms;
 
 namespace GooglePlayGames
 {
 	/// <summary>
-	/// The Play Games platform. Sign-in itself goes through Unity's Social stand-in, which answers
-	/// "not signed in"; so this platform is never authenticated and shows no UI.
+	/// The Play Games platform: Social's platform of this machine (Local), made Social.Active by
+	/// Activate, with Play Games' own sign-in check, sign-out and leaderboard screen.
 	/// </summary>
-	public class PlayGamesPlatform
+	public class PlayGamesPlatform : Local
 	{
 		private static PlayGamesPlatform _instance;
 
@@ -28,34 +29,34 @@ namespace GooglePlayGames
 		}
 
 		/// <summary>
-		/// Makes Play Games the platform behind Social. Nothing to switch here: Social's stand-in
-		/// already answers as a platform without a signed-in player.
+		/// Makes Play Games the platform behind Social.
 		/// </summary>
 		public static PlayGamesPlatform Activate()
 		{
-			Debug.Log("[GPGS] Play Games platform activated (no Play Games services on this machine)");
+			Social.Active = Instance;
 			return Instance;
 		}
 
 		public bool IsAuthenticated()
 		{
-			return false;
+			return localUser.authenticated;
 		}
 
 		public void SignOut()
 		{
+			_SignOut();
 		}
 
 		/// <summary>
-		/// Shows the leaderboard's UI to a signed-in player; nobody is signed in here.
+		/// Shows the leaderboard's screen: prints the player's kept score on it.
 		/// </summary>
 		public void ShowLeaderboardUI(string leaderboardId)
 		{
-			Debug.Log("[GPGS] leaderboard " + leaderboardId + " not shown: not signed in");
+			_ShowLeaderboard(leaderboardId);
 		}
 
 		/// <summary>
-		/// Forgets the instance (PlugInHost.Reset).
+		/// Forgets the instance, and with it the sign-in (PlugInHost.Reset).
 		/// </summary>
 		internal static void ResetStandIn()
 		{

@@ -1,4 +1,4 @@
-// Stand-in for the Heyzap ads SDK (rewarded video): no ad is ever available, so none is shown.
+// Stand-in for the Heyzap ads SDK (rewarded video): a fetched video is ready and, shown, plays to its end at once; "no video" only when a test asks for it.
 using System;
 using UnityEngine;
 using PlugInStandIns;
@@ -22,6 +22,13 @@ namespace Heyzap
 	public static class RewardedVideo
 	{
 		/// <summary>
+		/// FOR TESTS ONLY; the program never sets it. While true, a fetch finds no video.
+		/// </summary>
+		public static bool TestNoVideo;
+
+		private static bool _videoReady;
+
+		/// <summary>
 		/// Starts the SDK for the publisher.
 		/// </summary>
 		public static void Start(string publisherId)
@@ -29,28 +36,41 @@ namespace Heyzap
 		}
 
 		/// <summary>
-		/// Fetches a video; answers false: no ad is available.
+		/// Fetches a video; answers whether one is ready.
 		/// </summary>
 		public static void Fetch(Action<bool> onFetched)
 		{
-			NextFrame.Run(() => onFetched(false));
+			NextFrame.Run(() =>
+			{
+				_videoReady = !TestNoVideo;
+				onFetched(_videoReady);
+			});
 		}
 
-		/// <summary>
-		/// Always false: no video has been fetched.
-		/// </summary>
 		public static bool IsAvailable()
 		{
-			return false;
+			return _videoReady;
 		}
 
 		/// <summary>
-		/// Shows the fetched video; there is none, so it answers NotShown.
+		/// Shows the fetched video, which plays to its end at once (printed): answers Completed, or
+		/// NotShown when none is ready. Either way the next show needs a new fetch.
 		/// </summary>
 		public static void Show(Action<RewardedVideoResult> onFinished)
 		{
-			Debug.Log("Ads: no video to show (stand-in)");
-			NextFrame.Run(() => onFinished(RewardedVideoResult.NotShown));
+			RewardedVideoResult result = _videoReady ? RewardedVideoResult.Completed : RewardedVideoResult.NotShown;
+			_videoReady = false;
+			Console.WriteLine(result == RewardedVideoResult.Completed ? "Ads: rewarded video played to its end" : "Ads: no video to show");
+			NextFrame.Run(() => onFinished(result));
+		}
+
+		/// <summary>
+		/// Forgets the fetched video and the test switch (PlugInHost.Reset).
+		/// </summary>
+		internal static void ResetStandIn()
+		{
+			TestNoVideo = false;
+			_videoReady = false;
 		}
 	}
 }

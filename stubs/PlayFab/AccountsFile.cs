@@ -10,17 +10,24 @@ using UnityEngine;
 namespace PlayFab
 {
 	/// <summary>
-	/// One account: its sign-in names, the salted SHA-256 hash of its password, and its data.
+	/// One account: its sign-in names (or the Facebook user it is linked to), the salted SHA-256
+	/// hash of its password, its data, its best score per leaderboard, and its contest results by
+	/// leaderboard name with those it has opened.
 	/// </summary>
 	internal class AccountRecord
 	{
 		public string PlayFabId;
 		public string Username;
 		public string Email;
+		public string FacebookId;
+		public string FacebookName;
 		public string PasswordSalt;
 		public string PasswordHash;
 		public DateTime Created;
 		public Dictionary<string, UserDataRecord> Data = new Dictionary<string, UserDataRecord>();
+		public Dictionary<string, int> Statistics = new Dictionary<string, int>();
+		public Dictionary<string, int> ContestScores = new Dictionary<string, int>();
+		public List<string> OpenedContests = new List<string>();
 
 		/// <summary>
 		/// Stores a new random salt and the hash of <paramref name="password"/> with it.

@@ -1,9 +1,9 @@
-// Stand-in for the PlayFab SDK's client API: a game server kept on this machine (accounts in a file); of CloudScript only "GetUserInfo" answers (the account as kept here), every other action answers an error.
+// Stand-in for the PlayFab SDK's client API: a game server kept on this machine (accounts in a file, logged in by name, email or the Facebook user of this machine); CloudScript's actions answer from the accounts and the operator's contests file.
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Text.RegularExpressions;
-using Newtonsoft.Json;
+using Facebook.Unity;
 using Newtonsoft.Json.Linq;
 using PlayFab.ClientModels;
 using UnityEngine;
@@ -14,8 +14,7 @@ namespace PlayFab
 	/// The game-server calls. Each answers on a later frame, through its result callback or its
 	/// error callback (after PlayFabSettings.GlobalErrorHandler), as a network answer would.
 	/// Accounts register and log in for real and, with their player data, are kept in
-	/// PlayFabAccounts.json beside the PlayerPrefs file. There is no Facebook here, and of
-	/// CloudScript only GetUserInfo answers: those other calls answer errors.
+	/// PlayFabAccounts.json beside the PlayerPrefs file. CloudScript's actions are in CloudScript.
 	/// </summary>
 	public static class PlayFabClientAPI
 	{
@@ -24,8 +23,7 @@ namespace PlayFab
 		private const int _PASSWORD_MIN_LENGTH = 6;
 		private const int _PASSWORD_MAX_LENGTH = 100;
 		private const string _CLOUD_SCRIPT_URL = "http://127.0.0.1/cloudscript";
-		private const string _CLOUD_SCRIPT_UNAVAILABLE = "CloudScript is not available on this machine";
-		private const string _GET_USER_INFO = "GetUserInfo";
+		private const string _CLOUD_SCRIPT_UNAVAILABLE = "No such CloudScript action on this machine (the contest actions need " + CloudScript.CONTESTS_FILE_NAME + ")";
 
 		private static readonly Regex _emailPattern = new Regex(@"^[^@\s]+@[^@\s]+\.[^@\s]+$");
 
@@ -168,13 +166,34 @@ namespace PlayFab
 		}
 
 		/// <summary>
-		/// There is no Facebook here, so no token is valid: answers InvalidFacebookToken.
+		/// Logs in the account linked to the Facebook user whose current token this is, made at its
+		/// first log-in (named as the Facebook user); any other token answers InvalidFacebookToken.
 		/// </summary>
 		public static void LoginWithFacebook(LoginWithFacebookRequest request, Action<LoginResult> resultCallback, Action<PlayFabError> errorCallback)
 		{
 			PlugInStandIns.NextFrame.Run(() =>
 			{
-				_Fail("LoginWithFacebook", errorCallback, PlayFabErrorCode.InvalidFacebookToken, "Facebook is not available on this machine", null);
+				AccessToken token = AccessToken.CurrentAccessToken;
+				if (token == null || token.TokenString != request.AccessToken)
+				{
+					_Fail("LoginWithFacebook", errorCallback, PlayFabErrorCode.InvalidFacebookToken, "The Facebook token is not valid", null);
+					return;
+				}
+				AccountsFile accounts = AccountsFile.Load();
+				AccountRecord account = accounts.Accounts.Find(other => other.FacebookId == token.UserId);
+				bool created = account == null;
+				if (created)
+				{
+					account = new AccountRecord { PlayFabId = accounts.NewPlayFabId(), FacebookId = token.UserId, FacebookName = FB.UserName, Created = DateTime.UtcNow };
+					accounts.Accounts.Add(account);
+					accounts.Save();
+				}
+				_StartSession(account);
+				Debug.Log("[PlayFab] LoginWithFacebook: logged in " + account.PlayFabId + " (" + account.FacebookName + (created ? ", new account" : string.Empty) + ")");
+				if (resultCallback != null)
+				{
+					resultCallback(new LoginResult { PlayFabId = _playFabId, SessionTicket = _sessionTicket, NewlyCreated = created });
+				}
 			});
 		}
 
@@ -201,8 +220,8 @@ namespace PlayFab
 		}
 
 		/// <summary>
-		/// There is no Facebook here: answers NotAuthenticated when logged out, else
-		/// InvalidFacebookToken.
+		/// Linking is not kept here (the game never links): answers NotAuthenticated when logged
+		/// out, else InvalidFacebookToken.
 		/// </summary>
 		public static void LinkFacebookAccount(LinkFacebookAccountRequest request, Action<LinkFacebookAccountResult> resultCallback, Action<PlayFabError> errorCallback)
 		{
@@ -235,10 +254,9 @@ namespace PlayFab
 		}
 
 		/// <summary>
-		/// CloudScript is the game's server logic, which is not rebuilt here: "GetUserInfo" answers
-		/// the logged-in account as kept here (see _GetUserInfo); every other action answers
-		/// UnknownError ("CloudScript is not available on this machine"). Logged out, all answer
-		/// NotAuthenticated.
+		/// Runs the CloudScript action for the logged-in account (see CloudScript) and keeps what it
+		/// changed. An action not here, or a contest action without the contests file, answers
+		/// UnknownError. Logged out, all answer NotAuthenticated.
 		/// </summary>
 		public static void RunCloudScript(RunCloudScriptRequest request, Action<RunCloudScriptResult> resultCallback, Action<PlayFabError> errorCallback)
 		{
@@ -248,23 +266,26 @@ namespace PlayFab
 				{
 					return;
 				}
-				if (request.ActionId == _GET_USER_INFO)
+				AccountsFile accounts = AccountsFile.Load();
+				AccountRecord account = accounts.FindById(_playFabId);
+				if (account == null)
 				{
-					AccountRecord account = AccountsFile.Load().FindById(_playFabId);
-					if (account == null)
-					{
-						// The account left the file while logged in (the file was removed).
-						Logout();
-						_CheckLoggedIn("RunCloudScript " + request.ActionId, errorCallback);
-						return;
-					}
-					if (resultCallback != null)
-					{
-						resultCallback(new RunCloudScriptResult { Results = _GetUserInfo(account) });
-					}
+					// The account left the file while logged in (the file was removed).
+					Logout();
+					_CheckLoggedIn("RunCloudScript " + request.ActionId, errorCallback);
 					return;
 				}
-				_Fail("RunCloudScript " + request.ActionId, errorCallback, PlayFabErrorCode.UnknownError, _CLOUD_SCRIPT_UNAVAILABLE, "CloudScript", _CLOUD_SCRIPT_UNAVAILABLE);
+				object results = CloudScript.Run(request.ActionId, request.Params != null ? JObject.FromObject(request.Params) : new JObject(), accounts, account);
+				if (results == null)
+				{
+					_Fail("RunCloudScript " + request.ActionId, errorCallback, PlayFabErrorCode.UnknownError, _CLOUD_SCRIPT_UNAVAILABLE, "CloudScript", _CLOUD_SCRIPT_UNAVAILABLE);
+					return;
+				}
+				accounts.Save();
+				if (resultCallback != null)
+				{
+					resultCallback(new RunCloudScriptResult { Results = results });
+				}
 			});
 		}
 
@@ -331,28 +352,6 @@ namespace PlayFab
 			{
 				resultCallback(new LoginResult { PlayFabId = _playFabId, SessionTicket = _sessionTicket, NewlyCreated = false });
 			}
-		}
-
-		/// <summary>
-		/// The answer to "GetUserInfo": a JSON object with "userAccountInfo" (id, username, email),
-		/// "userData" (the account's data records) and "userStatistics" (empty: no statistics are
-		/// kept here, as the actions that would set them are not rebuilt).
-		/// </summary>
-		private static JObject _GetUserInfo(AccountRecord account)
-		{
-			UserAccountInfo accountInfo = new UserAccountInfo
-			{
-				PlayFabId = account.PlayFabId,
-				Username = account.Username,
-				PrivateInfo = new UserPrivateAccountInfo { Email = account.Email }
-			};
-			JsonSerializer serializer = JsonSerializer.Create(new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore });
-			return new JObject
-			{
-				{ "userAccountInfo", JObject.FromObject(accountInfo, serializer) },
-				{ "userData", JObject.FromObject(account.Data, serializer) },
-				{ "userStatistics", new JObject() }
-			};
 		}
 
 		private static void _StartSession(AccountRecord account)

@@ -91,7 +91,8 @@ namespace PlugInStandIns
 	{
 		/// <summary>
 		/// Clears the store's catalogue, balances, event subscribers and test switch, the game
-		/// server's session and handlers, and every callback still waiting for a frame.
+		/// server's session and handlers, the Play Games and Facebook sign-ins, the fetched video
+		/// and its test switch, and every callback still waiting for a frame.
 		/// </summary>
 		public static void Reset()
 		{
@@ -99,6 +100,8 @@ namespace PlugInStandIns
 			Soomla.Store.SoomlaStore.ResetStandIn();
 			PlayFab.PlayFabClientAPI.ResetStandIn();
 			GooglePlayGames.PlayGamesPlatform.ResetStandIn();
+			Facebook.Unity.FB.ResetStandIn();
+			Heyzap.RewardedVideo.ResetStandIn();
 		}
 	}
 }

@@ -108,7 +108,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void AchievementCompletesAndIsReportedAsDone()
+		public void AchievementCompletedIsRewardedOnceSignedInToPlayGames()
 		{
 			StartPastTutorial(new Dictionary<string, int>());
 			List<string> reported = new List<string>();
@@ -121,6 +121,10 @@ namespace Game.Tests
 			Assert.Equal(100000, global::PlayerPrefs.GetInt("ACHIEVEMENT_OWN_COINS_1_PROGRESS", 0));
 			// Not signed in to Play Games: the report is not confirmed, so it is not rewarded yet.
 			Assert.Equal(0, global::PlayerPrefs.GetInt("ACHIEVEMENT_OWN_COINS_1_REWARDED", 0));
+
+			// The achievements screen signs in first; the completed achievement is then confirmed.
+			TestSetup.Run("press SettingsButton HandleSettingsButtonClicked", "wait 1", "press AchievementsButton HandleAchievementsButtonClicked");
+			Assert.Equal(1, global::PlayerPrefs.GetInt("ACHIEVEMENT_OWN_COINS_1_REWARDED", 0));
 		}
 	}
 }

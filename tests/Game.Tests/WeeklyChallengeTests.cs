@@ -9,8 +9,7 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// The weekly challenge (trophies counted in runs, the reward) and the rewarded-video buttons
-	/// with no video to show.
+	/// The weekly challenge (trophies counted in runs, the reward) and the rewarded-video buttons.
 	/// </summary>
 	public class WeeklyChallengeTests : IDisposable
 	{
@@ -45,8 +44,8 @@ namespace Game.Tests
 			Assert.Equal(20, Singleton<WeeklyChallengeManager>.Instance.collectedPickupAmount);
 			Assert.Contains("WeeklyChallengeProgressItem/ProgressText: 20/20", GameHost.Show());
 			_WaitForCrash();
-			// No video: the revive is offered for revives only.
-			Assert.DoesNotContain("FreeReviveButton", GameHost.Show());
+			// A video is ready: the revive is offered for it too.
+			Assert.Contains("FreeReviveButton/Text: FREE!", GameHost.Show());
 			// The coins and revives picked up in the run are banked when it ends.
 			coins += data.GetLevelCoins(true);
 			int revives = data.GetTotalCoins(false) + data.GetLevelCoins(false);
@@ -78,10 +77,26 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void DailyVideoGivesThreeRevivesAndThenOffersACrate()
+		{
+			TestSetup.NewSavePastTutorial();
+			GameHost.Start();
+			GameHost.Wait(4);
+			int revives = DataManager.instance.GetTotalCoins(false);
+
+			TestSetup.Run("press RevivesRewardButton HandleRevivesRewardButtonClicked", "wait 1");
+
+			Assert.Equal(revives + 3, DataManager.instance.GetTotalCoins(false));
+			Assert.True(TestSetup.IsOpen("SurpriseCrateRewardButton"));
+			Assert.False(TestSetup.IsOpen("RevivesRewardButton"));
+		}
+
+		[Fact]
 		public void WithNoVideoTheVideoRewardButtonSaysSoAndGivesNothing()
 		{
 			TestSetup.NewSavePastTutorial();
 			GameHost.Start();
+			Heyzap.RewardedVideo.TestNoVideo = true;
 			GameHost.Wait(4);
 			int revives = DataManager.instance.GetTotalCoins(false);
 

@@ -1,5 +1,9 @@
-// Stand-in for Unity's Social API (UnityEngine.Social, UnityEngine.SocialPlatforms): no platform is reachable here, so sign-in is refused and reports fail.
+// Stand-in for Unity's Social API (UnityEngine.Social, UnityEngine.SocialPlatforms): the platform of this machine, where the local player signs in and reported scores and achievements are kept beside the PlayerPrefs file.
 using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
 
 namespace UnityEngine.SocialPlatforms
 {
@@ -33,11 +37,18 @@ namespace UnityEngine.SocialPlatforms
 	}
 
 	/// <summary>
-	/// The platform when none is reachable (Unity's default off iOS): the player is never signed
-	/// in, reports answer false, the platform's screens only print a line.
+	/// The platform of this machine (Unity's default off iOS, and the base of the plug-in platforms
+	/// here): the player signs in as the local player of this machine (the system's user name);
+	/// reported scores and achievements are kept in Social.txt beside the PlayerPrefs file, the
+	/// best of each, and answered as reported; the platform's screens print (on standard output)
+	/// what they would show from what is kept.
 	/// </summary>
 	public class Local : ISocialPlatform
 	{
+		private const string _FILE_NAME = "Social.txt";
+		private const string _SCORE = "leaderboard";
+		private const string _ACHIEVEMENT = "achievement";
+
 		private readonly LocalUser _localUser = new LocalUser();
 
 		public ILocalUser localUser
@@ -47,44 +58,114 @@ namespace UnityEngine.SocialPlatforms
 
 		public void ReportScore(long score, string board, Action<bool> callback)
 		{
-			if (callback != null)
-			{
-				callback(false);
-			}
+			_Report(_SCORE, board, score, callback);
 		}
 
 		public void ReportProgress(string achievementID, double progress, Action<bool> callback)
 		{
-			if (callback != null)
-			{
-				callback(false);
-			}
+			_Report(_ACHIEVEMENT, achievementID, progress, callback);
 		}
 
 		public void ShowAchievementsUI()
 		{
-			Debug.Log("Social: achievements screen (no platform signed in)");
+			_Show(_ACHIEVEMENT, null);
 		}
 
 		public void ShowLeaderboardUI()
 		{
-			Debug.Log("Social: leaderboard screen (no platform signed in)");
+			_ShowLeaderboard(null);
+		}
+
+		/// <summary>
+		/// Prints the player's kept score on <paramref name="board"/> (every board when null).
+		/// </summary>
+		protected void _ShowLeaderboard(string board)
+		{
+			_Show(_SCORE, board);
+		}
+
+		/// <summary>
+		/// Signs the local player out (a plug-in's sign-out).
+		/// </summary>
+		protected void _SignOut()
+		{
+			_localUser.authenticated = false;
+		}
+
+		private static string _FilePath
+		{
+			get { return Path.Combine(Application.persistentDataPath, _FILE_NAME); }
+		}
+
+		/// <summary>
+		/// Keeps the best value reported for the id while signed in, and answers whether it was kept.
+		/// </summary>
+		private void _Report(string kind, string id, double value, Action<bool> callback)
+		{
+			bool kept = _localUser.authenticated;
+			if (kept)
+			{
+				Dictionary<string, double> values = _Load();
+				string key = kind + "\t" + id;
+				double best;
+				values[key] = values.TryGetValue(key, out best) ? Math.Max(best, value) : value;
+				Directory.CreateDirectory(Application.persistentDataPath);
+				File.WriteAllLines(_FilePath, values.Select(entry => entry.Key + "\t" + entry.Value.ToString("R", CultureInfo.InvariantCulture)));
+			}
+			if (callback != null)
+			{
+				callback(kept);
+			}
+		}
+
+		/// <summary>
+		/// The kept values, keyed "kind TAB id", from the file's lines "kind TAB id TAB value".
+		/// </summary>
+		private static Dictionary<string, double> _Load()
+		{
+			Dictionary<string, double> values = new Dictionary<string, double>();
+			if (File.Exists(_FilePath))
+			{
+				foreach (string line in File.ReadAllLines(_FilePath))
+				{
+					int tab = line.LastIndexOf('\t');
+					values[line.Substring(0, tab)] = double.Parse(line.Substring(tab + 1), CultureInfo.InvariantCulture);
+				}
+			}
+			return values;
+		}
+
+		private void _Show(string kind, string id)
+		{
+			List<string> shown = new List<string>();
+			foreach (KeyValuePair<string, double> entry in _Load())
+			{
+				string[] key = entry.Key.Split('\t');
+				if (key[0] == kind && (id == null || key[1] == id))
+				{
+					shown.Add(key[1] + " " + entry.Value.ToString(CultureInfo.InvariantCulture) + (kind == _ACHIEVEMENT ? "%" : string.Empty));
+				}
+			}
+			Console.WriteLine("Social " + kind + "s of " + _localUser.userName + ": " + (shown.Count > 0 ? string.Join(", ", shown) : "none"));
 		}
 
 		private sealed class LocalUser : ILocalUser
 		{
-			public void Authenticate(Action<bool> callback)
+			public string userName
 			{
-				Debug.Log("Social: sign-in refused (no platform signed in)");
-				if (callback != null)
-				{
-					callback(false);
-				}
+				get { return Environment.UserName; }
 			}
 
-			public bool authenticated
+			public bool authenticated { get; set; }
+
+			public void Authenticate(Action<bool> callback)
 			{
-				get { return false; }
+				authenticated = true;
+				Debug.Log("Social: signed in as " + userName + " (the local player of this machine)");
+				if (callback != null)
+				{
+					callback(true);
+				}
 			}
 		}
 	}
