@@ -194,21 +194,30 @@ namespace Example
 		}
 
 		/// <summary>
-		/// A tap: the touch begins and ends at the screen's centre, over two frames.
+		/// A tap: the touch begins and ends at the screen's centre, over two frames. As Unity's
+		/// event system, it also clicks the full-screen control under it: the dialog's hit area
+		/// while a dialog is shown.
 		/// </summary>
 		public static void Tap()
 		{
 			EngineHost.BeginTouch(ScreenCenter);
 			EngineHost.EndTouch(ScreenCenter);
+			GameObject hitArea = FindObject("Canvas/DialogHitArea");
+			if (hitArea != null && IsClickable(hitArea))
+			{
+				Click(hitArea);
+			}
 			Frames(2);
 		}
 
 		/// <summary>
 		/// A button click: finds the GameObject (active ones first; a path "A/B" matches the end of
-		/// the object's path; "Name[n]" is the n-th of rows sharing a name), invokes its Button's click listeners if it has one, then calls the
-		/// public method of the game component that holds it, on the object or else the nearest
-		/// ancestor (the scene's wiring of the button). argument is converted to the parameter's
-		/// type.
+		/// the object's path; "Name[n]" is the n-th of rows sharing a name), which must be a button
+		/// that the player can reach (IsClickable); invokes its Button's click listeners, then
+		/// calls the button handler of the game component that holds it, on the object or else the
+		/// nearest ancestor (the scene's wiring of the button). Only handlers are wired: public
+		/// Handle...Clicked and Handle...Button methods, and GoBack. argument is converted to the
+		/// parameter's type.
 		/// </summary>
 		public static string Press(string objectPath, string methodName, string argument)
 		{
@@ -221,23 +230,12 @@ namespace Example
 			{
 				return objectPath + " takes no click now" + Environment.NewLine;
 			}
-
-			foreach (Component component in target.GetComponents<Component>())
+			if (methodName != "GoBack" && !(methodName.StartsWith("Handle") && (methodName.EndsWith("Clicked") || methodName.EndsWith("Button"))))
 			{
-				Button button = component as Button;
-				if (button != null)
-				{
-					try
-					{
-						button.onClick.Invoke();
-					}
-					catch (Exception e)
-					{
-						Debug.LogException(e);
-					}
-				}
+				return methodName + " is no button handler" + Environment.NewLine;
 			}
 
+			Click(target);
 			for (Transform holder = target.transform; holder != null; holder = holder.parent)
 			{
 				foreach (Component component in holder.GetComponents<Component>())
@@ -269,27 +267,48 @@ namespace Example
 		}
 
 		/// <summary>
-		/// As Unity's event system: a button that is not interactable, an object in a closed popup,
-		/// or one under a CanvasGroup that blocks no raycasts (the popups while one opens or closes),
-		/// gets no click.
+		/// Invokes the click listeners of the object's buttons.
 		/// </summary>
-		private static bool IsClickable(GameObject target)
+		static void Click(GameObject target)
 		{
-			// GetComponents: GetComponent would add a blank Button where there is none.
 			foreach (Button button in target.GetComponents<Button>())
 			{
-				if (!button.interactable)
+				try
 				{
-					return false;
+					button.onClick.Invoke();
 				}
+				catch (Exception e)
+				{
+					Debug.LogException(e);
+				}
+			}
+		}
+
+		/// <summary>
+		/// As Unity's event system: only a button that is active in the hierarchy, interactable and
+		/// on the screen gets a click; none while the game's input blocker is on or under a
+		/// CanvasGroup that blocks no raycasts; while a popup is open (or opening or closing) the
+		/// overlay covers everything but the topmost popup, and none while it opens or closes.
+		/// </summary>
+		static bool IsClickable(GameObject target)
+		{
+			// GetComponents: GetComponent would add a blank Button where there is none.
+			Button[] buttons = target.GetComponents<Button>();
+			if (!target.activeInHierarchy || buttons.Length == 0 || buttons.Any(b => !b.interactable) || !IsOnScreen(target.transform))
+			{
+				return false;
+			}
+			if (Singleton<ViewsManager>.Exists() && Singleton<ViewsManager>.Instance.transform.Find("InputBlocker").gameObject.activeSelf)
+			{
+				return false;
+			}
+			Popup topmostPopup = Singleton<PopupsManager>.Exists() ? Singleton<PopupsManager>.Instance.topmostPopup : null;
+			if (topmostPopup != null && !target.transform.IsChildOf(topmostPopup.transform))
+			{
+				return false;
 			}
 			for (Transform t = target.transform; t != null; t = t.parent)
 			{
-				// A closed popup is not on screen: none of its buttons can be clicked.
-				if (!t.gameObject.activeSelf && t.GetComponents<Popup>().Length > 0)
-				{
-					return false;
-				}
 				foreach (CanvasGroup group in t.GetComponents<CanvasGroup>())
 				{
 					if (!group.blocksRaycasts || !group.interactable)
@@ -299,6 +318,21 @@ namespace Example
 				}
 			}
 			return true;
+		}
+
+		/// <summary>
+		/// Whether a control's rectangle overlaps the screen: a canvas's origin is the screen's
+		/// centre, and the panels that slide in (start-of-run items, reward buttons) rest beside it.
+		/// </summary>
+		static bool IsOnScreen(Transform control)
+		{
+			RectTransform rectTransform = control as RectTransform;
+			if (rectTransform == null)
+			{
+				return true;
+			}
+			float halfWidth = rectTransform.rect.width / 2f;
+			return Math.Abs(control.position.x) - halfWidth < Screen.width / 2f;
 		}
 
 		/// <summary>

@@ -47,14 +47,18 @@ namespace Example
 			BuildFriendsScoresView(container);
 			BuildSettingsView(container);
 			BuildLanguageSelectView(container);
-			BuildView<InformationView>(container, View.INFORMATION_VIEW, "BackButton");
+			BuildView<InformationView>(container, View.INFORMATION_VIEW, "BackButton", "CenterPanel/ScrollContent/PrivacyPolicyButton",
+				"CenterPanel/ScrollContent/SupportButton", "CenterPanel/ScrollContent/ContestInformationButton",
+				"CenterPanel/ScrollContent/JalbetiaLogo", "CenterPanel/ScrollContent/SpaceScooterLogo", "CenterPanel/ScrollContent/GarlatroLogo");
 			BuildView<ContestInformationView>(container, View.CONTEST_INFORMATION_VIEW, "BackButton");
 			BuildCharacterSelectView(container, characterHolder);
 			BuildResourcesView<ScooterSelectView>(container, View.SCOOTER_SELECT_VIEW,
 				"CharactersButton", "CenterPanel/PrevScooterButton", "CenterPanel/NextScooterButton", "CenterPanel/BuyButton", "CenterPanel/SelectButton");
 			BuildGoldShopView(container);
 			BuildResourcesView<IAPShopView>(container, View.IAP_SHOP_VIEW, "BottomPanel/GoldShopButton", "BottomPanel/RestoreButton");
-			BuildResourcesView<ContestView>(container, View.CONTEST_VIEW);
+			Transform contestView = BuildResourcesView<ContestView>(container, View.CONTEST_VIEW);
+			LabelledButton(contestView, "RulesButton", LanguageTextIDs.CONTEST_RULES);
+			Label(contestView, "CenterPanel/ScrollContent/ResultsHeader", LanguageTextIDs.CONTEST_RESULTS);
 			BuildView<LevelSelectView>(container, View.LEVEL_SELECT_VIEW, "MainMenuButton", "CenterPanel/Level1Button",
 				"CenterPanel/Level2Button", "CenterPanel/Level3Button", "CenterPanel/CoinsAndRevivesButton");
 
@@ -202,6 +206,8 @@ namespace Example
 			view.Path("TopPanel/CurrentResourcesItem").Add<CurrentResourcesItem>();
 			view.Path("TopPanel/RevivesRewardedItem").Add<RevivesRewardedItem>();
 			view.Path("BottomPanel/RewardButtonsItem").Add<RewardButtonsItem>();
+			// It rests just off the screen's right edge and slides in by its width.
+			OffScreen(view.Path("BottomPanel/RewardButtonsItem"), 1);
 			Label(view, "TapToPlayText", LanguageTextIDs.TAP_TO_PLAY);
 			LabelledButton(view, "BottomPanel/PlayForPrizesButton", "Play for prizes");
 			LabelledButton(view, "BottomPanel/ShopButton", LanguageTextIDs.SHOP);
@@ -221,6 +227,9 @@ namespace Example
 			view.Path("LeftPanel/ScoreTriplerItem").Add<ScoreTriplerItem>();
 			view.Path("LeftPanel/HeadstartItem/Button").gameObject.AddComponent<Button>();
 			view.Path("LeftPanel/ScoreTriplerItem/Button").gameObject.AddComponent<Button>();
+			// Both rest just off the screen's left edge and slide in by their width.
+			OffScreen(view.Path("LeftPanel/HeadstartItem"), -1);
+			OffScreen(view.Path("LeftPanel/ScoreTriplerItem"), -1);
 			// The banner MissionsManager shows when a mission is completed in a run.
 			view.Path("TopPanel/MissionCompletedItem").Add<MissionCompletedItem>();
 			view.Path("TopPanel/MissionCompletedItem/MissionText").gameObject.AddComponent<Text>();
@@ -383,6 +392,8 @@ namespace Example
 			Transform view = BuildResourcesView<GoldShopView>(container, View.GOLD_SHOP_VIEW);
 			view.Path("TopPanel/CoinsRewardedItem").Add<CoinsRewardedItem>();
 			view.Path("BottomPanel/IAPShopButton").gameObject.AddComponent<Button>();
+			view.Path("CenterPanel/ScrollContent/GetScooterButton").gameObject.AddComponent<Button>();
+			view.Path("CenterPanel/ScrollContent/LikeUsFacebookPanel/LikeUsFacebookButton").gameObject.AddComponent<Button>();
 		}
 
 		static TapBattlePanel BuildTapBattlePanel(Transform canvas)
@@ -406,11 +417,11 @@ namespace Example
 			// hides it with itself.
 			GameObject hitArea = SceneTools.Node("DialogHitArea", canvas, true);
 			hitArea.AddComponent<Image>();
-			hitArea.AddComponent<Button>();
+			Button hitButton = hitArea.AddComponent<Button>();
 
 			Transform panel = canvas.Child("DialogPanel");
 			panel.gameObject.AddComponent<Image>();
-			panel.Add<DialogPanel>()
+			DialogPanel dialogPanel = panel.Add<DialogPanel>()
 				.Set("_dialogHitArea", hitArea)
 				.Set("_scaleUpCurve", SceneTools.Curve(0f, 1f))
 				.Set("_scaleDownCurve", SceneTools.Curve(1f, 0f))
@@ -421,6 +432,17 @@ namespace Example
 				.Set("_fadeInTapTextDelay", 1f)
 				.Set("_panelColor", new Color(1f, 1f, 1f, 0f));
 			Label(panel, "TapText", LanguageTextIDs.TAP);
+			hitButton.onClick.AddListener(dialogPanel.Advance);
+		}
+
+		/// <summary>
+		/// Places a sliding panel at the screen's left (side -1) or right (side 1) edge, just
+		/// outside it (a canvas's origin is the screen's centre).
+		/// </summary>
+		static void OffScreen(Transform panel, int side)
+		{
+			RectTransform rectTransform = (RectTransform)panel;
+			panel.localPosition = new Vector3(side * (Screen.width + rectTransform.rect.width) / 2f, 0f, 0f);
 		}
 
 		/// <summary>

@@ -57,7 +57,7 @@ namespace Game.Tests
 		[Fact]
 		public void RegisteredAccountIsLoggedInAgainAtTheNextStart()
 		{
-			TestSetup.NewSaveFolder();
+			TestSetup.NewSavePastTutorial();
 			GameHost.Start();
 			_RegisterFromContests();
 			Assert.True(Singleton<PlayFabServerManager>.Instance.IsLoggedIn());
@@ -74,7 +74,7 @@ namespace Game.Tests
 		[Fact]
 		public void WrongPasswordIsRefusedAndTheRightOneLogsIn()
 		{
-			TestSetup.NewSaveFolder();
+			TestSetup.NewSavePastTutorial();
 			GameHost.Start();
 			_RegisterFromContests();
 			_LogOutAndOpenLogin();
@@ -101,7 +101,7 @@ namespace Game.Tests
 		[Fact]
 		public void ContestsLoggedInEndInTheConnectionErrorPopup()
 		{
-			TestSetup.NewSaveFolder();
+			TestSetup.NewSavePastTutorial();
 			GameHost.Start();
 
 			string shown = _RegisterFromContests();
@@ -118,7 +118,7 @@ namespace Game.Tests
 		[Fact]
 		public void FacebookLoginReportsCancelled()
 		{
-			TestSetup.NewSaveFolder();
+			TestSetup.NewSavePastTutorial();
 			GameHost.Start();
 			PlayFabErrorCode? reported = null;
 			TestSetup.Run(

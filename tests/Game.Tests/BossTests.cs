@@ -26,7 +26,7 @@ namespace Game.Tests
 			}
 			EngineHost.SetField(PlayerController.instance, "_godMode", true);
 			InfiniteObjectManager.Instance.nrOfBlocksBeforeBoss = 2;
-			GameHost.Execute("press OnScreenPlayButton HandleRegularPlayButtonClicked");
+			GameHost.Execute("press OnScreenPlayButton HandleOnScreenPlayButtonClicked");
 		}
 
 		/// <summary>
@@ -39,7 +39,7 @@ namespace Game.Tests
 			{
 				if (GameHost.Show().Contains("panel DialogPanel"))
 				{
-					GameHost.Execute("press DialogPanel Advance");
+					GameHost.Execute("tap");
 				}
 				GameHost.Wait(0.5f);
 			}

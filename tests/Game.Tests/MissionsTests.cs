@@ -45,7 +45,7 @@ namespace Game.Tests
 			Assert.NotNull(runs);
 
 			// No input: the player crashes; the run is ended at the revive offer.
-			GameHost.Press("MainMenuView", "HandleRegularPlayButtonClicked", null);
+			GameHost.Press("OnScreenPlayButton", "HandleOnScreenPlayButtonClicked", null);
 			for (int second = 0; second < 60 && !GameHost.Show().Contains("popup RevivePopup"); second++)
 			{
 				GameHost.Wait(1);
@@ -79,7 +79,7 @@ namespace Game.Tests
 			Objective noCoins = CurrentMission("POINTS_SINGLE_RUN_NO_COINS_1");
 			Assert.NotNull(noCoins);
 
-			GameHost.Press("MainMenuView", "HandleRegularPlayButtonClicked", null);
+			GameHost.Press("OnScreenPlayButton", "HandleOnScreenPlayButtonClicked", null);
 			GameHost.Wait(1);
 			GameManager.instance.CoinCollected(1, true);
 			DataManager.instance.AddToScore(600, true);
@@ -99,9 +99,9 @@ namespace Game.Tests
 			StartPastTutorial(new Dictionary<string, int>());
 			Objective first = MissionsManager.Instance.currentObjectives[0];
 
-			GameHost.Press("MainMenuView", "HandleShopButtonClicked", null);
+			GameHost.Press("ShopButton", "HandleShopButtonClicked", null);
 			GameHost.Wait(1);
-			GameHost.Press("SkipMissionShopItem(Clone)[0]", "HandleBuyButtonClicked", null);
+			GameHost.Press("SkipMissionShopItem(Clone)/BuyButton[0]", "HandleBuyButtonClicked", null);
 
 			Assert.True(first.completed);
 			Assert.Equal(0, DataManager.instance.GetTotalCoins(true));

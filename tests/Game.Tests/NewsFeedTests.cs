@@ -23,7 +23,7 @@ namespace Game.Tests
 			string screen = GameHost.Show();
 			Assert.Contains("popup NewsEventPopup", screen);
 			Assert.Contains("ConfirmButton/Text: SEE THE MISSIONS", screen);
-			GameHost.Press("NewsEventPopup", "HandleConfirmButtonClicked", null);
+			GameHost.Press("NewsEventPopup/ConfirmButton", "HandleConfirmButtonClicked", null);
 			GameHost.Wait(1);
 			Assert.Contains("view MissionsView", GameHost.Show());
 			Assert.DoesNotContain("NewsEventPopup", GameHost.Show());
@@ -46,8 +46,8 @@ namespace Game.Tests
 			GameHost.Start();
 			GameHost.Wait(4);
 			Assert.Contains("popup UpdatePopup", GameHost.Show());
-			GameHost.Press("UpdatePopup", "GoBack", null);
-			GameHost.Press("UpdatePopup", "HandleCloseButtonClicked", null);
+			GameHost.Execute("back");
+			GameHost.Press("UpdatePopup/ContentPanel/CloseButton", "HandleCloseButtonClicked", null);
 			GameHost.Wait(1);
 			string screen = GameHost.Show();
 			Assert.Contains("popup UpdatePopup", screen);

@@ -31,7 +31,7 @@ namespace Game.Tests
 			global::PlayerPrefs.Save();
 			GameHost.Start();
 			GameHost.Wait(3f);
-			GameHost.Execute("press MainMenuView HandleOnScreenPlayButtonClicked");
+			GameHost.Execute("press OnScreenPlayButton HandleOnScreenPlayButtonClicked");
 			GameHost.Wait(1.6f);
 		}
 
@@ -139,14 +139,14 @@ namespace Game.Tests
 			GameHost.Wait(1f);
 			Assert.Contains("MultiplierText: x02", GameHost.Show());
 
-			GameHost.Execute("press InGameView HandlePauseButtonClicked");
+			GameHost.Execute("press PauseButton HandlePauseButtonClicked");
 			GameHost.Wait(0.5f);
 			float pausedAt = PlayerController.instance.transform.position.z;
 			GameHost.Wait(10f);
 			Assert.StartsWith("view PauseView", GameHost.Show());
 			Assert.Equal(pausedAt, PlayerController.instance.transform.position.z);
 
-			GameHost.Execute("press PauseView HandleResumeButtonClicked");
+			GameHost.Execute("press ResumeButton HandleResumeButtonClicked");
 			GameHost.Wait(0.1f);
 			Assert.Contains("Countdown: 3", GameHost.Show());
 			GameHost.Wait(1f);
@@ -165,19 +165,19 @@ namespace Game.Tests
 		{
 			StartRun();
 			GameHost.Wait(2f);
-			GameHost.Execute("press InGameView HandlePauseButtonClicked");
+			GameHost.Execute("press PauseButton HandlePauseButtonClicked");
 			GameHost.Wait(0.5f);
-			GameHost.Execute("press PauseView HandleRestartButtonClicked");
+			GameHost.Execute("press RestartButton HandleRestartButtonClicked");
 			GameHost.Wait(0.5f);
 			Assert.True(DataManager.instance.GetScore() < 10);
 			Assert.True(GameManager.instance.IsGameActive());
 
-			GameHost.Execute("press InGameView HandlePauseButtonClicked");
+			GameHost.Execute("press PauseButton HandlePauseButtonClicked");
 			GameHost.Wait(0.5f);
-			GameHost.Execute("press PauseView HandleMainMenuButtonClicked");
+			GameHost.Execute("press PauseView/MainMenuButton HandleMainMenuButtonClicked");
 			GameHost.Wait(1f);
 			Assert.Contains("End run?", GameHost.Show());
-			GameHost.Execute("press ConfirmPopup HandleConfirmButtonClicked");
+			GameHost.Execute("press ConfirmPopup/ContentPanel/ConfirmButton HandleConfirmButtonClicked");
 			GameHost.Wait(1f);
 			Assert.StartsWith("view MainMenuView", GameHost.Show());
 			Assert.False(GameManager.instance.IsGameActive());
@@ -185,7 +185,7 @@ namespace Game.Tests
 			GameHost.Execute("back");
 			GameHost.Wait(1f);
 			Assert.Contains("Quit game?", GameHost.Show());
-			GameHost.Execute("press ConfirmPopup HandleConfirmButtonClicked");
+			GameHost.Execute("press ConfirmPopup/ContentPanel/ConfirmButton HandleConfirmButtonClicked");
 			GameHost.Wait(1f);
 			Assert.True(GameHost.Ended);
 		}

@@ -18,10 +18,10 @@ namespace Game.Tests
 		{
 			TestSetup.NewSaveFolder();
 			GameHost.Start();
-			TestSetup.Run("wait 3", "press MainMenuView HandleOnScreenPlayButtonClicked", "wait 3");
+			TestSetup.Run("wait 3", "press OnScreenPlayButton HandleOnScreenPlayButtonClicked", "wait 3");
 			for (int i = 0; i < 17; i++)
 			{
-				TestSetup.Run("press DialogPanel Advance", "wait 0.1");
+				TestSetup.Run("tap", "wait 0.1");
 			}
 		}
 
@@ -35,7 +35,7 @@ namespace Game.Tests
 			TestSetup.NewSavePastTutorial();
 			GameHost.Start();
 			Random.InitState(1);
-			TestSetup.Run("wait 3", "press MainMenuView HandleOnScreenPlayButtonClicked", "wait 5", "swipe left", "wait 2.05", "swipe right", "swipe right", "wait 3");
+			TestSetup.Run("wait 3", "press OnScreenPlayButton HandleOnScreenPlayButtonClicked", "wait 5", "swipe left", "wait 2.05", "swipe right", "swipe right", "wait 3");
 		}
 
 		[Fact]

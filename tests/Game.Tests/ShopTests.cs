@@ -8,7 +8,8 @@ namespace Game.Tests
 {
 	/// <summary>
 	/// The gold shop, the character and scooter pickers, surprise crates and the in-app shops,
-	/// driven from the main menu of a first launch (2000 coins, 10 revives, 20 shields).
+	/// driven from the main menu of a first launch past the tutorial (2000 coins, 10 revives, 20
+	/// shields).
 	/// </summary>
 	public class ShopTests
 	{
@@ -19,7 +20,7 @@ namespace Game.Tests
 
 		static void StartAtMainMenu()
 		{
-			TestSetup.NewSaveFolder();
+			TestSetup.NewSavePastTutorial();
 			GameHost.Start();
 			GameHost.Wait(5f);
 		}

@@ -45,13 +45,34 @@ namespace Game.Tests
 			Assert.Empty(EngineHost.Exceptions);
 		}
 
+		/// <summary>
+		/// As Unity's event system: a button the first launch hides, a view's button under an open
+		/// popup, and a public method that no button is wired to take no click.
+		/// </summary>
+		[Fact]
+		public void AHiddenOrCoveredButtonTakesNoClick()
+		{
+			TestSetup.NewSaveFolder();
+			GameHost.Start();
+			GameHost.Wait(4);
+
+			Assert.Contains("takes no click", GameHost.Execute("press ShopButton HandleShopButtonClicked"));
+			Assert.Contains("is no button handler", GameHost.Execute("press OnScreenPlayButton Hide"));
+			TestSetup.Run("back", "wait 1");
+			Assert.True(TestSetup.IsOpen("ConfirmPopup"));
+			Assert.Contains("takes no click", GameHost.Execute("press OnScreenPlayButton HandleOnScreenPlayButtonClicked"));
+			Assert.StartsWith("view MainMenuView", GameHost.Show());
+			Assert.False(GameManager.instance.IsGameActive());
+		}
+
 		[Fact]
 		public void SecondStartKeepsTheSavedCoinsAndGivesNoSecondFirstLaunchBonus()
 		{
 			TestSetup.NewSaveFolder();
 			GameHost.Start();
 			GameHost.Wait(4);
-			GameHost.Execute("press LevelSelectView HandleCoinsAndRevivesButtonClicked");
+			TestSetup.Run("press TutorialSettingsButton HandleSettingsButtonClicked", "press LevelSelectButton HandleLevelSelectButtonClicked",
+				"press CoinsAndRevivesButton HandleCoinsAndRevivesButtonClicked");
 
 			GameHost.Start();
 			GameHost.Wait(4);

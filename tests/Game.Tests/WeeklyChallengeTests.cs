@@ -35,7 +35,7 @@ namespace Game.Tests
 			int coins = data.GetTotalCoins(true);
 			int shields = data.GetConsumableAmount("Shield");
 
-			GameHost.Press("MainMenuView", "HandleRegularPlayButtonClicked", null);
+			GameHost.Press("OnScreenPlayButton", "HandleOnScreenPlayButtonClicked", null);
 			for (int i = 0; i < 600 && Singleton<WeeklyChallengeManager>.Instance.collectedPickupAmount < 20; i++)
 			{
 				GameHost.Wait(0.1f);
@@ -67,9 +67,9 @@ namespace Game.Tests
 			string screen = GameHost.Show();
 			Assert.Contains("view WeeklyChallengeView", screen);
 			Assert.Contains("ChallengePanel/ProgressText: 20/20", screen);
-			GameHost.Press("WeeklyChallengeView", "HandleMainMenuButtonClicked", null);
+			GameHost.Press("WeeklyChallengeView/MainMenuButton", "HandleMainMenuButtonClicked", null);
 			GameHost.Wait(1);
-			GameHost.Press("MainMenuView", "HandleRegularPlayButtonClicked", null);
+			GameHost.Press("OnScreenPlayButton", "HandleOnScreenPlayButtonClicked", null);
 			_WaitForCrash();
 			_DeclineRevive();
 			Assert.Contains("view EndGameMissionsView", GameHost.Show());
@@ -78,16 +78,14 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void WithNoVideoTheVideoRewardButtonSaysSoAndGivesNothing()
+		public void WithNoVideoTheVideoRewardButtonStaysOffTheScreen()
 		{
 			TestSetup.NewSavePastTutorial();
 			GameHost.Start();
 			GameHost.Wait(4);
 			int revives = DataManager.instance.GetTotalCoins(false);
 
-			GameHost.Press("RevivesRewardButton", "HandleRevivesRewardButtonClicked", null);
-			GameHost.Wait(1);
-			Assert.Contains("popup AlertPopup", GameHost.Show());
+			Assert.Contains("takes no click", GameHost.Press("RevivesRewardButton", "HandleRevivesRewardButtonClicked", null));
 			Assert.Equal(revives, DataManager.instance.GetTotalCoins(false));
 		}
 
@@ -151,11 +149,11 @@ namespace Game.Tests
 			{
 				// Once it has opened, as a player would.
 				GameHost.Wait(0.5f);
-				GameHost.Press("RevivePopup", "HandleConfirmButtonClicked", null);
+				GameHost.Press("RevivePopup/ContentPanel/ConfirmButton", "HandleConfirmButtonClicked", null);
 			}
 			if (TestSetup.IsOpen("DialogPanel"))
 			{
-				GameHost.Press("DialogPanel", "Advance", null);
+				GameHost.Tap();
 			}
 		}
 
@@ -169,7 +167,7 @@ namespace Game.Tests
 				GameHost.Wait(0.1f);
 				if (TestSetup.IsOpen("DialogPanel"))
 				{
-					GameHost.Press("DialogPanel", "Advance", null);
+					GameHost.Tap();
 				}
 				PlayerController player = PlayerController.instance;
 				foreach (ObstacleObject obstacle in UnityEngine.Object.FindObjectsOfType<ObstacleObject>())
@@ -191,12 +189,12 @@ namespace Game.Tests
 		/// </summary>
 		static void _DeclineRevive()
 		{
-			GameHost.Press("RevivePopup", "HandleCancelButtonClicked", null);
+			GameHost.Press("RevivePopup/ContentPanel/CancelButton", "HandleCancelButtonClicked", null);
 			GameHost.Wait(2);
 			// A surprise crate picked up in the run is revealed first.
 			if (TestSetup.IsOpen("SurpriseRevealPopup"))
 			{
-				GameHost.Press("SurpriseRevealPopup", "HandleCloseButtonClicked", null);
+				GameHost.Press("SurpriseRevealPopup/ContentPanel/ButtonsPanel/CloseButton", "HandleCloseButtonClicked", null);
 				GameHost.Wait(2);
 			}
 		}
