@@ -67,8 +67,8 @@ public class CollectableCoinsManager : MonoBehaviour {
     public void SetLetter(char letter, int index) {
         _collectCount ++;
         _collectedArray[index] = letter;
-        // Once the word is complete, currIndex passes the last letter and a further call throws.
-        if(_currentWordArray[currIndex] == letter) {
+        // Once the word is complete, currIndex has passed the last letter and no letter extends it.
+        if(currIndex < _currentWordArray.Length && _currentWordArray[currIndex] == letter) {
             _collectedString += letter;
             print("Correct Letter : " + letter  +" : "+ _collectedString);
 

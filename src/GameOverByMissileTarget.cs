@@ -1,4 +1,5 @@
 using UnityEngine;
+using InfiniteRunner.Game;
 using InfiniteRunner.Player;
 
 /// <summary>
@@ -32,8 +33,15 @@ public class GameOverByMissileTarget : Target
 		return string.Empty;
 	}
 
+	/// <summary>
+	/// PlayerController reports every missile hit; one that a shield takes leaves the run going and
+	/// does not count.
+	/// </summary>
 	private void _HandleGameOverByMissile()
 	{
-		_UpdateProgress(_progress + 1);
+		if (!GameManager.instance.IsGameActive())
+		{
+			_UpdateProgress(_progress + 1);
+		}
 	}
 }

@@ -4,13 +4,14 @@ using InfiniteRunner.Player;
 
 /// <summary>
 /// A weekly-challenge pickup. All pickups in the scene remove themselves when the count reaches
-/// exactly 20.
+/// 20, and one laid after that at once.
 /// </summary>
 public class WeeklyChallengeObject : MonoBehaviour
 {
     void OnEnable()
     {
         Singleton<WeeklyChallengeManager>.Instance.OnCollectedPickupsAmountChanged += _HandleCollectedPickupsAmountChanged;
+        _HandleCollectedPickupsAmountChanged();
     }
 
     void OnDestroy()
@@ -43,7 +44,6 @@ public class WeeklyChallengeObject : MonoBehaviour
 
     private void _HandleCollectedPickupsAmountChanged()
     {
-        // Exact equality means a count that jumps past 20 will not clear the others.
         if (Singleton<WeeklyChallengeManager>.Instance.collectedPickupAmount == 20)
         {
             Singleton<ResourcesManager>.Instance.RemoveResourceInstance(this.gameObject, false);

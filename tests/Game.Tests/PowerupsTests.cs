@@ -1,6 +1,7 @@
 using System;
 using Example;
 using InfiniteRunner.Game;
+using InfiniteRunner.InfiniteObjects;
 using InfiniteRunner.Player;
 using UnityEngine;
 using Xunit;
@@ -8,9 +9,9 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// Power-ups, letters and start-of-run boosts in a run; pause, resume, restart and quit. Each
-	/// test starts after the tutorial (a saved "TutorialCompleted") with a fixed random seed, so
-	/// the track is the same every time.
+	/// Power-ups, letters, trophies, missiles and start-of-run boosts in a run; pause, resume,
+	/// restart and quit. Each test starts after the tutorial (a saved "TutorialCompleted") with a
+	/// fixed random seed, so the track is the same every time.
 	/// </summary>
 	public class PowerupsTests : IDisposable
 	{
@@ -20,14 +21,17 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// Starts the game with the tutorial done and the given stored boosts, and starts a run.
+		/// Starts the game with the tutorial done, the given stored boosts and this week's trophies,
+		/// and starts a run.
 		/// </summary>
-		static void StartRun(int headstarts = 0, int scoreTriplers = 0)
+		static void StartRun(int headstarts = 0, int scoreTriplers = 0, int trophies = 0)
 		{
 			Environment.SetEnvironmentVariable("UNITY_RANDOM_SEED", "1");
 			TestSetup.NewSavePastTutorial();
 			global::PlayerPrefs.SetInt("HeadstartAmount", headstarts);
 			global::PlayerPrefs.SetInt("ScoreTriplerAmount", scoreTriplers);
+			global::PlayerPrefs.SetInt("WeeklyChallengeCollectedPickupAmount", trophies);
+			global::PlayerPrefs.SetString("WeeklyChallengeEndDateTime", DateTime.Now.AddDays(2).ToString("yyyyMMddHHmmss"));
 			global::PlayerPrefs.Save();
 			GameHost.Start();
 			GameHost.Wait(3f);
@@ -75,12 +79,16 @@ namespace Game.Tests
 			Assert.True(EngineHost.Exceptions.Count == 0, string.Join("\n", EngineHost.Exceptions));
 		}
 
+		/// <summary>
+		/// The second block's letters, laid before the word was complete, are collected after it.
+		/// </summary>
 		[Fact]
 		public void CollectingTheRunsWordTurnsOnTheScoreDoublerForItsDuration()
 		{
 			StartRun();
-			GameObject letters = PlaceAhead("BlockVariants/Level1/Pickups3", 10f);
-			letters.GetComponent<BlockVariant>().CreatePrefabInstances();
+			PlaceAhead("BlockVariants/Level1/Pickups3", 10f).GetComponent<BlockVariant>().CreatePrefabInstances();
+			GameObject later = PlaceAhead("BlockVariants/Level1/Pickups3", 30f);
+			later.GetComponent<BlockVariant>().CreatePrefabInstances();
 			GameHost.Wait(3f);
 
 			Assert.True(CollectableCoinsManager.instance.fullCollect);
@@ -88,6 +96,7 @@ namespace Game.Tests
 
 			GameHost.Wait(7f);
 
+			Assert.Empty(later.GetComponentsInChildren<CollectLetter>());
 			Assert.Contains("MultiplierText: x01", GameHost.Show());
 			Assert.True(EngineHost.Exceptions.Count == 0, string.Join("\n", EngineHost.Exceptions));
 		}
@@ -102,6 +111,43 @@ namespace Game.Tests
 
 			Assert.Equal(1, DataManager.instance.GetConsumableAmount("Surprise crate"));
 			Assert.Contains("WeeklyChallengeProgressItem/ProgressText: 1/20", GameHost.Show());
+		}
+
+		[Fact]
+		public void TheWeeksTwentiethTrophyClearsTheOthersAndNoneLaidLaterCounts()
+		{
+			StartRun(trophies: 19);
+			PlaceAhead("Prefabs/Pickups/TrofeeScooter", 3f);
+			GameObject next = PlaceAhead("Prefabs/Pickups/TrofeeScooter", 6f);
+			GameHost.Wait(1.5f);
+			Assert.False(next.activeSelf);
+			Assert.False(PlaceAhead("Prefabs/Pickups/TrofeeScooter", 3f).activeSelf);
+			GameHost.Wait(1f);
+
+			Assert.Equal(20, Singleton<WeeklyChallengeManager>.Instance.collectedPickupAmount);
+			Assert.Contains("WeeklyChallengeProgressItem/ProgressText: 20/20", GameHost.Show());
+		}
+
+		/// <summary>
+		/// A boss's missile fired at the player: a shield takes the first, the second ends the run;
+		/// only that one counts for the achievement.
+		/// </summary>
+		[Fact]
+		public void OnlyAMissileThatEndsTheRunCountsForTheMissileAchievement()
+		{
+			StartRun();
+			GameHost.Execute("doubletap");
+			PlaceAhead("Prefabs/Missile", 12f).GetComponent<Missile>().Fire(20f);
+			GameHost.Wait(1f);
+			Assert.True(GameManager.instance.IsGameActive());
+			Assert.Equal(0, global::PlayerPrefs.GetInt("ACHIEVEMENT_GAME_OVER_BY_MISSILE_1_PROGRESS", 0));
+
+			GameHost.Wait(14f);
+			Assert.False(PowerupsManager.Instance.IsPowerupActive(PowerupTypes.Shield));
+			PlaceAhead("Prefabs/Missile", 12f).GetComponent<Missile>().Fire(20f);
+			GameHost.Wait(1f);
+			Assert.False(GameManager.instance.IsGameActive());
+			Assert.Equal(1, global::PlayerPrefs.GetInt("ACHIEVEMENT_GAME_OVER_BY_MISSILE_1_PROGRESS", 0));
 		}
 
 		[Fact]

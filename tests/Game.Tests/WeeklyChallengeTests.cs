@@ -194,6 +194,8 @@ namespace Game.Tests
 			// A surprise crate picked up in the run is revealed first.
 			if (TestSetup.IsOpen("SurpriseRevealPopup"))
 			{
+				GameHost.Press("SurpriseRevealPopup/ContentPanel/ButtonsPanel/OpenButton", "HandleOpenButtonClicked", null);
+				GameHost.Wait(3);
 				GameHost.Press("SurpriseRevealPopup/ContentPanel/ButtonsPanel/CloseButton", "HandleCloseButtonClicked", null);
 				GameHost.Wait(2);
 			}
