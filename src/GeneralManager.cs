@@ -53,13 +53,6 @@ public class GeneralManager : Singleton<GeneralManager>
 		Singleton<ContestsManager>.Instance.Init();
 		Singleton<InfiniteObjectManager>.Instance.Init();
 		Singleton<PopupsManager>.Instance.Init();
-
-		// AudioManager sets instance in its own Awake; one placed after this object has not run
-		// it yet, and the Awakes in between may play sounds.
-		if (AudioManager.instance == null)
-		{
-			AudioManager.instance = FindObjectOfType<AudioManager>();
-		}
 	}
 
 	/// <summary>

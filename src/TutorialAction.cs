@@ -7,8 +7,6 @@ public enum TutorialAction
 	Duck		= 1,
 	Left		= 2,
 	Right		= 3,
-	SlideLeft	= 4,
-	SlideRight	= 5,
 	DoubleTap	= 6,
 	Completed	= 7
 }

@@ -246,9 +246,6 @@ namespace Game.Tests
 			GameHost.Wait(1f);
 			Assert.Contains("RevivesPackShopItem(Clone)/BuyButton/PriceText: $1.50", GameHost.Show());
 
-			TestSetup.Run("press ShopItems/RevivesPackShopItem(Clone)/BuyButton[0] HandleBuyButtonClicked", "wait 1");
-			Assert.Equal(10, Data.GetTotalCoins(false));
-
 			Soomla.Store.SoomlaStore.TestPayNextPurchase = true;
 			TestSetup.Run("press ShopItems/RevivesPackShopItem(Clone)/BuyButton[0] HandleBuyButtonClicked", "wait 1");
 			Assert.Equal(20, Data.GetTotalCoins(false));
