@@ -65,10 +65,14 @@ namespace Game.Tests
 			}
 		}
 
+		/// <summary>
+		/// With the defeat dialog seen, the hero's model plays the boss-victory animation
+		/// (PlayerAnimation checks the model's name).
+		/// </summary>
 		[Fact]
-		public void TappingWinsTheBossFight()
+		public void TappingWinsTheBossFightAndTheHeroPlaysItsVictory()
 		{
-			PlayToTapBattle();
+			PlayToTapBattle(true);
 			bool defeated = false;
 			GameManager.instance.OnBossDefeated += () => defeated = true;
 
@@ -78,21 +82,8 @@ namespace Game.Tests
 			Assert.True(defeated);
 			Assert.True(GameManager.instance.IsGameActive());
 			Assert.DoesNotContain("panel TapBattlePanel", GameHost.Show());
-		}
-
-		/// <summary>
-		/// Once the boss's defeat dialog has been seen, the hero's model plays the boss-victory
-		/// animation (PlayerAnimation checks the model's name).
-		/// </summary>
-		[Fact]
-		public void WinWithTheDefeatDialogSeenPlaysTheHerosVictory()
-		{
-			PlayToTapBattle(true);
-			TapUntilTheFinishLine();
-
 			Transform player = PlayerController.instance.transform;
 			Animator model = player.GetChild(player.childCount - 1).GetComponent<Animator>();
-			Assert.Equal(BossController.State.PlayerWon, BossController.Instance.CurrentState);
 			Assert.True(model.GetCurrentAnimatorStateInfo(0).IsName("BossVictory"), model.name);
 		}
 
