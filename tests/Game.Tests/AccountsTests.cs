@@ -67,7 +67,7 @@ namespace Game.Tests
 		[Fact]
 		public void RegisteredAccountIsLoggedInAgainAtTheNextStart()
 		{
-			TestSetup.NewSaveFolder();
+			TestSetup.NewSavePastTutorial();
 			GameHost.Start();
 			_RegisterFromContests();
 			Assert.True(Singleton<PlayFabServerManager>.Instance.IsLoggedIn());
@@ -84,7 +84,7 @@ namespace Game.Tests
 		[Fact]
 		public void WrongPasswordIsRefusedAndTheRightOneLogsIn()
 		{
-			TestSetup.NewSaveFolder();
+			TestSetup.NewSavePastTutorial();
 			GameHost.Start();
 			_RegisterFromContests();
 			_LogOutAndOpenLogin();
@@ -111,7 +111,7 @@ namespace Game.Tests
 		[Fact]
 		public void ContestsLoggedInEndInTheConnectionErrorPopup()
 		{
-			TestSetup.NewSaveFolder();
+			TestSetup.NewSavePastTutorial();
 			GameHost.Start();
 
 			string shown = _RegisterFromContests();
