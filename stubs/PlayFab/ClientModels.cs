@@ -76,7 +76,6 @@ namespace PlayFab.ClientModels
 
 	public class GetCloudScriptUrlResult
 	{
-		public string Url;
 	}
 
 	/// <summary>

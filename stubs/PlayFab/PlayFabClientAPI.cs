@@ -22,7 +22,6 @@ namespace PlayFab
 		private const int _USERNAME_MAX_LENGTH = 20;
 		private const int _PASSWORD_MIN_LENGTH = 6;
 		private const int _PASSWORD_MAX_LENGTH = 100;
-		private const string _CLOUD_SCRIPT_URL = "http://127.0.0.1/cloudscript";
 		private const string _CLOUD_SCRIPT_UNAVAILABLE = "No such CloudScript action on this machine (the contest actions need " + CloudScript.CONTESTS_FILE_NAME + ")";
 
 		private static readonly Regex _emailPattern = new Regex(@"^[^@\s]+@[^@\s]+\.[^@\s]+$");
@@ -248,7 +247,7 @@ namespace PlayFab
 				}
 				if (resultCallback != null)
 				{
-					resultCallback(new GetCloudScriptUrlResult { Url = _CLOUD_SCRIPT_URL });
+					resultCallback(new GetCloudScriptUrlResult());
 				}
 			});
 		}
