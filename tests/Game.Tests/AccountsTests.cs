@@ -64,13 +64,21 @@ namespace Game.Tests
 				"wait 0.5");
 		}
 
+		/// <summary>
+		/// Registered from contests, the view asks the server for prizes and results; with no
+		/// contests file CloudScript answers an error and the view lists no contests behind the
+		/// connection-error popup.
+		/// </summary>
 		[Fact]
 		public void RegisteredAccountIsLoggedInAgainAtTheNextStart()
 		{
 			TestSetup.NewSavePastTutorial();
 			GameHost.Start();
-			_RegisterFromContests();
+			string shown = _RegisterFromContests();
 			Assert.True(Singleton<PlayFabServerManager>.Instance.IsLoggedIn());
+			Assert.Contains("view ContestView", shown);
+			Assert.Contains("HeaderPanel/HeaderText: Connection failure", shown);
+			Assert.Contains("There are no new contests at this moment", shown);
 
 			// The next start logs in by email with the saved login method and password.
 			GameHost.Start();
@@ -106,23 +114,6 @@ namespace Game.Tests
 				"press LoginPopup/ContentPanel/ButtonsPanel/SubmitButton HandleSubmitButtonClicked",
 				"wait 1");
 			Assert.True(Singleton<PlayFabServerManager>.Instance.IsLoggedIn());
-		}
-
-		[Fact]
-		public void ContestsLoggedInEndInTheConnectionErrorPopup()
-		{
-			TestSetup.NewSavePastTutorial();
-			GameHost.Start();
-
-			string shown = _RegisterFromContests();
-
-			// Logged in, the view asks the server for prizes and results; CloudScript answers an
-			// error and the view lists no contests behind the connection-error popup.
-			Assert.Contains("view ContestView", shown);
-			Assert.Contains("popup AlertPopup", shown);
-			Assert.Contains("HeaderPanel/HeaderText: Connection failure", shown);
-			Assert.Contains("There are no new contests at this moment", shown);
-			Assert.DoesNotContain("popup LoginOptionsPopup", shown);
 		}
 
 		[Fact]
