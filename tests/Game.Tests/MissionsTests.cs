@@ -45,7 +45,7 @@ namespace Game.Tests
 			Assert.NotNull(runs);
 
 			// No input: the player crashes; the run is ended at the revive offer.
-			GameHost.Press("MainMenuView", "HandleRegularPlayButtonClicked", null);
+			GameHost.Press("OnScreenPlayButton", "HandleOnScreenPlayButtonClicked", null);
 			for (int second = 0; second < 60 && !GameHost.Show().Contains("popup RevivePopup"); second++)
 			{
 				GameHost.Wait(1);
@@ -79,7 +79,7 @@ namespace Game.Tests
 			Objective noCoins = CurrentMission("POINTS_SINGLE_RUN_NO_COINS_1");
 			Assert.NotNull(noCoins);
 
-			GameHost.Press("MainMenuView", "HandleRegularPlayButtonClicked", null);
+			GameHost.Press("OnScreenPlayButton", "HandleOnScreenPlayButtonClicked", null);
 			GameHost.Wait(1);
 			GameManager.instance.CoinCollected(1, true);
 			DataManager.instance.AddToScore(600, true);
@@ -99,16 +99,16 @@ namespace Game.Tests
 			StartPastTutorial(new Dictionary<string, int>());
 			Objective first = MissionsManager.Instance.currentObjectives[0];
 
-			GameHost.Press("MainMenuView", "HandleShopButtonClicked", null);
+			GameHost.Press("ShopButton", "HandleShopButtonClicked", null);
 			GameHost.Wait(1);
-			GameHost.Press("SkipMissionShopItem(Clone)[0]", "HandleBuyButtonClicked", null);
+			GameHost.Press("SkipMissionShopItem(Clone)/BuyButton[0]", "HandleBuyButtonClicked", null);
 
 			Assert.True(first.completed);
 			Assert.Equal(0, DataManager.instance.GetTotalCoins(true));
 		}
 
 		[Fact]
-		public void AchievementCompletesAndIsReportedAsDone()
+		public void AchievementCompletedIsRewardedOnceSignedInToPlayGames()
 		{
 			StartPastTutorial(new Dictionary<string, int>());
 			List<string> reported = new List<string>();
@@ -121,6 +121,10 @@ namespace Game.Tests
 			Assert.Equal(100000, global::PlayerPrefs.GetInt("ACHIEVEMENT_OWN_COINS_1_PROGRESS", 0));
 			// Not signed in to Play Games: the report is not confirmed, so it is not rewarded yet.
 			Assert.Equal(0, global::PlayerPrefs.GetInt("ACHIEVEMENT_OWN_COINS_1_REWARDED", 0));
+
+			// The achievements screen signs in first; the completed achievement is then confirmed.
+			TestSetup.Run("press SettingsButton HandleSettingsButtonClicked", "wait 1", "press AchievementsButton HandleAchievementsButtonClicked");
+			Assert.Equal(1, global::PlayerPrefs.GetInt("ACHIEVEMENT_OWN_COINS_1_REWARDED", 0));
 		}
 	}
 }
