@@ -12,7 +12,6 @@ namespace UnityEngine
 	{
 		Default = 0,
 		Once = 1,
-		Clamp = 1,
 		Loop = 2,
 		PingPong = 4,
 		ClampForever = 8
@@ -133,12 +132,6 @@ namespace UnityEngine
 			get { return _clip.length; }
 		}
 
-		public float normalizedTime
-		{
-			get { return length > 0f ? time / length : 0f; }
-			set { time = value * length; }
-		}
-
 		internal WrapMode wrapMode { get; set; }
 
 		/// <summary>
@@ -197,21 +190,6 @@ namespace UnityEngine
 			set { _playAutomatically = value; }
 		}
 
-		public bool isPlaying
-		{
-			get
-			{
-				foreach (AnimationState state in State.states)
-				{
-					if (state.enabled)
-					{
-						return true;
-					}
-				}
-				return false;
-			}
-		}
-
 		/// <summary>
 		/// The state of the named clip, or null when there is none. An Animation the scene gave no
 		/// clips (a blank one) makes a one-second blank clip for any name, as for other missing art.
@@ -244,12 +222,6 @@ namespace UnityEngine
 			_runtime = null;
 		}
 
-		public bool IsPlaying(string name)
-		{
-			AnimationState state = State.Find(name);
-			return state != null && state.enabled;
-		}
-
 		/// <summary>
 		/// Plays the default clip; one already playing goes on from where it is.
 		/// </summary>
@@ -260,12 +232,6 @@ namespace UnityEngine
 				return false;
 			}
 			AnimationState state = State.Find(_clip);
-			return state != null && Play(state);
-		}
-
-		public bool Play(string animation)
-		{
-			AnimationState state = this[animation];
 			return state != null && Play(state);
 		}
 
@@ -463,23 +429,6 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// A straight line from (timeStart, valueStart) to (timeEnd, valueEnd).
-		/// </summary>
-		public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
-		{
-			float slope = timeEnd != timeStart ? (valueEnd - valueStart) / (timeEnd - timeStart) : 0f;
-			return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, slope), new Keyframe(timeEnd, valueEnd, slope, 0f));
-		}
-
-		/// <summary>
-		/// An S-curve from (timeStart, valueStart) to (timeEnd, valueEnd) with flat ends.
-		/// </summary>
-		public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd)
-		{
-			return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, 0f), new Keyframe(timeEnd, valueEnd, 0f, 0f));
-		}
-
-		/// <summary>
 		/// A copy of the keys in time order; setting replaces them.
 		/// </summary>
 		public Keyframe[] keys
@@ -495,11 +444,6 @@ namespace UnityEngine
 		public int length
 		{
 			get { return _keys.Count; }
-		}
-
-		public Keyframe this[int index]
-		{
-			get { return _keys[index]; }
 		}
 
 		public WrapMode postWrapMode

@@ -11,7 +11,6 @@ namespace UnityEngine
 	public enum AnimatorUpdateMode
 	{
 		Normal = 0,
-		AnimatePhysics = 1,
 		UnscaledTime = 2
 	}
 
@@ -23,9 +22,7 @@ namespace UnityEngine
 		If = 1,
 		IfNot = 2,
 		Greater = 3,
-		Less = 4,
-		Equals = 6,
-		NotEqual = 7
+		Equals = 6
 	}
 
 	/// <summary>
@@ -36,7 +33,6 @@ namespace UnityEngine
 		internal string _shortName;
 		internal string _fullPath;
 		internal float _normalizedTime;
-		internal float _length;
 
 		/// <summary>
 		/// Whether the state's name ("END") or full path ("Base Layer.END") is the given one.
@@ -54,15 +50,6 @@ namespace UnityEngine
 		{
 			get { return _normalizedTime; }
 		}
-
-		/// <summary>
-		/// The state's length in seconds.
-		/// </summary>
-		public float length
-		{
-			get { return _length; }
-		}
-
 	}
 
 	/// <summary>
@@ -113,7 +100,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// One condition of a transition: a bool or trigger parameter set or not, or an int or float
+	/// One condition of a transition: a bool parameter set or not, or an int or float
 	/// parameter compared with a threshold.
 	/// </summary>
 	public sealed class AnimatorCondition
@@ -130,7 +117,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// The bool is true, or the trigger is set (and is used up by the transition).
+		/// The bool is true.
 		/// </summary>
 		public static AnimatorCondition If(string parameter)
 		{
@@ -147,22 +134,12 @@ namespace UnityEngine
 			return new AnimatorCondition(AnimatorConditionMode.Greater, threshold, parameter);
 		}
 
-		public static AnimatorCondition Less(string parameter, float threshold)
-		{
-			return new AnimatorCondition(AnimatorConditionMode.Less, threshold, parameter);
-		}
-
 		/// <summary>
 		/// The int parameter equals the value.
 		/// </summary>
 		public static AnimatorCondition Equal(string parameter, int value)
 		{
 			return new AnimatorCondition(AnimatorConditionMode.Equals, value, parameter);
-		}
-
-		public static AnimatorCondition NotEqual(string parameter, int value)
-		{
-			return new AnimatorCondition(AnimatorConditionMode.NotEqual, value, parameter);
 		}
 
 		internal bool Holds(Animator.Parameters parameters)
@@ -176,12 +153,8 @@ namespace UnityEngine
 					return value == 0f;
 				case AnimatorConditionMode.Greater:
 					return value > threshold;
-				case AnimatorConditionMode.Less:
-					return value < threshold;
-				case AnimatorConditionMode.Equals:
-					return Mathf.RoundToInt(value) == Mathf.RoundToInt(threshold);
 				default:
-					return Mathf.RoundToInt(value) != Mathf.RoundToInt(threshold);
+					return Mathf.RoundToInt(value) == Mathf.RoundToInt(threshold);
 			}
 		}
 	}
@@ -275,11 +248,6 @@ namespace UnityEngine
 		public void AddParameter(string name, float defaultValue)
 		{
 			_parameterDefaults[name] = defaultValue;
-		}
-
-		public void AddParameter(string name, bool defaultValue)
-		{
-			_parameterDefaults[name] = defaultValue ? 1f : 0f;
 		}
 
 		/// <summary>
@@ -404,50 +372,14 @@ namespace UnityEngine
 			State.parameters.Set(name, value ? 1f : 0f);
 		}
 
-		public bool GetBool(string name)
-		{
-			return State.parameters.Get(name) != 0f;
-		}
-
 		public void SetFloat(string name, float value)
 		{
 			State.parameters.Set(name, value);
 		}
 
-		public float GetFloat(string name)
-		{
-			return State.parameters.Get(name);
-		}
-
 		public void SetInteger(string name, int value)
 		{
 			State.parameters.Set(name, value);
-		}
-
-		public int GetInteger(string name)
-		{
-			return Mathf.RoundToInt(State.parameters.Get(name));
-		}
-
-		/// <summary>
-		/// Sets the trigger until a transition uses it or it is reset.
-		/// </summary>
-		public void SetTrigger(string name)
-		{
-			State.parameters.SetTrigger(name);
-		}
-
-		public void ResetTrigger(string name)
-		{
-			State.parameters.Set(name, 0f);
-		}
-
-		/// <summary>
-		/// Goes to the state now (transitions here take no time), at the normalized time given.
-		/// </summary>
-		public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity)
-		{
-			GoTo(stateName, normalizedTime);
 		}
 
 		/// <summary>
@@ -555,12 +487,11 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Parameter values by name; bools and triggers are 0 or 1.
+		/// Parameter values by name; bools are 0 or 1.
 		/// </summary>
 		internal sealed class Parameters
 		{
 			private readonly Dictionary<string, float> _values = new Dictionary<string, float>();
-			private readonly HashSet<string> _triggers = new HashSet<string>();
 
 			internal Parameters(AnimatorController graph)
 			{
@@ -582,17 +513,6 @@ namespace UnityEngine
 			public void Set(string name, float value)
 			{
 				_values[name] = value;
-			}
-
-			public void SetTrigger(string name)
-			{
-				_values[name] = 1f;
-				_triggers.Add(name);
-			}
-
-			public bool IsTrigger(string name)
-			{
-				return _triggers.Contains(name);
 			}
 		}
 
@@ -621,7 +541,6 @@ namespace UnityEngine
 				AnimatorStateInfo info = new AnimatorStateInfo();
 				info._shortName = state._shortName;
 				info._fullPath = state._fullPath;
-				info._length = state.length;
 				info._normalizedTime = NormalizedTime(state, time);
 				return info;
 			}
@@ -662,7 +581,6 @@ namespace UnityEngine
 				}
 				if (chosen != null)
 				{
-					UseTriggers(chosen);
 					Switch(chosen.destination, 0f);
 					return;
 				}
@@ -701,20 +619,6 @@ namespace UnityEngine
 					}
 				}
 				return true;
-			}
-
-			/// <summary>
-			/// Triggers (parameters set by SetTrigger) that the transition tested are used up.
-			/// </summary>
-			private void UseTriggers(AnimatorStateTransition transition)
-			{
-				foreach (AnimatorCondition condition in transition.conditions)
-				{
-					if (condition.mode == AnimatorConditionMode.If && parameters.IsTrigger(condition.parameter))
-					{
-						parameters.Set(condition.parameter, 0f);
-					}
-				}
 			}
 
 			/// <summary>

@@ -9,9 +9,7 @@ namespace UnityEngine
 	public enum ThreadPriority
 	{
 		Low = 0,
-		BelowNormal = 1,
-		Normal = 2,
-		High = 4
+		Normal = 2
 	}
 
 	public enum RuntimePlatform
@@ -23,53 +21,21 @@ namespace UnityEngine
 		LinuxPlayer = 13
 	}
 
-	/// <summary>The languages Unity names (values as Unity's).</summary>
+	/// <summary>The languages of Unity's that the game names (values as Unity's).</summary>
 	public enum SystemLanguage
 	{
-		Afrikaans = 0,
-		Arabic = 1,
-		Basque = 2,
-		Belarusian = 3,
-		Bulgarian = 4,
-		Catalan = 5,
-		Chinese = 6,
-		Czech = 7,
-		Danish = 8,
 		Dutch = 9,
 		English = 10,
-		Estonian = 11,
-		Faroese = 12,
-		Finnish = 13,
 		French = 14,
 		German = 15,
-		Greek = 16,
-		Hebrew = 17,
-		Hungarian = 18,
-		Icelandic = 19,
 		Indonesian = 20,
-		Italian = 21,
 		Japanese = 22,
-		Korean = 23,
-		Latvian = 24,
-		Lithuanian = 25,
-		Norwegian = 26,
-		Polish = 27,
-		Portuguese = 28,
-		Romanian = 29,
 		Russian = 30,
-		SerboCroatian = 31,
-		Slovak = 32,
-		Slovenian = 33,
 		Spanish = 34,
-		Swedish = 35,
-		Thai = 36,
 		Turkish = 37,
-		Ukrainian = 38,
-		Vietnamese = 39,
 		ChineseSimplified = 40,
 		ChineseTraditional = 41,
-		Unknown = 42,
-		Hungarian_DEPRECATED = 18
+		Unknown = 42
 	}
 
 	/// <summary>
@@ -95,16 +61,6 @@ namespace UnityEngine
 		public static bool runInBackground { get; set; }
 
 		public static ThreadPriority backgroundLoadingPriority { get; set; } = ThreadPriority.Normal;
-
-		public static bool isEditor
-		{
-			get { return false; }
-		}
-
-		public static bool isPlaying
-		{
-			get { return true; }
-		}
 
 		/// <summary>The desktop player this machine would run.</summary>
 		public static RuntimePlatform platform
@@ -144,7 +100,7 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>The user's language from the current culture (Unknown when it names none).</summary>
+		/// <summary>The user's language from the current culture (Unknown for one the game has no texts in).</summary>
 		public static SystemLanguage systemLanguage
 		{
 			get
@@ -152,51 +108,15 @@ namespace UnityEngine
 				CultureInfo culture = CultureInfo.CurrentUICulture;
 				switch (culture.TwoLetterISOLanguageName)
 				{
-					case "af": return SystemLanguage.Afrikaans;
-					case "ar": return SystemLanguage.Arabic;
-					case "eu": return SystemLanguage.Basque;
-					case "be": return SystemLanguage.Belarusian;
-					case "bg": return SystemLanguage.Bulgarian;
-					case "ca": return SystemLanguage.Catalan;
 					case "zh":
 						return culture.Name.Contains("Hant") || culture.Name.EndsWith("TW") || culture.Name.EndsWith("HK") || culture.Name.EndsWith("MO")
 							? SystemLanguage.ChineseTraditional : SystemLanguage.ChineseSimplified;
-					case "cs": return SystemLanguage.Czech;
-					case "da": return SystemLanguage.Danish;
 					case "nl": return SystemLanguage.Dutch;
 					case "en": return SystemLanguage.English;
-					case "et": return SystemLanguage.Estonian;
-					case "fo": return SystemLanguage.Faroese;
-					case "fi": return SystemLanguage.Finnish;
 					case "fr": return SystemLanguage.French;
 					case "de": return SystemLanguage.German;
-					case "el": return SystemLanguage.Greek;
-					case "he": return SystemLanguage.Hebrew;
-					case "hu": return SystemLanguage.Hungarian;
-					case "is": return SystemLanguage.Icelandic;
-					case "id": return SystemLanguage.Indonesian;
-					case "it": return SystemLanguage.Italian;
 					case "ja": return SystemLanguage.Japanese;
-					case "ko": return SystemLanguage.Korean;
-					case "lv": return SystemLanguage.Latvian;
-					case "lt": return SystemLanguage.Lithuanian;
-					case "nb":
-					case "nn":
-					case "no": return SystemLanguage.Norwegian;
-					case "pl": return SystemLanguage.Polish;
-					case "pt": return SystemLanguage.Portuguese;
-					case "ro": return SystemLanguage.Romanian;
-					case "ru": return SystemLanguage.Russian;
-					case "sr":
-					case "hr": return SystemLanguage.SerboCroatian;
-					case "sk": return SystemLanguage.Slovak;
-					case "sl": return SystemLanguage.Slovenian;
 					case "es": return SystemLanguage.Spanish;
-					case "sv": return SystemLanguage.Swedish;
-					case "th": return SystemLanguage.Thai;
-					case "tr": return SystemLanguage.Turkish;
-					case "uk": return SystemLanguage.Ukrainian;
-					case "vi": return SystemLanguage.Vietnamese;
 					default: return SystemLanguage.Unknown;
 				}
 			}

@@ -41,7 +41,6 @@ namespace UnityEngine
 	public sealed class AudioListener : Behaviour
 	{
 		private static bool _pause;
-		private static float _volume = 1f;
 
 		public static bool pause
 		{
@@ -49,29 +48,20 @@ namespace UnityEngine
 			set { _pause = value; }
 		}
 
-		public static float volume
-		{
-			get { return _volume; }
-			set { _volume = value; }
-		}
-
 		internal static void EngineReset()
 		{
 			_pause = false;
-			_volume = 1f;
 		}
 	}
 
 	/// <summary>
-	/// Plays a clip: it is playing for the clip's length (in real time, times pitch; held while
+	/// Plays a clip: it is playing for the clip's length (in real time; held while
 	/// paused or while AudioListener.pause), or until stopped when it loops.
 	/// </summary>
 	[UnityEngine.Internal.BlankWhenMissing]
 	public sealed class AudioSource : Behaviour
 	{
 		private AudioClip _clip;
-		private float _volume = 1f;
-		private float _pitch = 1f;
 		private bool _loop;
 		private bool _mute;
 		private bool _playOnAwake = true;
@@ -84,18 +74,6 @@ namespace UnityEngine
 		{
 			get { return _clip; }
 			set { _clip = value; }
-		}
-
-		public float volume
-		{
-			get { return _volume; }
-			set { _volume = Mathf.Clamp01(value); }
-		}
-
-		public float pitch
-		{
-			get { return _pitch; }
-			set { _pitch = value; }
 		}
 
 		public bool loop
@@ -114,14 +92,6 @@ namespace UnityEngine
 		{
 			get { return _playOnAwake; }
 			set { _playOnAwake = value; }
-		}
-
-		/// <summary>
-		/// Whether the clip (or a one-shot) is playing; a paused source is not.
-		/// </summary>
-		public bool isPlaying
-		{
-			get { return (_playing || _oneShotsLeft.Count > 0) && !_paused; }
 		}
 
 		/// <summary>
@@ -193,7 +163,7 @@ namespace UnityEngine
 			{
 				return;
 			}
-			float dt = unscaledDeltaTime * Mathf.Abs(_pitch);
+			float dt = unscaledDeltaTime;
 			for (int i = _oneShotsLeft.Count - 1; i >= 0; i--)
 			{
 				_oneShotsLeft[i] -= dt;

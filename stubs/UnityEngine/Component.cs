@@ -78,19 +78,9 @@ namespace UnityEngine
 			return _gameObject.GetComponent(type);
 		}
 
-		public Component GetComponent(string type)
-		{
-			return _gameObject.GetComponent(type);
-		}
-
 		public T[] GetComponents<T>()
 		{
 			return _gameObject.GetComponents<T>();
-		}
-
-		public Component[] GetComponents(Type type)
-		{
-			return _gameObject.GetComponents(type);
 		}
 
 		public T GetComponentInChildren<T>()
@@ -103,16 +93,6 @@ namespace UnityEngine
 			return _gameObject.GetComponentInChildren<T>(includeInactive);
 		}
 
-		public Component GetComponentInChildren(Type type)
-		{
-			return _gameObject.GetComponentInChildren(type, false);
-		}
-
-		public Component GetComponentInChildren(Type type, bool includeInactive)
-		{
-			return _gameObject.GetComponentInChildren(type, includeInactive);
-		}
-
 		public T[] GetComponentsInChildren<T>()
 		{
 			return _gameObject.GetComponentsInChildren<T>(false);
@@ -121,61 +101,6 @@ namespace UnityEngine
 		public T[] GetComponentsInChildren<T>(bool includeInactive)
 		{
 			return _gameObject.GetComponentsInChildren<T>(includeInactive);
-		}
-
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
-		{
-			return _gameObject.GetComponentsInChildren(type, includeInactive);
-		}
-
-		public T GetComponentInParent<T>()
-		{
-			return _gameObject.GetComponentInParent<T>();
-		}
-
-		public Component GetComponentInParent(Type type)
-		{
-			return _gameObject.GetComponentInParent(type);
-		}
-
-		public void SendMessage(string methodName)
-		{
-			_gameObject.SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
-		}
-
-		public void SendMessage(string methodName, object value)
-		{
-			_gameObject.SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
-		}
-
-		public void SendMessage(string methodName, object value, SendMessageOptions options)
-		{
-			_gameObject.SendMessage(methodName, value, options);
-		}
-
-		public void SendMessage(string methodName, SendMessageOptions options)
-		{
-			_gameObject.SendMessage(methodName, null, options);
-		}
-
-		public void BroadcastMessage(string methodName)
-		{
-			_gameObject.BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
-		}
-
-		public void BroadcastMessage(string methodName, object parameter)
-		{
-			_gameObject.BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver);
-		}
-
-		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-		{
-			_gameObject.BroadcastMessage(methodName, parameter, options);
-		}
-
-		public void BroadcastMessage(string methodName, SendMessageOptions options)
-		{
-			_gameObject.BroadcastMessage(methodName, null, options);
 		}
 
 		/// <summary>
@@ -337,24 +262,9 @@ namespace UnityEngine
 			InvokeScheduler.Add(this, methodName, time, repeatRate);
 		}
 
-		public void CancelInvoke()
-		{
-			InvokeScheduler.Cancel(this, null);
-		}
-
 		public void CancelInvoke(string methodName)
 		{
 			InvokeScheduler.Cancel(this, methodName);
-		}
-
-		public bool IsInvoking()
-		{
-			return InvokeScheduler.IsInvoking(this, null);
-		}
-
-		public bool IsInvoking(string methodName)
-		{
-			return InvokeScheduler.IsInvoking(this, methodName);
 		}
 
 		public static void print(object message)

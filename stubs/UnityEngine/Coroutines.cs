@@ -50,22 +50,6 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>Resumes once this many seconds of unscaled time have passed.</summary>
-	public class WaitForSecondsRealtime : CustomYieldInstruction
-	{
-		private readonly float _end;
-
-		public WaitForSecondsRealtime(float time)
-		{
-			_end = Time.realtimeSinceStartup + time;
-		}
-
-		public override bool keepWaiting
-		{
-			get { return Time.realtimeSinceStartup < _end; }
-		}
-	}
-
 	/// <summary>
 	/// A background operation (a scene load); yielding it waits until it is done.
 	/// </summary>
@@ -93,8 +77,6 @@ namespace UnityEngine
 
 		/// <summary>While false, a scene load stops at 0.9 without activating.</summary>
 		public bool allowSceneActivation { get; set; }
-
-		public int priority { get; set; }
 
 		internal static AsyncOperation Done()
 		{
@@ -475,18 +457,6 @@ namespace UnityEngine
 				}
 			}
 			_entries.RemoveAll(e => e.Cancelled);
-		}
-
-		public static bool IsInvoking(MonoBehaviour owner, string name)
-		{
-			foreach (Entry e in _entries)
-			{
-				if (!e.Cancelled && ReferenceEquals(e.Owner, owner) && (name == null || e.Name == name))
-				{
-					return true;
-				}
-			}
-			return false;
 		}
 
 		/// <summary>

@@ -13,29 +13,9 @@ namespace UnityEngine
 			Write(string.Empty, message);
 		}
 
-		public static void Log(object message, Object context)
-		{
-			Write(string.Empty, message);
-		}
-
-		public static void LogFormat(string format, params object[] args)
-		{
-			Write(string.Empty, string.Format(format, args));
-		}
-
 		public static void LogWarning(object message)
 		{
 			Write("Warning: ", message);
-		}
-
-		public static void LogWarning(object message, Object context)
-		{
-			Write("Warning: ", message);
-		}
-
-		public static void LogWarningFormat(string format, params object[] args)
-		{
-			Write("Warning: ", string.Format(format, args));
 		}
 
 		public static void LogError(object message)
@@ -43,22 +23,7 @@ namespace UnityEngine
 			Write("Error: ", message);
 		}
 
-		public static void LogError(object message, Object context)
-		{
-			Write("Error: ", message);
-		}
-
-		public static void LogErrorFormat(string format, params object[] args)
-		{
-			Write("Error: ", string.Format(format, args));
-		}
-
 		public static void LogException(Exception exception)
-		{
-			Write("Exception: ", exception);
-		}
-
-		public static void LogException(Exception exception, Object context)
 		{
 			Write("Exception: ", exception);
 		}

@@ -17,8 +17,6 @@ namespace UnityEngine
 		internal bool _activeInHierarchy;
 		/// <summary>Built while the host builds an asset: never in the scene, never updated.</summary>
 		internal bool _isAsset;
-		internal bool _dontDestroyOnLoad;
-		internal bool _destroyScheduled;
 		private string _tag = "Untagged";
 
 		public GameObject() : this("New Game Object")
@@ -164,12 +162,10 @@ namespace UnityEngine
 			}
 			foreach (RequireComponent req in componentType.GetCustomAttributes(typeof(RequireComponent), true))
 			{
-				foreach (Type t in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
+				Type t = req.m_Type0;
+				if (t != null && !t.IsAbstract && !t.IsInterface && GetComponent(t, false) == null)
 				{
-					if (t != null && !t.IsAbstract && !t.IsInterface && GetComponent(t, false) == null)
-					{
-						AddComponent(t);
-					}
+					AddComponent(t);
 				}
 			}
 			return AddComponentInternal(componentType);
@@ -239,18 +235,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in _components)
-			{
-				if (!c._destroyed && c.GetType().Name == type)
-				{
-					return c;
-				}
-			}
-			return null;
-		}
-
 		public T[] GetComponents<T>()
 		{
 			List<T> list = new List<T>();
@@ -264,19 +248,6 @@ namespace UnityEngine
 			return list.ToArray();
 		}
 
-		public Component[] GetComponents(Type type)
-		{
-			List<Component> list = new List<Component>();
-			foreach (Component c in _components)
-			{
-				if (type.IsInstanceOfType(c) && !c._destroyed)
-				{
-					list.Add(c);
-				}
-			}
-			return list.ToArray();
-		}
-
 		public T GetComponentInChildren<T>()
 		{
 			return GetComponentInChildren<T>(false);
@@ -285,11 +256,6 @@ namespace UnityEngine
 		public T GetComponentInChildren<T>(bool includeInactive)
 		{
 			return (T)(object)GetComponentInChildren(typeof(T), includeInactive);
-		}
-
-		public Component GetComponentInChildren(Type type)
-		{
-			return GetComponentInChildren(type, false);
 		}
 
 		/// <summary>
@@ -358,41 +324,6 @@ namespace UnityEngine
 			}
 		}
 
-		public T GetComponentInParent<T>()
-		{
-			return (T)(object)GetComponentInParent(typeof(T));
-		}
-
-		/// <summary>
-		/// This object, then its ancestors; only objects active in the hierarchy.
-		/// </summary>
-		public Component GetComponentInParent(Type type)
-		{
-			for (Transform t = _transform; t != null; t = t._parent)
-			{
-				if (!t._gameObject._activeInHierarchy)
-				{
-					continue;
-				}
-				Component c = t._gameObject.GetComponent(type, false);
-				if (c != null)
-				{
-					return c;
-				}
-			}
-			return null;
-		}
-
-		public void SendMessage(string methodName)
-		{
-			SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
-		}
-
-		public void SendMessage(string methodName, object value)
-		{
-			SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
-		}
-
 		public void SendMessage(string methodName, SendMessageOptions options)
 		{
 			SendMessage(methodName, null, options);
@@ -427,46 +358,6 @@ namespace UnityEngine
 					continue;
 				}
 				if (mb._messages.TryInvoke(mb, methodName, value))
-				{
-					received = true;
-				}
-			}
-			return received;
-		}
-
-		public void BroadcastMessage(string methodName)
-		{
-			BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
-		}
-
-		public void BroadcastMessage(string methodName, object parameter)
-		{
-			BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver);
-		}
-
-		public void BroadcastMessage(string methodName, SendMessageOptions options)
-		{
-			BroadcastMessage(methodName, null, options);
-		}
-
-		/// <summary>
-		/// SendMessage to this object and every active descendant.
-		/// </summary>
-		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-		{
-			bool received = BroadcastHere(methodName, parameter);
-			if (!received && options == SendMessageOptions.RequireReceiver)
-			{
-				Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
-			}
-		}
-
-		private bool BroadcastHere(string methodName, object parameter)
-		{
-			bool received = SendMessageHere(methodName, parameter);
-			foreach (Transform child in _transform._children.ToArray())
-			{
-				if (child._gameObject.BroadcastHere(methodName, parameter))
 				{
 					received = true;
 				}

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Rect, Bounds and Ray.
+// Stand-in for Unity's Rect and Bounds.
 using System;
 using System.Globalization;
 
@@ -18,14 +18,6 @@ namespace UnityEngine
 			_y = y;
 			_width = width;
 			_height = height;
-		}
-
-		public Rect(Vector2 position, Vector2 size)
-		{
-			_x = position.x;
-			_y = position.y;
-			_width = size.x;
-			_height = size.y;
 		}
 
 		public float x
@@ -52,48 +44,6 @@ namespace UnityEngine
 			set { _height = value; }
 		}
 
-		public Vector2 position
-		{
-			get { return new Vector2(_x, _y); }
-			set { _x = value.x; _y = value.y; }
-		}
-
-		public Vector2 size
-		{
-			get { return new Vector2(_width, _height); }
-			set { _width = value.x; _height = value.y; }
-		}
-
-		public Vector2 center
-		{
-			get { return new Vector2(_x + _width / 2f, _y + _height / 2f); }
-		}
-
-		public float xMin
-		{
-			get { return Math.Min(_x, _x + _width); }
-		}
-
-		public float xMax
-		{
-			get { return Math.Max(_x, _x + _width); }
-		}
-
-		public float yMin
-		{
-			get { return Math.Min(_y, _y + _height); }
-		}
-
-		public float yMax
-		{
-			get { return Math.Max(_y, _y + _height); }
-		}
-
-		public bool Contains(Vector2 point)
-		{
-			return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
-		}
-
 		public bool Equals(Rect other)
 		{
 			return _x.Equals(other._x) && _y.Equals(other._y) && _width.Equals(other._width) && _height.Equals(other._height);
@@ -107,16 +57,6 @@ namespace UnityEngine
 		public override int GetHashCode()
 		{
 			return _x.GetHashCode() ^ (_width.GetHashCode() << 2) ^ (_y.GetHashCode() >> 2) ^ (_height.GetHashCode() >> 1);
-		}
-
-		public static bool operator ==(Rect lhs, Rect rhs)
-		{
-			return lhs.Equals(rhs);
-		}
-
-		public static bool operator !=(Rect lhs, Rect rhs)
-		{
-			return !lhs.Equals(rhs);
 		}
 
 		public override string ToString()
@@ -184,92 +124,12 @@ namespace UnityEngine
 			Encapsulate(bounds.center + bounds.extents);
 		}
 
-		public void Expand(float amount)
-		{
-			amount *= 0.5f;
-			_extents += new Vector3(amount, amount, amount);
-		}
-
-		public void Expand(Vector3 amount)
-		{
-			_extents += amount * 0.5f;
-		}
-
-		public bool Contains(Vector3 point)
-		{
-			Vector3 lo = min;
-			Vector3 hi = max;
-			return point.x >= lo.x && point.x <= hi.x && point.y >= lo.y && point.y <= hi.y && point.z >= lo.z && point.z <= hi.z;
-		}
-
-		public bool Intersects(Bounds bounds)
-		{
-			Vector3 aMin = min, aMax = max, bMin = bounds.min, bMax = bounds.max;
-			return aMin.x <= bMax.x && aMax.x >= bMin.x && aMin.y <= bMax.y && aMax.y >= bMin.y && aMin.z <= bMax.z && aMax.z >= bMin.z;
-		}
-
 		/// <summary>The point of the box nearest to <paramref name="point"/> (itself when inside).</summary>
 		public Vector3 ClosestPoint(Vector3 point)
 		{
 			Vector3 lo = min;
 			Vector3 hi = max;
 			return new Vector3(Mathf.Clamp(point.x, lo.x, hi.x), Mathf.Clamp(point.y, lo.y, hi.y), Mathf.Clamp(point.z, lo.z, hi.z));
-		}
-
-		public float SqrDistance(Vector3 point)
-		{
-			return (ClosestPoint(point) - point).sqrMagnitude;
-		}
-
-		/// <summary>Slab test; the distance is along the ray's (normalized) direction, 0 from inside.</summary>
-		public bool IntersectRay(Ray ray, out float distance)
-		{
-			Vector3 lo = min;
-			Vector3 hi = max;
-			double tMin = double.NegativeInfinity;
-			double tMax = double.PositiveInfinity;
-			for (int i = 0; i < 3; i++)
-			{
-				double o = ray.origin[i];
-				double d = ray.direction[i];
-				if (Math.Abs(d) < 1e-12)
-				{
-					if (o < lo[i] || o > hi[i])
-					{
-						distance = 0f;
-						return false;
-					}
-					continue;
-				}
-				double t1 = (lo[i] - o) / d;
-				double t2 = (hi[i] - o) / d;
-				if (t1 > t2)
-				{
-					double tmp = t1;
-					t1 = t2;
-					t2 = tmp;
-				}
-				tMin = Math.Max(tMin, t1);
-				tMax = Math.Min(tMax, t2);
-				if (tMin > tMax)
-				{
-					distance = 0f;
-					return false;
-				}
-			}
-			if (tMax < 0)
-			{
-				distance = 0f;
-				return false;
-			}
-			distance = (float)Math.Max(0, tMin);
-			return true;
-		}
-
-		public bool IntersectRay(Ray ray)
-		{
-			float distance;
-			return IntersectRay(ray, out distance);
 		}
 
 		public bool Equals(Bounds other)
@@ -300,41 +160,6 @@ namespace UnityEngine
 		public override string ToString()
 		{
 			return "Center: " + _center + ", Extents: " + _extents;
-		}
-	}
-
-	/// <summary>An origin and a normalized direction.</summary>
-	public struct Ray
-	{
-		private Vector3 _origin;
-		private Vector3 _direction;
-
-		public Ray(Vector3 origin, Vector3 direction)
-		{
-			_origin = origin;
-			_direction = direction.normalized;
-		}
-
-		public Vector3 origin
-		{
-			get { return _origin; }
-			set { _origin = value; }
-		}
-
-		public Vector3 direction
-		{
-			get { return _direction; }
-			set { _direction = value.normalized; }
-		}
-
-		public Vector3 GetPoint(float distance)
-		{
-			return _origin + _direction * distance;
-		}
-
-		public override string ToString()
-		{
-			return "Origin: " + _origin + ", Dir: " + _direction;
 		}
 	}
 }

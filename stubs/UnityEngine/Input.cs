@@ -7,7 +7,6 @@ namespace UnityEngine
 	{
 		Began = 0,
 		Moved = 1,
-		Stationary = 2,
 		Ended = 3,
 		Canceled = 4
 	}
@@ -25,27 +24,7 @@ namespace UnityEngine
 	/// <summary>Keys the host can press (values as Unity's).</summary>
 	public enum KeyCode
 	{
-		None = 0,
-		Backspace = 8,
-		Tab = 9,
-		Return = 13,
-		Escape = 27,
-		Space = 32,
-		Alpha0 = 48,
-		Alpha1 = 49,
-		Alpha2 = 50,
-		Alpha3 = 51,
-		A = 97,
-		D = 100,
-		P = 112,
-		S = 115,
-		W = 119,
-		UpArrow = 273,
-		DownArrow = 274,
-		RightArrow = 275,
-		LeftArrow = 276,
-		Menu = 319,
-		Mouse0 = 323
+		Escape = 27
 	}
 
 	/// <summary>
@@ -106,11 +85,6 @@ namespace UnityEngine
 		public static int touchCount
 		{
 			get { return _touches.Length; }
-		}
-
-		public static Touch[] touches
-		{
-			get { return (Touch[])_touches.Clone(); }
 		}
 
 		public static Touch GetTouch(int index)

@@ -10,28 +10,6 @@ namespace UnityEngine
 		public float m02, m12, m22, m32;
 		public float m03, m13, m23, m33;
 
-		public static Matrix4x4 zero
-		{
-			get { return new Matrix4x4(); }
-		}
-
-		public static Matrix4x4 identity
-		{
-			get
-			{
-				Matrix4x4 m = new Matrix4x4();
-				m.m00 = m.m11 = m.m22 = m.m33 = 1f;
-				return m;
-			}
-		}
-
-		/// <summary>Element by row and column.</summary>
-		public float this[int row, int column]
-		{
-			get { return this[row + column * 4]; }
-			set { this[row + column * 4] = value; }
-		}
-
 		/// <summary>Element by index, column major.</summary>
 		public float this[int index]
 		{
@@ -83,76 +61,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static Matrix4x4 operator *(Matrix4x4 lhs, Matrix4x4 rhs)
-		{
-			Matrix4x4 res = new Matrix4x4();
-			for (int r = 0; r < 4; r++)
-			{
-				for (int c = 0; c < 4; c++)
-				{
-					float sum = 0f;
-					for (int k = 0; k < 4; k++)
-					{
-						sum += lhs[r, k] * rhs[k, c];
-					}
-					res[r, c] = sum;
-				}
-			}
-			return res;
-		}
-
-		public Vector3 MultiplyPoint(Vector3 point)
-		{
-			Vector3 res;
-			res.x = m00 * point.x + m01 * point.y + m02 * point.z + m03;
-			res.y = m10 * point.x + m11 * point.y + m12 * point.z + m13;
-			res.z = m20 * point.x + m21 * point.y + m22 * point.z + m23;
-			float w = m30 * point.x + m31 * point.y + m32 * point.z + m33;
-			w = 1f / w;
-			res.x *= w;
-			res.y *= w;
-			res.z *= w;
-			return res;
-		}
-
-		public Vector3 MultiplyPoint3x4(Vector3 point)
-		{
-			return new Vector3(
-				m00 * point.x + m01 * point.y + m02 * point.z + m03,
-				m10 * point.x + m11 * point.y + m12 * point.z + m13,
-				m20 * point.x + m21 * point.y + m22 * point.z + m23);
-		}
-
-		public Vector3 MultiplyVector(Vector3 vector)
-		{
-			return new Vector3(
-				m00 * vector.x + m01 * vector.y + m02 * vector.z,
-				m10 * vector.x + m11 * vector.y + m12 * vector.z,
-				m20 * vector.x + m21 * vector.y + m22 * vector.z);
-		}
-
-		/// <summary>Translation, rotation and scale in one matrix.</summary>
-		public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
-		{
-			Vector3 right = q * new Vector3(s.x, 0f, 0f);
-			Vector3 up = q * new Vector3(0f, s.y, 0f);
-			Vector3 forward = q * new Vector3(0f, 0f, s.z);
-			Matrix4x4 m = identity;
-			m.m00 = right.x;
-			m.m10 = right.y;
-			m.m20 = right.z;
-			m.m01 = up.x;
-			m.m11 = up.y;
-			m.m21 = up.z;
-			m.m02 = forward.x;
-			m.m12 = forward.y;
-			m.m22 = forward.z;
-			m.m03 = pos.x;
-			m.m13 = pos.y;
-			m.m23 = pos.z;
-			return m;
-		}
-
 		/// <summary>An OpenGL-style perspective projection, as Unity's cameras use.</summary>
 		public static Matrix4x4 Perspective(float fov, float aspect, float zNear, float zFar)
 		{
@@ -191,16 +99,6 @@ namespace UnityEngine
 				h = h * 31 + this[i].GetHashCode();
 			}
 			return h;
-		}
-
-		public static bool operator ==(Matrix4x4 lhs, Matrix4x4 rhs)
-		{
-			return lhs.Equals(rhs);
-		}
-
-		public static bool operator !=(Matrix4x4 lhs, Matrix4x4 rhs)
-		{
-			return !lhs.Equals(rhs);
 		}
 	}
 }

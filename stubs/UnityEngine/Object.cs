@@ -105,94 +105,21 @@ namespace UnityEngine
 			return !ReferenceEquals(exists, null) && exists.IsAlive;
 		}
 
-		/// <summary>
-		/// Destroys a GameObject (with its children) or a component at the end of the frame, or
-		/// after <paramref name="t"/> seconds of scaled time.
-		/// </summary>
-		public static void Destroy(Object obj, float t)
-		{
-			EngineHost.ScheduleDestroy(obj, t);
-		}
-
 		public static void Destroy(Object obj)
 		{
 			EngineHost.ScheduleDestroy(obj, 0f);
 		}
 
-		public static void DestroyImmediate(Object obj)
-		{
-			EngineHost.DestroyNow(obj);
-		}
-
-		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
-		{
-			EngineHost.DestroyNow(obj);
-		}
-
 		/// <summary>
-		/// Scenes here are only ever loaded additively, so nothing is unloaded; the mark is kept.
+		/// Scenes here are only ever loaded additively, so nothing is unloaded: nothing to mark.
 		/// </summary>
 		public static void DontDestroyOnLoad(Object target)
 		{
-			GameObject go = target as GameObject;
-			if (go == null && target is Component c)
-			{
-				go = c.gameObject;
-			}
-			if (go != null)
-			{
-				go.transform.root.gameObject._dontDestroyOnLoad = true;
-			}
-		}
-
-		public static Object Instantiate(Object original)
-		{
-			return Cloner.Instantiate(original, null, false, null, null);
-		}
-
-		public static Object Instantiate(Object original, Transform parent)
-		{
-			return Cloner.Instantiate(original, parent, false, null, null);
-		}
-
-		public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
-		{
-			return Cloner.Instantiate(original, parent, instantiateInWorldSpace, null, null);
-		}
-
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			return Cloner.Instantiate(original, null, true, position, rotation);
-		}
-
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent)
-		{
-			return Cloner.Instantiate(original, parent, true, position, rotation);
-		}
-
-		public static T Instantiate<T>(T original) where T : Object
-		{
-			return (T)Cloner.Instantiate(original, null, false, null, null);
 		}
 
 		public static T Instantiate<T>(T original, Transform parent) where T : Object
 		{
 			return (T)Cloner.Instantiate(original, parent, false, null, null);
-		}
-
-		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
-		{
-			return (T)Cloner.Instantiate(original, parent, worldPositionStays, null, null);
-		}
-
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-		{
-			return (T)Cloner.Instantiate(original, null, true, position, rotation);
-		}
-
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-		{
-			return (T)Cloner.Instantiate(original, parent, true, position, rotation);
 		}
 
 		/// <summary>
@@ -210,11 +137,6 @@ namespace UnityEngine
 		public static T FindObjectOfType<T>() where T : Object
 		{
 			return (T)FindObjectOfType(typeof(T));
-		}
-
-		public static Object[] FindObjectsOfType(Type type)
-		{
-			return new List<Object>(EngineHost.EnumerateSceneObjects(type)).ToArray();
 		}
 
 		public static T[] FindObjectsOfType<T>() where T : Object

@@ -17,7 +17,6 @@ namespace UnityEngine
 		private bool _enableEmission = true;
 		private float _startSpeed = 5f;
 		private uint _randomSeed;
-		private float _time;
 		private Particle[] _particles = new Particle[0];
 
 		/// <summary>
@@ -48,15 +47,6 @@ namespace UnityEngine
 		public bool isStopped
 		{
 			get { return !_playing && !_paused; }
-		}
-
-		/// <summary>
-		/// Whether the system starts playing when it goes live.
-		/// </summary>
-		public bool playOnAwake
-		{
-			get { return _playOnAwake; }
-			set { _playOnAwake = value; }
 		}
 
 		public bool enableEmission
@@ -116,7 +106,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Stops emitting (child systems too); the time goes back to 0.
+		/// Stops emitting (child systems too).
 		/// </summary>
 		public void Stop()
 		{
@@ -124,7 +114,6 @@ namespace UnityEngine
 			{
 				system._playing = false;
 				system._paused = false;
-				system._time = 0f;
 			}
 		}
 
@@ -149,10 +138,8 @@ namespace UnityEngine
 			{
 				if (restart)
 				{
-					system._time = 0f;
 					system._particles = new Particle[0];
 				}
-				system._time += t;
 				system._playing = true;
 				system._paused = true;
 			}
@@ -199,19 +186,7 @@ namespace UnityEngine
 		{
 			_playing = false;
 			_paused = false;
-			_time = 0f;
 			_particles = new Particle[0];
-		}
-
-		/// <summary>
-		/// A system plays in scaled time while its object is active.
-		/// </summary>
-		internal override void EngineUpdate(float deltaTime, float unscaledDeltaTime)
-		{
-			if (_playing && !_paused)
-			{
-				_time += deltaTime;
-			}
 		}
 
 		private IEnumerable<ParticleSystem> Systems(bool withChildren)

@@ -25,10 +25,6 @@ namespace UnityEngine
 		FreezePositionX = 2,
 		FreezePositionY = 4,
 		FreezePositionZ = 8,
-		FreezeRotationX = 16,
-		FreezeRotationY = 32,
-		FreezeRotationZ = 64,
-		FreezePosition = 14,
 		FreezeRotation = 112,
 		FreezeAll = 126
 	}
@@ -40,64 +36,12 @@ namespace UnityEngine
 	{
 		private static readonly string[] _layerNames = BuildLayerNames();
 
-		private int _mask;
-
-		/// <summary>
-		/// The bits of the mask.
-		/// </summary>
-		public int value
-		{
-			get { return _mask; }
-			set { _mask = value; }
-		}
-
-		public static implicit operator int(LayerMask mask)
-		{
-			return mask._mask;
-		}
-
-		public static implicit operator LayerMask(int intVal)
-		{
-			LayerMask mask;
-			mask._mask = intVal;
-			return mask;
-		}
-
 		/// <summary>
 		/// The index of the named layer, or -1 when there is none.
 		/// </summary>
 		public static int NameToLayer(string layerName)
 		{
 			return Array.IndexOf(_layerNames, layerName);
-		}
-
-		/// <summary>
-		/// The name of the layer, or an empty string for an unused one.
-		/// </summary>
-		public static string LayerToName(int layer)
-		{
-			if (layer < 0 || layer >= _layerNames.Length || _layerNames[layer] == null)
-			{
-				return "";
-			}
-			return _layerNames[layer];
-		}
-
-		/// <summary>
-		/// The mask holding the named layers.
-		/// </summary>
-		public static int GetMask(params string[] layerNames)
-		{
-			int mask = 0;
-			foreach (string layerName in layerNames)
-			{
-				int layer = NameToLayer(layerName);
-				if (layer >= 0)
-				{
-					mask |= 1 << layer;
-				}
-			}
-			return mask;
 		}
 
 		private static string[] BuildLayerNames()
@@ -146,14 +90,6 @@ namespace UnityEngine
 		internal Collider _collider;
 		internal Rigidbody _rigidbody;
 		internal ContactPoint[] _contacts;
-
-		/// <summary>
-		/// The collider that was hit.
-		/// </summary>
-		public Collider collider
-		{
-			get { return _collider; }
-		}
 
 		/// <summary>
 		/// The object hit: the body's object when the collider has a body, else the collider's.
@@ -235,12 +171,6 @@ namespace UnityEngine
 		{
 			get { return _useGravity; }
 			set { _useGravity = value; }
-		}
-
-		public float mass
-		{
-			get { return _mass; }
-			set { _mass = value; }
 		}
 
 		public RigidbodyConstraints constraints
@@ -471,25 +401,6 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// The Rigidbody on this object or the nearest ancestor, or null.
-		/// </summary>
-		public Rigidbody attachedRigidbody
-		{
-			get
-			{
-				for (Transform current = transform; current != null; current = current.parent)
-				{
-					Rigidbody body = current.GetComponent<Rigidbody>();
-					if (body != null)
-					{
-						return body;
-					}
-				}
-				return null;
-			}
-		}
-
-		/// <summary>
 		/// The world-space box around the collider.
 		/// </summary>
 		public Bounds bounds
@@ -576,12 +487,6 @@ namespace UnityEngine
 		private Vector3 _center;
 		private float _radius = 0.5f;
 
-		public Vector3 center
-		{
-			get { return _center; }
-			set { _center = value; }
-		}
-
 		public float radius
 		{
 			get { return _radius; }
@@ -631,12 +536,6 @@ namespace UnityEngine
 		{
 			get { return _height; }
 			set { _height = value; }
-		}
-
-		public int direction
-		{
-			get { return _direction; }
-			set { _direction = value; }
 		}
 
 		private float WorldRadius(Vector3 scale)
@@ -691,12 +590,6 @@ namespace UnityEngine
 		private static readonly Dictionary<GameObject, Rigidbody> _bodyByObject = new Dictionary<GameObject, Rigidbody>(ReferenceComparer<GameObject>.Instance);
 		private static readonly List<PendingMessage> _messages = new List<PendingMessage>();
 		private static int _nextPhysicsId = 1;
-
-		public static Vector3 gravity
-		{
-			get { return _gravity; }
-			set { _gravity = value; }
-		}
 
 		/// <summary>
 		/// Makes colliders on the two layers pass through each other, or collide again.

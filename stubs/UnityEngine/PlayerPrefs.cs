@@ -127,45 +127,10 @@ namespace UnityEngine
 			return sb.ToString();
 		}
 
-		public static void SetInt(string key, int value)
-		{
-			Values[key] = value;
-			Write();
-		}
-
-		public static void SetFloat(string key, float value)
-		{
-			Values[key] = value;
-			Write();
-		}
-
 		public static void SetString(string key, string value)
 		{
 			Values[key] = value ?? string.Empty;
 			Write();
-		}
-
-		/// <summary>The int stored under the key; the default when none is (or another type is).</summary>
-		public static int GetInt(string key, int defaultValue)
-		{
-			object v;
-			return Values.TryGetValue(key, out v) && v is int i ? i : defaultValue;
-		}
-
-		public static int GetInt(string key)
-		{
-			return GetInt(key, 0);
-		}
-
-		public static float GetFloat(string key, float defaultValue)
-		{
-			object v;
-			return Values.TryGetValue(key, out v) && v is float f ? f : defaultValue;
-		}
-
-		public static float GetFloat(string key)
-		{
-			return GetFloat(key, 0f);
 		}
 
 		public static string GetString(string key, string defaultValue)

@@ -33,11 +33,6 @@ namespace UnityEngine
 			set { this = Euler(value); }
 		}
 
-		public Quaternion normalized
-		{
-			get { return Normalize(this); }
-		}
-
 		public static Quaternion Normalize(Quaternion q)
 		{
 			float mag = (float)Math.Sqrt(Dot(q, q));
@@ -192,30 +187,6 @@ namespace UnityEngine
 			return Normalize(r);
 		}
 
-		public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
-		{
-			return SlerpUnclamped(a, b, Mathf.Clamp01(t));
-		}
-
-		public static Quaternion SlerpUnclamped(Quaternion a, Quaternion b, float t)
-		{
-			float dot = Dot(a, b);
-			if (dot < 0f)
-			{
-				dot = -dot;
-				b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
-			}
-			if (dot > 0.9995f)
-			{
-				return LerpUnclamped(a, b, t);
-			}
-			double theta = Math.Acos(Math.Min(dot, 1f));
-			double sinTheta = Math.Sin(theta);
-			float wa = (float)(Math.Sin((1 - t) * theta) / sinTheta);
-			float wb = (float)(Math.Sin(t * theta) / sinTheta);
-			return Normalize(new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb));
-		}
-
 		public static Quaternion LookRotation(Vector3 forward)
 		{
 			return LookRotation(forward, Vector3.up);
@@ -299,14 +270,6 @@ namespace UnityEngine
 			}
 			Vector3 c = Vector3.Cross(from, to);
 			return Normalize(new Quaternion(c.x, c.y, c.z, 1f + dot));
-		}
-
-		public void ToAngleAxis(out float angle, out Vector3 axis)
-		{
-			Quaternion q = Normalize(this);
-			angle = 2f * (float)Math.Acos(Mathf.Clamp(q.w, -1f, 1f)) * Mathf.Rad2Deg;
-			float s = (float)Math.Sqrt(1f - q.w * q.w);
-			axis = s < 1e-6f ? Vector3.right : new Vector3(q.x / s, q.y / s, q.z / s);
 		}
 
 		public bool Equals(Quaternion other)

@@ -122,12 +122,6 @@ namespace UnityEngine
 			_values[nameID] = value;
 		}
 
-		public float GetFloat(int nameID)
-		{
-			object value;
-			return _values.TryGetValue(nameID, out value) && value is float f ? f : 0f;
-		}
-
 		/// <summary>
 		/// Ints are kept as floats, as Unity's shaders hold them.
 		/// </summary>
@@ -139,11 +133,6 @@ namespace UnityEngine
 		public void SetColor(int nameID, Color value)
 		{
 			_values[nameID] = (Vector4)value;
-		}
-
-		public Color GetColor(int nameID)
-		{
-			return (Color)GetVector(nameID);
 		}
 
 		public void SetVector(int nameID, Vector4 value)
@@ -209,10 +198,6 @@ namespace UnityEngine
 	/// </summary>
 	public sealed class Sprite : Object
 	{
-		internal Texture2D _texture;
-		internal Rect _rect;
-		internal Vector2 _pivot;
-
 		/// <summary>
 		/// A blank sprite (Resources' placeholder for missing art).
 		/// </summary>
@@ -223,9 +208,6 @@ namespace UnityEngine
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
 		{
 			Sprite sprite = new Sprite();
-			sprite._texture = texture;
-			sprite._rect = rect;
-			sprite._pivot = pivot;
 			if (texture != null)
 			{
 				sprite.name = texture.name;

@@ -15,11 +15,6 @@ namespace UnityEngine
 			return Load(path, typeof(Object));
 		}
 
-		public static T Load<T>(string path) where T : Object
-		{
-			return (T)Load(path, typeof(T));
-		}
-
 		public static Object Load(string path, Type systemTypeInstance)
 		{
 			Object asset;

@@ -31,11 +31,6 @@ namespace UnityEngine
 			get { return _height; }
 		}
 
-		public static float dpi
-		{
-			get { return 440f; }
-		}
-
 		public static bool fullScreen { get; set; } = true;
 
 		public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;

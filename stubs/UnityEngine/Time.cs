@@ -10,9 +10,6 @@ namespace UnityEngine
 	{
 		internal static double _time;
 		internal static double _fixedTime;
-		internal static double _unscaledTime;
-		internal static double _realtime;
-		internal static double _levelLoadTime;
 		internal static float _deltaTime;
 		internal static float _unscaledDeltaTime;
 		internal static float _fixedDeltaTime = 0.02f;
@@ -24,9 +21,6 @@ namespace UnityEngine
 		{
 			_time = 0;
 			_fixedTime = 0;
-			_unscaledTime = 0;
-			_realtime = 0;
-			_levelLoadTime = 0;
 			_deltaTime = 0f;
 			_unscaledDeltaTime = 0f;
 			_fixedDeltaTime = 0.02f;
@@ -44,13 +38,6 @@ namespace UnityEngine
 			_unscaledDeltaTime = unscaledDelta;
 			_deltaTime = Math.Min(unscaledDelta, maximumDeltaTime) * _timeScale;
 			_time += _deltaTime;
-			_unscaledTime += unscaledDelta;
-			_realtime += unscaledDelta;
-		}
-
-		internal static void LevelLoaded()
-		{
-			_levelLoadTime = _time;
 		}
 
 		/// <summary>Scaled seconds since the start (the fixed clock inside FixedUpdate).</summary>
@@ -65,19 +52,9 @@ namespace UnityEngine
 			get { return _inFixedStep ? _fixedDeltaTime : _deltaTime; }
 		}
 
-		public static float unscaledTime
-		{
-			get { return (float)_unscaledTime; }
-		}
-
 		public static float unscaledDeltaTime
 		{
 			get { return _unscaledDeltaTime; }
-		}
-
-		public static float fixedTime
-		{
-			get { return (float)_fixedTime; }
 		}
 
 		public static float fixedDeltaTime
@@ -94,25 +71,9 @@ namespace UnityEngine
 			set { _timeScale = Math.Max(0f, value); }
 		}
 
-		/// <summary>Unscaled seconds since the start: the host's frames are the clock.</summary>
-		public static float realtimeSinceStartup
-		{
-			get { return (float)_realtime; }
-		}
-
 		public static int frameCount
 		{
 			get { return _frameCount; }
-		}
-
-		public static float timeSinceLevelLoad
-		{
-			get { return (float)(_time - _levelLoadTime); }
-		}
-
-		public static float smoothDeltaTime
-		{
-			get { return _deltaTime; }
 		}
 	}
 }

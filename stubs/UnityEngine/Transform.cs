@@ -78,12 +78,6 @@ namespace UnityEngine
 			set { rotation = Quaternion.LookRotation(value); }
 		}
 
-		public Vector3 right
-		{
-			get { return rotation * Vector3.right; }
-			set { rotation = Quaternion.FromToRotation(Vector3.right, value); }
-		}
-
 		public Vector3 up
 		{
 			get { return rotation * Vector3.up; }
@@ -94,19 +88,6 @@ namespace UnityEngine
 		{
 			get { return _parent; }
 			set { SetParent(value, true); }
-		}
-
-		public Transform root
-		{
-			get
-			{
-				Transform t = this;
-				while (t._parent != null)
-				{
-					t = t._parent;
-				}
-				return t;
-			}
 		}
 
 		public int childCount
@@ -203,15 +184,6 @@ namespace UnityEngine
 			siblings.Insert(Math.Max(0, Math.Min(index, siblings.Count)), this);
 		}
 
-		public int GetSiblingIndex()
-		{
-			if (_parent != null)
-			{
-				return _parent._children.IndexOf(this);
-			}
-			return EngineHost.GetRootSiblingIndex(_gameObject);
-		}
-
 		public bool IsChildOf(Transform parent)
 		{
 			for (Transform t = this; t != null; t = t._parent)
@@ -270,11 +242,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public void Translate(Vector3 translation)
-		{
-			Translate(translation, Space.Self);
-		}
-
 		public void Translate(Vector3 translation, Space relativeTo)
 		{
 			if (relativeTo == Space.World)
@@ -285,16 +252,6 @@ namespace UnityEngine
 			{
 				position += TransformDirection(translation);
 			}
-		}
-
-		public void Translate(float x, float y, float z, Space relativeTo = Space.Self)
-		{
-			Translate(new Vector3(x, y, z), relativeTo);
-		}
-
-		public void Rotate(Vector3 eulers)
-		{
-			Rotate(eulers, Space.Self);
 		}
 
 		public void Rotate(Vector3 eulers, Space relativeTo)
@@ -311,16 +268,6 @@ namespace UnityEngine
 			}
 		}
 
-		public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo = Space.Self)
-		{
-			Rotate(new Vector3(xAngle, yAngle, zAngle), relativeTo);
-		}
-
-		public void Rotate(Vector3 axis, float angle)
-		{
-			Rotate(axis, angle, Space.Self);
-		}
-
 		public void Rotate(Vector3 axis, float angle, Space relativeTo)
 		{
 			Vector3 worldAxis = relativeTo == Space.Self ? TransformDirection(axis) : axis;
@@ -330,16 +277,6 @@ namespace UnityEngine
 		public void LookAt(Transform target)
 		{
 			LookAt(target.position, Vector3.up);
-		}
-
-		public void LookAt(Transform target, Vector3 worldUp)
-		{
-			LookAt(target.position, worldUp);
-		}
-
-		public void LookAt(Vector3 worldPosition)
-		{
-			LookAt(worldPosition, Vector3.up);
 		}
 
 		public void LookAt(Vector3 worldPosition, Vector3 worldUp)
@@ -358,11 +295,6 @@ namespace UnityEngine
 		{
 			Vector3 p = _localPosition + _localRotation * Vector3.Scale(_localScale, position);
 			return _parent == null ? p : _parent.TransformPoint(p);
-		}
-
-		public Vector3 TransformPoint(float x, float y, float z)
-		{
-			return TransformPoint(new Vector3(x, y, z));
 		}
 
 		public Vector3 InverseTransformPoint(Vector3 position)
@@ -386,12 +318,6 @@ namespace UnityEngine
 		{
 			Vector3 v = _localRotation * Vector3.Scale(_localScale, vector);
 			return _parent == null ? v : _parent.TransformVector(v);
-		}
-
-		public Vector3 InverseTransformVector(Vector3 vector)
-		{
-			Vector3 v = _parent == null ? vector : _parent.InverseTransformVector(vector);
-			return InverseScale(Quaternion.Inverse(_localRotation) * v, _localScale);
 		}
 
 		private static Vector3 InverseScale(Vector3 v, Vector3 scale)
@@ -445,40 +371,6 @@ namespace UnityEngine
 		internal Vector2 _pivot = new Vector2(0.5f, 0.5f);
 		internal Vector2 _sizeDelta = new Vector2(100f, 100f);
 
-		public Vector2 anchorMin
-		{
-			get { return _anchorMin; }
-			set
-			{
-				Vector2 anchored = anchoredPosition;
-				_anchorMin = value;
-				anchoredPosition = anchored;
-			}
-		}
-
-		public Vector2 anchorMax
-		{
-			get { return _anchorMax; }
-			set
-			{
-				Vector2 anchored = anchoredPosition;
-				_anchorMax = value;
-				anchoredPosition = anchored;
-			}
-		}
-
-		public Vector2 pivot
-		{
-			get { return _pivot; }
-			set { _pivot = value; }
-		}
-
-		public Vector2 sizeDelta
-		{
-			get { return _sizeDelta; }
-			set { _sizeDelta = value; }
-		}
-
 		/// <summary>
 		/// The pivot's position relative to the anchors' reference point in the parent's rectangle.
 		/// </summary>
@@ -493,42 +385,6 @@ namespace UnityEngine
 			{
 				Vector2 reference = AnchorReference();
 				_localPosition = new Vector3(value.x + reference.x, value.y + reference.y, _localPosition.z);
-			}
-		}
-
-		public Vector3 anchoredPosition3D
-		{
-			get
-			{
-				Vector2 a = anchoredPosition;
-				return new Vector3(a.x, a.y, _localPosition.z);
-			}
-			set
-			{
-				anchoredPosition = new Vector2(value.x, value.y);
-				_localPosition.z = value.z;
-			}
-		}
-
-		public Vector2 offsetMin
-		{
-			get { return anchoredPosition - Vector2.Scale(_sizeDelta, _pivot); }
-			set
-			{
-				Vector2 offset = value - offsetMin;
-				_sizeDelta -= offset;
-				anchoredPosition += Vector2.Scale(offset, Vector2.one - _pivot);
-			}
-		}
-
-		public Vector2 offsetMax
-		{
-			get { return anchoredPosition + Vector2.Scale(_sizeDelta, Vector2.one - _pivot); }
-			set
-			{
-				Vector2 offset = value - offsetMax;
-				_sizeDelta += offset;
-				anchoredPosition += Vector2.Scale(offset, _pivot);
 			}
 		}
 

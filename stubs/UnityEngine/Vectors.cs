@@ -20,11 +20,6 @@ namespace UnityEngine
 			get { return new Vector2(0f, 0f); }
 		}
 
-		public static Vector2 one
-		{
-			get { return new Vector2(1f, 1f); }
-		}
-
 		public static Vector2 up
 		{
 			get { return new Vector2(0f, 1f); }
@@ -45,72 +40,14 @@ namespace UnityEngine
 			get { return new Vector2(1f, 0f); }
 		}
 
-		public float this[int index]
-		{
-			get
-			{
-				switch (index)
-				{
-					case 0: return x;
-					case 1: return y;
-					default: throw new IndexOutOfRangeException("Invalid Vector2 index!");
-				}
-			}
-			set
-			{
-				switch (index)
-				{
-					case 0: x = value; break;
-					case 1: y = value; break;
-					default: throw new IndexOutOfRangeException("Invalid Vector2 index!");
-				}
-			}
-		}
-
-		public float magnitude
-		{
-			get { return (float)Math.Sqrt(x * x + y * y); }
-		}
-
 		public float sqrMagnitude
 		{
 			get { return x * x + y * y; }
 		}
 
-		public Vector2 normalized
-		{
-			get
-			{
-				float m = magnitude;
-				return m > 1E-05f ? this / m : zero;
-			}
-		}
-
-		public void Set(float newX, float newY)
-		{
-			x = newX;
-			y = newY;
-		}
-
-		public static Vector2 Lerp(Vector2 a, Vector2 b, float t)
-		{
-			t = Mathf.Clamp01(t);
-			return new Vector2(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t);
-		}
-
 		public static Vector2 Scale(Vector2 a, Vector2 b)
 		{
 			return new Vector2(a.x * b.x, a.y * b.y);
-		}
-
-		public static float Distance(Vector2 a, Vector2 b)
-		{
-			return (a - b).magnitude;
-		}
-
-		public static float Dot(Vector2 a, Vector2 b)
-		{
-			return a.x * b.x + a.y * b.y;
 		}
 
 		public static Vector2 operator +(Vector2 a, Vector2 b)
@@ -123,17 +60,7 @@ namespace UnityEngine
 			return new Vector2(a.x - b.x, a.y - b.y);
 		}
 
-		public static Vector2 operator -(Vector2 a)
-		{
-			return new Vector2(-a.x, -a.y);
-		}
-
 		public static Vector2 operator *(Vector2 a, float d)
-		{
-			return new Vector2(a.x * d, a.y * d);
-		}
-
-		public static Vector2 operator *(float d, Vector2 a)
 		{
 			return new Vector2(a.x * d, a.y * d);
 		}
@@ -151,16 +78,6 @@ namespace UnityEngine
 		public static bool operator !=(Vector2 lhs, Vector2 rhs)
 		{
 			return !(lhs == rhs);
-		}
-
-		public static implicit operator Vector2(Vector3 v)
-		{
-			return new Vector2(v.x, v.y);
-		}
-
-		public static implicit operator Vector3(Vector2 v)
-		{
-			return new Vector3(v.x, v.y, 0f);
 		}
 
 		public bool Equals(Vector2 other)
@@ -197,13 +114,6 @@ namespace UnityEngine
 			this.x = x;
 			this.y = y;
 			this.z = z;
-		}
-
-		public Vector3(float x, float y)
-		{
-			this.x = x;
-			this.y = y;
-			z = 0f;
 		}
 
 		public static Vector3 zero
@@ -285,22 +195,10 @@ namespace UnityEngine
 			get { return Normalize(this); }
 		}
 
-		public void Normalize()
-		{
-			this = Normalize(this);
-		}
-
 		public static Vector3 Normalize(Vector3 value)
 		{
 			float m = value.magnitude;
 			return m > kEpsilon ? value / m : zero;
-		}
-
-		public void Set(float newX, float newY, float newZ)
-		{
-			x = newX;
-			y = newY;
-			z = newZ;
 		}
 
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
@@ -312,17 +210,6 @@ namespace UnityEngine
 		public static Vector3 LerpUnclamped(Vector3 a, Vector3 b, float t)
 		{
 			return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
-		}
-
-		public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
-		{
-			Vector3 toVector = target - current;
-			float dist = toVector.magnitude;
-			if (dist <= maxDistanceDelta || dist < float.Epsilon)
-			{
-				return target;
-			}
-			return current + toVector / dist * maxDistanceDelta;
 		}
 
 		public static Vector3 Scale(Vector3 a, Vector3 b)
@@ -343,36 +230,6 @@ namespace UnityEngine
 		public static float Distance(Vector3 a, Vector3 b)
 		{
 			return (a - b).magnitude;
-		}
-
-		public static float Angle(Vector3 from, Vector3 to)
-		{
-			float denominator = (float)Math.Sqrt(from.sqrMagnitude * to.sqrMagnitude);
-			if (denominator < 1E-15f)
-			{
-				return 0f;
-			}
-			float dot = Mathf.Clamp(Dot(from, to) / denominator, -1f, 1f);
-			return (float)Math.Acos(dot) * Mathf.Rad2Deg;
-		}
-
-		public static Vector3 Project(Vector3 vector, Vector3 onNormal)
-		{
-			float sqrMag = Dot(onNormal, onNormal);
-			if (sqrMag < Mathf.Epsilon)
-			{
-				return zero;
-			}
-			return onNormal * Dot(vector, onNormal) / sqrMag;
-		}
-
-		public static Vector3 ClampMagnitude(Vector3 vector, float maxLength)
-		{
-			if (vector.sqrMagnitude > maxLength * maxLength)
-			{
-				return vector.normalized * maxLength;
-			}
-			return vector;
 		}
 
 		public static Vector3 Min(Vector3 lhs, Vector3 rhs)
@@ -444,11 +301,6 @@ namespace UnityEngine
 		{
 			return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z);
 		}
-
-		public string ToString(string format)
-		{
-			return "(" + x.ToString(format, CultureInfo.InvariantCulture) + ", " + y.ToString(format, CultureInfo.InvariantCulture) + ", " + z.ToString(format, CultureInfo.InvariantCulture) + ")";
-		}
 	}
 
 	public struct Vector4 : IEquatable<Vector4>
@@ -466,45 +318,14 @@ namespace UnityEngine
 			this.w = w;
 		}
 
-		public Vector4(float x, float y, float z)
-		{
-			this.x = x;
-			this.y = y;
-			this.z = z;
-			w = 0f;
-		}
-
-		public Vector4(float x, float y)
-		{
-			this.x = x;
-			this.y = y;
-			z = 0f;
-			w = 0f;
-		}
-
 		public static Vector4 zero
 		{
 			get { return new Vector4(0f, 0f, 0f, 0f); }
 		}
 
-		public static Vector4 one
-		{
-			get { return new Vector4(1f, 1f, 1f, 1f); }
-		}
-
-		public static Vector4 operator +(Vector4 a, Vector4 b)
-		{
-			return new Vector4(a.x + b.x, a.y + b.y, a.z + b.z, a.w + b.w);
-		}
-
 		public static Vector4 operator -(Vector4 a, Vector4 b)
 		{
 			return new Vector4(a.x - b.x, a.y - b.y, a.z - b.z, a.w - b.w);
-		}
-
-		public static Vector4 operator *(Vector4 a, float d)
-		{
-			return new Vector4(a.x * d, a.y * d, a.z * d, a.w * d);
 		}
 
 		public static bool operator ==(Vector4 lhs, Vector4 rhs)
@@ -516,16 +337,6 @@ namespace UnityEngine
 		public static bool operator !=(Vector4 lhs, Vector4 rhs)
 		{
 			return !(lhs == rhs);
-		}
-
-		public static implicit operator Vector4(Vector3 v)
-		{
-			return new Vector4(v.x, v.y, v.z, 0f);
-		}
-
-		public static implicit operator Vector3(Vector4 v)
-		{
-			return new Vector3(v.x, v.y, v.z);
 		}
 
 		public static implicit operator Vector4(Vector2 v)

@@ -42,21 +42,6 @@ namespace UnityEngine
 		/// <summary>Null when the file was read.</summary>
 		public string error { get; private set; }
 
-		public bool isDone
-		{
-			get { return true; }
-		}
-
-		public float progress
-		{
-			get { return 1f; }
-		}
-
-		public byte[] bytes
-		{
-			get { return _bytes; }
-		}
-
 		public string text
 		{
 			get { return Encoding.UTF8.GetString(_bytes); }

@@ -178,19 +178,11 @@ namespace UnityEngine.SocialPlatforms.GameCenter
 	/// </summary>
 	public class GameCenterPlatform : Local
 	{
-		private static bool _showDefaultAchievementBanner;
-
 		/// <summary>
 		/// Whether Game Center shows its own banner when an achievement completes.
 		/// </summary>
 		public static void ShowDefaultAchievementCompletionBanner(bool value)
 		{
-			_showDefaultAchievementBanner = value;
-		}
-
-		internal static void EngineReset()
-		{
-			_showDefaultAchievementBanner = false;
 		}
 	}
 }

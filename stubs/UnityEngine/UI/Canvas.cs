@@ -12,20 +12,13 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// Alpha and input settings for a UI subtree.
+	/// Input settings for a UI subtree.
 	/// </summary>
 	[UnityEngine.Internal.BlankWhenMissing]
 	public sealed class CanvasGroup : Behaviour
 	{
-		private float _alpha = 1f;
 		private bool _interactable = true;
 		private bool _blocksRaycasts = true;
-
-		public float alpha
-		{
-			get { return _alpha; }
-			set { _alpha = Mathf.Clamp01(value); }
-		}
 
 		public bool interactable
 		{

@@ -10,7 +10,6 @@ namespace UnityEngine.UI
 	public abstract class Graphic : MonoBehaviour
 	{
 		private Color _color = Color.white;
-		private float _crossFadeAlpha = 1f;
 
 		public virtual Color color
 		{
@@ -24,19 +23,10 @@ namespace UnityEngine.UI
 		}
 
 		/// <summary>
-		/// The alpha that CrossFadeAlpha last faded to (over the colour's own alpha).
-		/// </summary>
-		internal float crossFadeAlpha
-		{
-			get { return _crossFadeAlpha; }
-		}
-
-		/// <summary>
 		/// Fades the drawn alpha to the value; nothing is drawn, so it takes no time here.
 		/// </summary>
 		public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale)
 		{
-			_crossFadeAlpha = alpha;
 		}
 	}
 
