@@ -143,15 +143,6 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// A component with its own enabled flag (not a Behaviour) calls this when the flag changes, so
-		/// that EngineEnable/EngineDisable follow.
-		/// </summary>
-		internal void EngineRefreshEnabled()
-		{
-			EngineHost.RefreshEngineEnabled(this);
-		}
-
-		/// <summary>
 		/// Whether the component counts as enabled for the engine's per-frame work.
 		/// </summary>
 		internal virtual bool IsEnabledForEngine
@@ -184,6 +175,36 @@ namespace UnityEngine
 		public bool isActiveAndEnabled
 		{
 			get { return _enabled && _gameObject != null && _gameObject._activeInHierarchy && _engineAwoken; }
+		}
+
+		internal override bool IsEnabledForEngine
+		{
+			get { return _enabled; }
+		}
+	}
+
+	/// <summary>
+	/// Not Unity's: the base of the built-in components with their own enabled flag that are no
+	/// Behaviour (Collider, Renderer).
+	/// </summary>
+	public abstract class SwitchableComponent : Component
+	{
+		internal bool _enabled = true;
+
+		/// <summary>
+		/// When the flag changes, EngineEnable/EngineDisable follow.
+		/// </summary>
+		public bool enabled
+		{
+			get { return _enabled; }
+			set
+			{
+				if (_enabled != value)
+				{
+					_enabled = value;
+					EngineHost.RefreshEngineEnabled(this);
+				}
+			}
 		}
 
 		internal override bool IsEnabledForEngine

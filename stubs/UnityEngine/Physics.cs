@@ -353,9 +353,8 @@ namespace UnityEngine
 	/// Base of the colliders. The physics stand-in treats every collider as the axis-aligned box of
 	/// its bounds.
 	/// </summary>
-	public class Collider : Component
+	public class Collider : SwitchableComponent
 	{
-		private bool _enabled = true;
 		private bool _isTrigger;
 
 		/// <summary>
@@ -375,24 +374,6 @@ namespace UnityEngine
 		internal int _stepLayer;
 		[NonSerialized]
 		internal float _stepMaxZ;
-
-		public bool enabled
-		{
-			get { return _enabled; }
-			set
-			{
-				if (_enabled != value)
-				{
-					_enabled = value;
-					EngineRefreshEnabled();
-				}
-			}
-		}
-
-		internal override bool IsEnabledForEngine
-		{
-			get { return _enabled; }
-		}
 
 		public bool isTrigger
 		{

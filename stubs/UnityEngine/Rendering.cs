@@ -221,9 +221,8 @@ namespace UnityEngine
 	/// material has a blank one, as for other missing art.
 	/// </summary>
 	[UnityEngine.Internal.BlankWhenMissing]
-	public class Renderer : Component
+	public class Renderer : SwitchableComponent
 	{
-		private bool _enabled = true;
 		private Material[] _sharedMaterials;
 		/// <summary>The renderer whose array _sharedMaterials is (a copy made by Instantiate gets its own).</summary>
 		[NonSerialized]
@@ -231,24 +230,6 @@ namespace UnityEngine
 		/// <summary>The renderer for which the first material is its own copy (see material).</summary>
 		[NonSerialized]
 		private Renderer _instanceOwner;
-
-		public bool enabled
-		{
-			get { return _enabled; }
-			set
-			{
-				if (_enabled != value)
-				{
-					_enabled = value;
-					EngineRefreshEnabled();
-				}
-			}
-		}
-
-		internal override bool IsEnabledForEngine
-		{
-			get { return _enabled; }
-		}
 
 		/// <summary>
 		/// The first material, shared with whatever else uses it.
