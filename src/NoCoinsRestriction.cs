@@ -28,7 +28,7 @@ public class NoCoinsRestriction : Restriction
 	/// <summary>
 	/// The run's coin count only changes when a coin is collected.
 	/// </summary>
-	private void _HandleLevelCoinsChanged()
+	protected virtual void _HandleLevelCoinsChanged()
 	{
 		_Break();
 	}
