@@ -8,8 +8,9 @@ namespace Example
 	/// calls the game's StateMachineBehaviours) with the scooter mesh
 	/// "scooter_basis_geo_chains" as a child. CharacterManager parents the hero's model under
 	/// "Player" and BossController the boss's under "BossBattle"; PlayerAnimation drives the
-	/// Animator of that last child. The hero's models carry the CharacterAudioManager through
-	/// which AudioManager plays the jump, land and strafe sounds.
+	/// Animator of that last child. The outfits the player can ride (the hero's and the bosses')
+	/// carry the CharacterAudioManager through which AudioManager plays the jump, land and strafe
+	/// sounds.
 	/// </summary>
 	public static class CharacterAssets
 	{
@@ -65,7 +66,7 @@ namespace Example
 			body.AddComponent<MeshRenderer>().sharedMaterial = SceneTools.Material(model.name + "Body");
 			GameObject scooter = SceneTools.Node("scooter_basis_geo_chains", model.transform);
 			scooter.AddComponent<MeshRenderer>().sharedMaterial = SceneTools.Material(model.name + "Scooter");
-			if (model.name.StartsWith("MessiOutfit"))
+			if (model.name.Contains("Outfit"))
 			{
 				model.AddComponent<AudioSource>();
 				model.Add<CharacterAudioManager>()

@@ -7,7 +7,8 @@ using InfiniteRunner.Game;
 /// The game's start. Its Awake initialises the managers and fills them through the Init commands,
 /// in the order their users need; the scene runs it after GameManager's and DataManager's Awakes
 /// and before every other game component's. Loading calls LateStart once the logos have played,
-/// which shows the main menu and fetches the game data from the content server.
+/// which signs in to the social platform, fetches the game data from the content server and then
+/// shows the main menu.
 /// </summary>
 public class GeneralManager : Singleton<GeneralManager>
 {
@@ -67,14 +68,15 @@ public class GeneralManager : Singleton<GeneralManager>
 
 	/// <summary>
 	/// Called by Loading when the game scene is up: registers the views, spawns the selected
-	/// character, shows the main menu, and starts fetching the game data.
+	/// character, signs in to the social platform (which sends a high score still unsent), and
+	/// fetches the game data before the main menu shows.
 	/// </summary>
 	public void LateStart()
 	{
 		FindObjectOfType<ViewsContainer>().RegisterViews();
 		// The first spawn also initialises the PlayerController, which every run needs.
 		Singleton<CharacterManager>.Instance.SpawnCharacterModel();
-		Singleton<ViewsManager>.Instance.ShowView(View.MAIN_MENU_VIEW);
+		Singleton<SocialManager>.Instance.AttemptLogin();
 
 		LateGameStarted = true;
 
@@ -84,29 +86,26 @@ public class GeneralManager : Singleton<GeneralManager>
 	/// <summary>
 	/// Reads the game data, a JSON object with GameData's properties, e.g.
 	/// {"MinimumGameVersion": 110, "FeedVersion": 3, "MaxSurpriseCrateAds": 5}. Without an answer
-	/// gameData stays null. When this build is older than MinimumGameVersion the update popup
-	/// opens and stays; otherwise the news feed starts, if the main menu is still showing (the
-	/// menu starts it itself each time it is shown).
+	/// gameData stays null. Then the main menu shows, its reward buttons and news feed reading the
+	/// data. When this build is older than MinimumGameVersion the update popup opens and stays,
+	/// in place of the feed.
 	/// </summary>
 	private IEnumerator _FetchGameData()
 	{
 		WWW gameDataWWW = new WWW(DataManager.SERVER_HOST + DataManager.SERVER_GAME_DATA);
 		yield return gameDataWWW;
 
-		if (!string.IsNullOrEmpty(gameDataWWW.error))
+		if (string.IsNullOrEmpty(gameDataWWW.error))
 		{
-			yield break;
+			gameData = JsonConvert.DeserializeObject<GameData>(gameDataWWW.text);
 		}
 
-		gameData = JsonConvert.DeserializeObject<GameData>(gameDataWWW.text);
+		Singleton<ViewsManager>.Instance.ShowView(View.MAIN_MENU_VIEW);
 
-		if (_GetGameVersion() < gameData.MinimumGameVersion)
+		if (gameData != null && _GetGameVersion() < gameData.MinimumGameVersion)
 		{
+			Singleton<FeedManager>.Instance.CancelFeed();
 			_ShowUpdatePopup();
-		}
-		else if (Singleton<ViewsManager>.Instance.currentView.name == View.MAIN_MENU_VIEW)
-		{
-			Singleton<FeedManager>.Instance.ShowFeed();
 		}
 	}
 

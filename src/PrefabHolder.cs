@@ -30,13 +30,20 @@ public class PrefabHolder : MonoBehaviour
 	/// <summary>
 	/// Takes an instance as this holder's child, first handing back one it still holds. With
 	/// resetTransform the instance sits exactly on the holder (its rotation too); without it, it
-	/// keeps the prefab's own offset from the holder.
+	/// keeps the prefab's own offset from the holder. An instance that went back to its pool as
+	/// it woke (a weekly trophy once the week's 20 are in) is not taken.
 	/// </summary>
 	public void CreatePrefabInstance(bool resetTransform)
 	{
 		RemovePrefabInstance();
 
 		_prefabInstance = ResourcesManager.Instance.GetResourceInstance(resourcePath);
+		if (!_prefabInstance.activeSelf)
+		{
+			_prefabInstance = null;
+			return;
+		}
+
 		_prefabInstance.transform.SetParent(transform, false);
 		if (resetTransform)
 		{

@@ -551,9 +551,10 @@ namespace UnityEngine
 	public static class Physics
 	{
 		/// <summary>
-		/// Colliders this close count as touching, so a body resting on another stays in contact.
+		/// Colliders this close count as touching, so a body resting on another stays in contact:
+		/// as in Unity, the sum of both colliders' contact offsets (0.01 each by default).
 		/// </summary>
-		private const float _contactOffset = 0.01f;
+		private const float _contactOffset = 0.02f;
 
 		public const int DefaultRaycastLayers = ~(1 << 2);
 

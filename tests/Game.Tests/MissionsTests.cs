@@ -107,10 +107,15 @@ namespace Game.Tests
 			Assert.Equal(0, DataManager.instance.GetTotalCoins(true));
 		}
 
+		/// <summary>
+		/// The start signs in to Play Games: a high score still unsent is sent, and an achievement
+		/// completed in play is reported and rewarded at once.
+		/// </summary>
 		[Fact]
-		public void AchievementCompletedIsRewardedOnceSignedInToPlayGames()
+		public void TheStartSignsInToPlayGamesSoScoresAndAchievementsAreSentAtOnce()
 		{
-			StartPastTutorial(new Dictionary<string, int>());
+			StartPastTutorial(new Dictionary<string, int> { { "HighScore", 839 }, { "ShouldSubmitHighScoreToSocial", 1 } });
+			Assert.Equal(0, global::PlayerPrefs.GetInt("ShouldSubmitHighScoreToSocial", 1));
 			List<string> reported = new List<string>();
 			SocialManager.Instance.OnAchievementProgressReported += (id, success) => reported.Add(id);
 
@@ -119,11 +124,6 @@ namespace Game.Tests
 
 			Assert.Contains("ACHIEVEMENT_OWN_COINS_1", reported);
 			Assert.Equal(100000, global::PlayerPrefs.GetInt("ACHIEVEMENT_OWN_COINS_1_PROGRESS", 0));
-			// Not signed in to Play Games: the report is not confirmed, so it is not rewarded yet.
-			Assert.Equal(0, global::PlayerPrefs.GetInt("ACHIEVEMENT_OWN_COINS_1_REWARDED", 0));
-
-			// The achievements screen signs in first; the completed achievement is then confirmed.
-			TestSetup.Run("press SettingsButton HandleSettingsButtonClicked", "wait 1", "press AchievementsButton HandleAchievementsButtonClicked");
 			Assert.Equal(1, global::PlayerPrefs.GetInt("ACHIEVEMENT_OWN_COINS_1_REWARDED", 0));
 		}
 	}

@@ -55,8 +55,27 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// A content folder of this test's own, named by UNITY_WWW_ROOT: the game data and feed
-		/// feedVersion, which names the missions screen, with its picture.
+		/// The game data is in before the main menu shows, so a start on a day whose crate videos
+		/// have reached MaxSurpriseCrateAds offers no more.
+		/// </summary>
+		[Fact]
+		public void TheDailyCrateVideoCapHoldsAtTheNextStart()
+		{
+			TestSetup.NewSavePastTutorial();
+			global::PlayerPrefs.SetString("LastRevivesRewardDate", DateTime.Now.ToString("yyyyMMdd"));
+			global::PlayerPrefs.SetInt("DailySurpriseCratesOpened", 3);
+			global::PlayerPrefs.Save();
+			_NewContentFolder(100, 0);
+
+			GameHost.Start();
+			GameHost.Wait(4);
+			Assert.Contains("takes no click", GameHost.Press("SurpriseCrateRewardButton", "HandleSurpriseCrateRewardButtonClicked", null));
+			Assert.DoesNotContain("SurpriseRevealPopup", GameHost.Show());
+		}
+
+		/// <summary>
+		/// A content folder of this test's own, named by UNITY_WWW_ROOT: the game data (three crate
+		/// videos a day) and feed feedVersion, which names the missions screen, with its picture.
 		/// </summary>
 		static void _NewContentFolder(int minimumGameVersion, int feedVersion)
 		{

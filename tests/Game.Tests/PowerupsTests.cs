@@ -21,17 +21,14 @@ namespace Game.Tests
 		}
 
 		/// <summary>
-		/// Starts the game with the tutorial done, the given stored boosts and this week's trophies,
-		/// and starts a run.
+		/// Starts the game with the tutorial done and the given stored boosts, and starts a run.
 		/// </summary>
-		static void StartRun(int headstarts = 0, int scoreTriplers = 0, int trophies = 0)
+		static void StartRun(int headstarts = 0, int scoreTriplers = 0)
 		{
 			Environment.SetEnvironmentVariable("UNITY_RANDOM_SEED", "1");
 			TestSetup.NewSavePastTutorial();
 			global::PlayerPrefs.SetInt("HeadstartAmount", headstarts);
 			global::PlayerPrefs.SetInt("ScoreTriplerAmount", scoreTriplers);
-			global::PlayerPrefs.SetInt("WeeklyChallengeCollectedPickupAmount", trophies);
-			global::PlayerPrefs.SetString("WeeklyChallengeEndDateTime", DateTime.Now.AddDays(2).ToString("yyyyMMddHHmmss"));
 			global::PlayerPrefs.Save();
 			GameHost.Start();
 			GameHost.Wait(3f);
@@ -111,21 +108,6 @@ namespace Game.Tests
 
 			Assert.Equal(1, DataManager.instance.GetConsumableAmount("Surprise crate"));
 			Assert.Contains("WeeklyChallengeProgressItem/ProgressText: 1/20", GameHost.Show());
-		}
-
-		[Fact]
-		public void TheWeeksTwentiethTrophyClearsTheOthersAndNoneLaidLaterCounts()
-		{
-			StartRun(trophies: 19);
-			PlaceAhead("Prefabs/Pickups/TrofeeScooter", 3f);
-			GameObject next = PlaceAhead("Prefabs/Pickups/TrofeeScooter", 6f);
-			GameHost.Wait(1.5f);
-			Assert.False(next.activeSelf);
-			Assert.False(PlaceAhead("Prefabs/Pickups/TrofeeScooter", 3f).activeSelf);
-			GameHost.Wait(1f);
-
-			Assert.Equal(20, Singleton<WeeklyChallengeManager>.Instance.collectedPickupAmount);
-			Assert.Contains("WeeklyChallengeProgressItem/ProgressText: 20/20", GameHost.Show());
 		}
 
 		/// <summary>

@@ -9,8 +9,13 @@ namespace Game.Tests
 	/// <summary>
 	/// The core run: the tutorial, a run that ends on an obstacle, a revive.
 	/// </summary>
-	public class RunTests
+	public class RunTests : System.IDisposable
 	{
+		public void Dispose()
+		{
+			System.Environment.SetEnvironmentVariable("UNITY_RANDOM_SEED", null);
+		}
+
 		/// <summary>
 		/// Starts the game from the menu and taps through the tutorial's opening dialog.
 		/// </summary>
@@ -141,6 +146,23 @@ namespace Game.Tests
 			Assert.True(DataManager.instance.GetScore() > score);
 			Assert.Equal(coins, DataManager.instance.GetLevelCoins(true));
 			Assert.Empty(EngineHost.Exceptions);
+		}
+
+		/// <summary>
+		/// The revive sets the player down just above the road, where it lands: a jump after it
+		/// comes down again (seed 39: the high jump booster is taken, then the run ends at a wall).
+		/// </summary>
+		[Fact]
+		public void AJumpAfterAReviveComesDownOnTheRoad()
+		{
+			System.Environment.SetEnvironmentVariable("UNITY_RANDOM_SEED", "39");
+			TestSetup.NewSavePastTutorial();
+			GameHost.Start();
+			TestSetup.Run("wait 4", "press OnScreenPlayButton HandleOnScreenPlayButtonClicked", "wait 7.4", "swipe down", "wait 1", "swipe right", "wait 0.3", "swipe right", "wait 9.2");
+			TestSetup.Run("press RevivePopup/ContentPanel/ConfirmButton HandleConfirmButtonClicked", "wait 4", "swipe up", "wait 1.5");
+
+			Assert.True(GameManager.instance.IsGameActive());
+			Assert.True(PlayerController.instance.transform.position.y < 0.1f);
 		}
 	}
 }

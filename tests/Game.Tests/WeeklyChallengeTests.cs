@@ -23,18 +23,10 @@ namespace Game.Tests
 		{
 			// A player past the tutorial, one trophy short of this week's 20, on a track drawn the
 			// same each time.
-			Environment.SetEnvironmentVariable("UNITY_RANDOM_SEED", "1");
-			TestSetup.NewSavePastTutorial();
-			global::PlayerPrefs.SetInt("WeeklyChallengeCollectedPickupAmount", 19);
-			global::PlayerPrefs.SetString("WeeklyChallengeEndDateTime", DateTime.Now.AddDays(2).ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture));
-			global::PlayerPrefs.Save();
-			GameHost.Start();
-			GameHost.Wait(4);
+			_StartRun(19);
 			DataManager data = DataManager.instance;
 			int coins = data.GetTotalCoins(true);
 			int shields = data.GetConsumableAmount("Shield");
-
-			GameHost.Press("OnScreenPlayButton", "HandleOnScreenPlayButtonClicked", null);
 			for (int i = 0; i < 600 && Singleton<WeeklyChallengeManager>.Instance.collectedPickupAmount < 20; i++)
 			{
 				GameHost.Wait(0.1f);
@@ -76,6 +68,24 @@ namespace Game.Tests
 			Assert.Empty(EngineHost.Exceptions);
 		}
 
+		/// <summary>
+		/// The 20th trophy clears those the track laid before it, and those it lays after it
+		/// are gone at once: the player heads for them in vain.
+		/// </summary>
+		[Fact]
+		public void NoTrophyTheTrackLaysCountsPastTheWeeks20()
+		{
+			_StartRun(19);
+			for (int i = 0; i < 600; i++)
+			{
+				GameHost.Wait(0.1f);
+				_Steer();
+				_Answer();
+			}
+			Assert.Equal(20, Singleton<WeeklyChallengeManager>.Instance.collectedPickupAmount);
+			Assert.Contains("WeeklyChallengeProgressItem/ProgressText: 20/20", GameHost.Show());
+		}
+
 		[Fact]
 		public void DailyVideoGivesThreeRevivesAndThenOffersACrate()
 		{
@@ -102,6 +112,22 @@ namespace Game.Tests
 
 			Assert.Contains("takes no click", GameHost.Press("RevivesRewardButton", "HandleRevivesRewardButtonClicked", null));
 			Assert.Equal(revives, DataManager.instance.GetTotalCoins(false));
+		}
+
+		/// <summary>
+		/// A player past the tutorial with this week's trophies starts a run on a track drawn the
+		/// same each time.
+		/// </summary>
+		static void _StartRun(int trophies)
+		{
+			Environment.SetEnvironmentVariable("UNITY_RANDOM_SEED", "1");
+			TestSetup.NewSavePastTutorial();
+			global::PlayerPrefs.SetInt("WeeklyChallengeCollectedPickupAmount", trophies);
+			global::PlayerPrefs.SetString("WeeklyChallengeEndDateTime", DateTime.Now.AddDays(2).ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture));
+			global::PlayerPrefs.Save();
+			GameHost.Start();
+			GameHost.Wait(4);
+			GameHost.Press("OnScreenPlayButton", "HandleOnScreenPlayButtonClicked", null);
 		}
 
 		/// <summary>
