@@ -1,6 +1,7 @@
-// Stand-in for the Facebook SDK for Unity: one Facebook user of this machine (an id and a name, no friends, no email shared), who signs in granting the permissions asked for.
+// Stand-in for the Facebook SDK for Unity: one Facebook user of this machine (an id and a name, no friends, no email shared), who signs in granting the permissions asked for; the token is kept on the device until log-out.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Security.Cryptography;
 using System.Text;
 using UnityEngine;
@@ -21,17 +22,34 @@ namespace Facebook.Unity
 		internal static readonly string UserName = Environment.UserName;
 		internal static readonly string UserId = BitConverter.ToUInt64(SHA256.HashData(Encoding.UTF8.GetBytes(Environment.MachineName + "/" + UserName))).ToString();
 
+		/// <summary>
+		/// Where the signed-in user's token is kept between starts: Facebook.json beside the
+		/// PlayerPrefs file.
+		/// </summary>
+		private static string _TokenPath
+		{
+			get { return Path.Combine(Application.persistentDataPath, "Facebook.json"); }
+		}
+
 		public static bool IsLoggedIn
 		{
 			get { return AccessToken.CurrentAccessToken != null; }
 		}
 
 		/// <summary>
-		/// Starts the SDK; <paramref name="onInitComplete"/> follows on a later frame.
+		/// Starts the SDK, which restores the token kept from an earlier sign-in;
+		/// <paramref name="onInitComplete"/> follows on a later frame.
 		/// </summary>
 		public static void Init(Action onInitComplete)
 		{
-			NextFrame.Run(onInitComplete);
+			NextFrame.Run(() =>
+			{
+				if (File.Exists(_TokenPath))
+				{
+					AccessToken.CurrentAccessToken = Newtonsoft.Json.JsonConvert.DeserializeObject<AccessToken>(File.ReadAllText(_TokenPath));
+				}
+				onInitComplete();
+			});
 		}
 
 		/// <summary>
@@ -53,14 +71,23 @@ namespace Facebook.Unity
 					UserId = UserId,
 					Permissions = granted
 				};
+				Directory.CreateDirectory(Application.persistentDataPath);
+				File.WriteAllText(_TokenPath, Newtonsoft.Json.JsonConvert.SerializeObject(AccessToken.CurrentAccessToken));
 				Debug.Log("Facebook: signed in as " + UserName + " (" + UserId + "), permissions " + string.Join(", ", granted));
 				callback(new FacebookResult());
 			});
 		}
 
+		/// <summary>
+		/// Signs out, and forgets the kept token.
+		/// </summary>
 		public static void LogOut()
 		{
 			AccessToken.CurrentAccessToken = null;
+			if (File.Exists(_TokenPath))
+			{
+				File.Delete(_TokenPath);
+			}
 		}
 
 		/// <summary>
@@ -91,11 +118,11 @@ namespace Facebook.Unity
 		}
 
 		/// <summary>
-		/// Signs out (PlugInHost.Reset): the sign-in lasts while the program runs.
+		/// Forgets the token in memory (PlugInHost.Reset); the kept one is restored by Init.
 		/// </summary>
 		internal static void ResetStandIn()
 		{
-			LogOut();
+			AccessToken.CurrentAccessToken = null;
 		}
 	}
 

@@ -15,13 +15,16 @@ namespace PlayFab
 	/// the operator's: PlayFabContests.json beside the accounts file holds the title data, one key
 	/// per region ("contest_en") with the array of contests on offer there, each in the form of the
 	/// game's ContestData and with "Winners": the winning accounts' PlayFabIds, each with its voucher
-	/// ({"Code", "DiscountPercentage"}). The server picks no winners itself.
+	/// ({"Code", "DiscountPercentage"}), and may have a "Voucher" for the accounts that did not win
+	/// ({"Code", "DiscountPercentage", "Weigth"}: its weight in their crate). The server picks no
+	/// winners itself.
 	/// </summary>
 	internal static class CloudScript
 	{
 		public const string CONTESTS_FILE_NAME = "PlayFabContests.json";
 		private const string _SCORE_LEADERBOARD = "score";
 		private const string _WINNERS = "Winners";
+		private const string _VOUCHER = "Voucher";
 
 		/// <summary>
 		/// Runs the action for the account (whose changes the caller saves) and returns its answer;
@@ -57,7 +60,8 @@ namespace PlayFab
 				case "OpenContestResult":
 					account.OpenedContests.Add(leaderboardName);
 					JObject opened = new JObject { { "success", true } };
-					JToken voucher = _FindContest(contests, leaderboardName)?[_WINNERS]?[account.PlayFabId];
+					JObject contest = _FindContest(contests, leaderboardName);
+					JToken voucher = contest?[_WINNERS]?[account.PlayFabId] ?? contest?[_VOUCHER];
 					if (voucher != null)
 					{
 						opened["voucher"] = voucher;
@@ -121,14 +125,14 @@ namespace PlayFab
 			JObject titleData = new JObject();
 			if (contests[regionKey] is JArray offered)
 			{
-				titleData[regionKey] = new JArray(offered.Children<JObject>().Where(contest => !_HasEnded(contest)).Select(_WithoutWinners)).ToString(Formatting.None);
+				titleData[regionKey] = new JArray(offered.Children<JObject>().Where(contest => !_HasEnded(contest)).Select(_WithoutVouchers)).ToString(Formatting.None);
 			}
 			foreach (string leaderboardName in account.ContestScores.Keys.Except(account.OpenedContests))
 			{
 				JObject contest = _FindContest(contests, leaderboardName);
 				if (contest != null)
 				{
-					JObject entered = _WithoutWinners(contest);
+					JObject entered = _WithoutVouchers(contest);
 					entered["IsFinished"] = _HasEnded(contest);
 					entered["PlayerHasWon"] = contest[_WINNERS]?[account.PlayFabId] != null;
 					titleData[leaderboardName] = entered.ToString(Formatting.None);
@@ -154,10 +158,14 @@ namespace PlayFab
 			return contest.Value<DateTime>("EndTime").ToUniversalTime() <= DateTime.UtcNow;
 		}
 
-		private static JObject _WithoutWinners(JObject contest)
+		/// <summary>
+		/// The contest as the players see it: without its winners and the losers' voucher.
+		/// </summary>
+		private static JObject _WithoutVouchers(JObject contest)
 		{
 			JObject copy = (JObject)contest.DeepClone();
 			copy.Remove(_WINNERS);
+			copy.Remove(_VOUCHER);
 			return copy;
 		}
 	}

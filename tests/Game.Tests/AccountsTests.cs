@@ -170,6 +170,14 @@ namespace Game.Tests
 			Assert.Contains("You've been rewarded 1000 coins", _FacebookLoginFromFriendsScores());
 			Assert.Equal(coins + 1000, DataManager.instance.GetTotalCoins(true));
 
+			// The next start keeps the Facebook sign-in: the same account is logged in by itself.
+			GameHost.Start();
+			string restarted = TestSetup.Run("wait 3", "press HighscoresButton HandleHighscoresButtonClicked", "wait 1", "show");
+			Assert.True(Singleton<PlayFabServerManager>.Instance.IsLoggedIn());
+			Assert.DoesNotContain("FacebookLoginButton", restarted);
+			Assert.Contains("UsernameText: " + Environment.UserName, restarted);
+			Assert.Equal(coins + 1000, DataManager.instance.GetTotalCoins(true));
+
 			// Logged out and in again: the friends' scores come at once, with no second reward.
 			string shown = TestSetup.Run("press FriendsScoresView/MainMenuButton HandleMainMenuButtonClicked", "wait 1",
 				"press SettingsButton HandleSettingsButtonClicked", "wait 1", "press LogoutButton HandleLogoutButtonClicked",
@@ -205,7 +213,8 @@ namespace Game.Tests
 
 		/// <summary>
 		/// Writes the operator's contests file: two contests on offer in the game's region ("en"),
-		/// ending at endTime; the helmet is won by the account winner (none when null), with a voucher.
+		/// ending at endTime; the helmet is won by the account winner (none when null), with a voucher;
+		/// the scooter's losers get a voucher of nearly all the weight in their crate.
 		/// </summary>
 		private static void _WriteContests(DateTime endTime, string winner)
 		{
@@ -217,7 +226,8 @@ namespace Game.Tests
 			object[] contests =
 			{
 				new { LeaderboardName = "helmet_cup", PriceDescription = "A space helmet", TargetAmount = 1, Price = 100, EndTime = endTime, Winners = helmetWinners },
-				new { LeaderboardName = "scooter_cup", PriceDescription = "A space scooter", TargetAmount = 1, Price = 200, EndTime = endTime, Winners = new Dictionary<string, object>() }
+				new { LeaderboardName = "scooter_cup", PriceDescription = "A space scooter", TargetAmount = 1, Price = 200, EndTime = endTime, Winners = new Dictionary<string, object>(),
+					Voucher = new { Code = "SCOOTER-5K1", DiscountPercentage = 20, Weigth = 1000 } }
 			};
 			File.WriteAllText(Path.Combine(Application.persistentDataPath, "PlayFabContests.json"),
 				JsonConvert.SerializeObject(new Dictionary<string, object> { { "contest_en", contests } }));
@@ -266,6 +276,10 @@ namespace Game.Tests
 			Assert.Contains("popup ContestLostPopup", shown);
 			Assert.Contains("PrizeText: A space scooter", shown);
 			Assert.Contains("There are no new results", shown);
+
+			// The lost contest's crate holds the losers' voucher.
+			shown = TestSetup.Run("press ContestLostPopup/ContentPanel/ButtonsPanel/OpenButton HandleOpenButtonClicked", "wait 3", "show");
+			Assert.Contains(@"VoucherItem/MessageText: Space Scooter\n20% discount code:\n\nSCOOTER-5K1", shown);
 		}
 	}
 }
