@@ -6,8 +6,13 @@ using Xunit;
 
 namespace Game.Tests
 {
-	public class MissionsTests
+	public class MissionsTests : System.IDisposable
 	{
+		public void Dispose()
+		{
+			System.Environment.SetEnvironmentVariable("UNITY_RANDOM_SEED", null);
+		}
+
 		/// <summary>
 		/// Starts the game on a save past the tutorial, with the given saved numbers and texts, and
 		/// waits for the main menu.
@@ -39,7 +44,9 @@ namespace Game.Tests
 		[Fact]
 		public void MissionCompletedInRunIsRewardedAndReplacedAndRaisesTheMultiplier()
 		{
-			// Two runs of "Complete 3 runs" done, and two steps of three towards the multiplier.
+			// Two runs of "Complete 3 runs" done, and two steps of three towards the multiplier; a
+			// track drawn the same each time, on which the player with no input crashes.
+			System.Environment.SetEnvironmentVariable("UNITY_RANDOM_SEED", "1");
 			StartPastTutorial(new Dictionary<string, int> { { "COMPLETE_RUNS_1_PROGRESS", 2 }, { "MISSIONS_PROGRESS", 2 } });
 			Objective runs = CurrentMission("COMPLETE_RUNS_1");
 			Assert.NotNull(runs);
