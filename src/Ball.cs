@@ -19,6 +19,7 @@ public class Ball : MonoBehaviour {
 	#region Private Variables
 	Vector3 _savedVelocity;
 	Vector3 _savedAngularVelocity;
+	bool _savedUseGravity;
 	Vector3 _force = Vector3.zero;
 	bool _playSound = false;
 	bool _ballKicked = false;
@@ -191,6 +192,7 @@ public class Ball : MonoBehaviour {
 		if (paused) {
 			_savedVelocity = _rigidbody.velocity;
 			_savedAngularVelocity = _rigidbody.angularVelocity;
+			_savedUseGravity = _rigidbody.useGravity;
 			_rigidbody.isKinematic = true;
 			// ResetOrientation also zeroes velocity and turns gravity off, so the stored values
 			// are the only record of the motion.
@@ -203,6 +205,7 @@ public class Ball : MonoBehaviour {
 		}
 		else {
 			_rigidbody.isKinematic = false;
+			_rigidbody.useGravity = _savedUseGravity;
 			// VelocityChange restores the stored velocity without regard to mass.
 			_rigidbody.AddForce(_savedVelocity, ForceMode.VelocityChange);
 			_rigidbody.AddTorque(_savedAngularVelocity, ForceMode.VelocityChange);
