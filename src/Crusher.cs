@@ -197,10 +197,16 @@ public class Crusher : MonoBehaviour
         float offset = _patternOffset;
         _currentInstructionIndex = 0;
 
+        float totalDuration = 0.0f;
+        foreach (Instruction instruction in _instructions)
+        {
+            totalDuration += instruction.duration;
+        }
+
         // Skips whole instructions that fit into the offset; with durations 2, 1, 0.2, 0.8, 0.5
         // and an offset of 3.5, it lands on the 0.8 wait with 0.3 left. An offset that is negative
         // starts at index 0 unchanged.
-        while (offset >= _instructions[_currentInstructionIndex].duration)
+        while (totalDuration > 0.0f && offset >= _instructions[_currentInstructionIndex].duration)
         {
             offset -= _instructions[_currentInstructionIndex].duration;
             ++_currentInstructionIndex;
