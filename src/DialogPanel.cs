@@ -141,6 +141,7 @@ public class DialogPanel : MonoBehaviour
         if (_animateTextCoroutine != null)
         {
             StopCoroutine(_animateTextCoroutine);
+            _animateTextCoroutine = null;
         }
 
         _dialogText.text = string.Empty;
