@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using InfiniteRunner.Game;
 using Soomla.Store;
@@ -152,7 +153,14 @@ public class IAPShopView : View
     {
         base.Show();
 
-        while (!Singleton<ShopManager>.Instance.SoomlaInitFinished) { }
+        if (!Singleton<ShopManager>.Instance.SoomlaInitFinished)
+        {
+            gameObject.SetActive(true);
+            StartCoroutine("_ShowWhenStoreReady");
+            return;
+        }
+        if (_goodsShopItems == null)
+            CreateAllShopItems();
 
         // Starts the price refresh, whose result arrives in onMarketItemsRefreshFinished.
         SoomlaStore.RefreshMarketItemsDetails();
@@ -179,10 +187,20 @@ public class IAPShopView : View
         Singleton<ViewsManager>.Instance.EnableInteraction();
     }
 
+    private IEnumerator _ShowWhenStoreReady()
+    {
+        while (!Singleton<ShopManager>.Instance.SoomlaInitFinished)
+            yield return null;
+        Show();
+    }
+
     public override void Hide()
     {
         base.Hide();
+        StopCoroutine("_ShowWhenStoreReady");
         _currentResourcesItem.Hide();
+        if (_goodsShopItems == null)
+            return;
 
         foreach(GoodsShopItem goodShopItem in _goodsShopItems)
           goodShopItem.Hide();
