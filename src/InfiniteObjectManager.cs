@@ -200,7 +200,7 @@ public partial class InfiniteObjectManager : Singleton<InfiniteObjectManager>
             {
                 tempOrderIndex = UnityEngine.Random.Range(0, levelOrder.Length);
 
-            } while (tempOrderIndex == previousSectionOrderIndex);
+            } while (tempOrderIndex == previousSectionOrderIndex && levelOrder.Length > 1);
 
             _currentSectionOrderIndex = tempOrderIndex;
         }
@@ -716,6 +716,7 @@ public partial class InfiniteObjectManager : Singleton<InfiniteObjectManager>
 		if (variant != null) {
 			variant.Clear();
 			ResourcesManager.Instance.RemoveResourceInstance(variant.gameObject);
+			blockToRemove.GetComponent<LevelPiece>().currentBlockVariant = null;
 		}
 
         ResourcesManager.Instance.RemoveResourceInstance(blockToRemove);
