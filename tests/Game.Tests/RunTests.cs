@@ -136,6 +136,8 @@ namespace Game.Tests
 			TestSetup.Run("press RevivePopup/ContentPanel/ConfirmButton HandleConfirmButtonClicked", "wait 1.5");
 			Assert.True(GameManager.instance.IsGameActive());
 			Assert.Equal(revives - 1, DataManager.instance.GetTotalCoins(false));
+			// The run's own music plays on, not the shop's.
+			Assert.Equal(BackgroundMusic.Normal, typeof(AudioManager).GetField("_currentMusic", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(AudioManager.instance));
 
 			// Once running again, a double tap spends a shield.
 			int shields = DataManager.instance.GetConsumableAmount("Shield");

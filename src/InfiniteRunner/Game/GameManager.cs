@@ -119,7 +119,7 @@ namespace InfiniteRunner.Game
             }
             else
             {
-                audioManager.PlayBackgroundMusic(true, fromRevive ? BackgroundMusic.Shop : BackgroundMusic.Normal);
+                audioManager.PlayBackgroundMusic(true, BackgroundMusic.Normal);
             }
 
             audioManager.PlayAmbientSounds(true);
