@@ -23,7 +23,7 @@ public class ItemGroup : MonoBehaviour
         float range = Mathf.Pow(speed, 2) * Mathf.Sin(2 * angle) / gravity + _ADDITIONAL_DISTANCE;
 
         // Needs at least two children: with one, the step divides by zero.
-        float min = (range - (transform.childCount - 1)) * 0.5f;
+        float min = range * 0.5f;
         float step = range / (transform.childCount - 1);
 
         for (int i = 0; i < transform.childCount; ++i)
