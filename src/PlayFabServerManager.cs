@@ -103,7 +103,7 @@ public class PlayFabServerManager : Singleton<PlayFabServerManager> {
     void HandlerAutoLogin(PlayFabErrorCode errorCode) {
         OnLoginWithEmailAddressOrUsername -= HandlerAutoLogin;
         OnLoginWithFacebook -= HandlerAutoLogin;
-        if (errorCode != PlayFabErrorCode.Success) {
+        if (errorCode != PlayFabErrorCode.Success || _userData == null || _userStatistics == null) {
             _userData = JsonConvert.DeserializeObject<Dictionary<string, string>>(PlayerPrefs.GetString(PLAYER_PREFS_USER_DATA));
             if (_userData == null) {
                 _userData = new Dictionary<string, string>();
