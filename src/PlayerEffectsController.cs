@@ -284,20 +284,26 @@ public class PlayerEffectsController : MonoBehaviour
                 }
                 break;
             case PowerupTypes.Shield:
+                bool wasDeactivatingShield = _deactivatingShield;
                 for (int i = 0; i < _shield.Length; i++)
                 {
-                    // The deactivating flag is shared by all shield objects, so the first object's
-                    // call clears it and later objects only restart if they are inactive.
-                    ScalePowerup(true, _shield[i], _shieldTargetScale[i], ref _shieldScaleRoutine[i], ref _deactivatingShield);
+                    // The deactivating flag is shared by all shield objects, so each object gets a
+                    // copy of its value from before the loop and the shared flag is cleared after.
+                    bool shieldDeactivating = wasDeactivatingShield;
+                    ScalePowerup(true, _shield[i], _shieldTargetScale[i], ref _shieldScaleRoutine[i], ref shieldDeactivating);
                     BlinkPowerup(_shield[i], duration, ref _shieldBlinkRoutine[i]);
                 }
+                _deactivatingShield = false;
                 break;
             case PowerupTypes.CoinMagnet:
+                bool wasDeactivatingMagnet = _deactivatingMagnet;
                 for (int i = 0; i < _magnet.Length; i++)
                 {
-                    ScalePowerup(true, _magnet[i], _magnetTargetScale[i], ref _magnetScaleRoutine[i], ref _deactivatingMagnet);
+                    bool magnetDeactivating = wasDeactivatingMagnet;
+                    ScalePowerup(true, _magnet[i], _magnetTargetScale[i], ref _magnetScaleRoutine[i], ref magnetDeactivating);
                     BlinkPowerup(_magnet[i], duration, ref _magnetBlinkRoutine[i]);
                 }
+                _deactivatingMagnet = false;
                 break;
         }
     }
