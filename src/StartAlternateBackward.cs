@@ -13,8 +13,8 @@ public class StartAlternateBackward : StateMachineBehaviour
 
 	public override void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
 	{
-		// A value taken modulo 1 is always less than 1, so this check never passes.
-		if (animator.GetCurrentAnimatorStateInfo(0).normalizedTime % 1 == 1)
+		// Passes once the first play-through of the state has reached its end.
+		if (animator.GetCurrentAnimatorStateInfo(0).normalizedTime >= 1)
 		{
 			// Freezes the animator. StartAlternateForward sets speed back to 1.
 			animator.speed	= 0;
