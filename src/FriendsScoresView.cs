@@ -145,14 +145,14 @@ public class FriendsScoresView : View
 	{
 		var title = Singleton<LanguageManager>.Instance.GetLanguageText("Retry Facebook popup title");
 		var message = Singleton<LanguageManager>.Instance.GetLanguageText("Retry Facebook popup message");
-		// The labels are swapped on purpose: confirm reads "No" and cancel reads "Yes", so the
-		// retry request runs from the confirm handler.
-		var confirmText = Singleton<LanguageManager>.Instance.GetLanguageText("No").ToUpper();
-		var cancelText = Singleton<LanguageManager>.Instance.GetLanguageText("Yes").ToUpper();
+		// Cancel reads "No" and confirm reads "Yes", so the retry request runs from the confirm
+		// handler.
+		var cancelText = Singleton<LanguageManager>.Instance.GetLanguageText("No").ToUpper();
+		var confirmText = Singleton<LanguageManager>.Instance.GetLanguageText("Yes").ToUpper();
 
 		var confirmPopup = Singleton<PopupsManager>.Instance.GetPopupInstance("ConfirmPopup") as ConfirmPopup;
 
-		confirmPopup.SetConfirmPopupContent(title, message, confirmText, cancelText);
+		confirmPopup.SetConfirmPopupContent(title, message, cancelText, confirmText);
 
 		// Both handlers are removed together by whichever fires, so the pooled popup carries no
 		// stale subscriptions into its next use.
