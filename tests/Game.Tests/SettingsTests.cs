@@ -6,7 +6,7 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// Languages and settings (issue 9), through the settings screen as the player reaches it.
+	/// Languages and settings, through the settings screen as the player reaches it.
 	/// </summary>
 	public class SettingsTests
 	{

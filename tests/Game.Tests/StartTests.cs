@@ -7,7 +7,7 @@ using Xunit;
 namespace Game.Tests
 {
 	/// <summary>
-	/// The start (issue 3): Loading, the init chain and LateStart up to the main menu.
+	/// The start: Loading, the init chain and LateStart up to the main menu.
 	/// </summary>
 	public class StartTests
 	{
