@@ -1,6 +1,10 @@
 using UnityEngine;
 using UnityEngine.UI;
 
+/// <summary>
+/// Shop row for a coin pack. It adds a subtitle, the market price refresh and the purchase
+/// forwarding.
+/// </summary>
 public class CoinsPackShopItem : ShopItem {
     private CoinsPack _coinsPack;
     private Text _subtitleText;

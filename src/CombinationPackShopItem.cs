@@ -1,6 +1,9 @@
 using UnityEngine;
 using UnityEngine.UI;
 
+/// <summary>
+/// Shop row for a bundle. It adds a subtitle and the market price refresh on top of ShopItem.
+/// </summary>
 public class CombinationPackShopItem : ShopItem {
     private CombinationPack _combinationPack;
     private Text _subtitleText;
