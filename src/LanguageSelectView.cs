@@ -18,14 +18,14 @@ public class LanguageSelectView : View
         base._Init();
         
         this._languageSelectItems = new List<LanguageSelectItem>();
-        List<string> textFileNames = Singleton<LanguageManager>.Instance.languageNames;
+        List<string> languageNames = Singleton<LanguageManager>.Instance.languageNames;
         Transform buttonsPanelTransform = this.transform.Find("CenterPanel/ButtonsPanel");
         // Children of ButtonsPanel are matched to languageNames by index, so there must be no more
         // children than names and each child needs a LanguageSelectItem.
         for (int i = 0; i < buttonsPanelTransform.childCount; i++)
         {
             LanguageSelectItem item = buttonsPanelTransform.GetChild(i).GetComponent<LanguageSelectItem>();
-            item.Init(textFileNames[i]);
+            item.Init(languageNames[i]);
             item.OnItemClicked += this._HandleLanguageSelectItemClicked;
             this._languageSelectItems.Add(item);
         }
