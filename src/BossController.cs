@@ -484,13 +484,13 @@ public class BossController : MonoBehaviour
     {
         if (_hasDialog)
         {
-            float distMulti;
+            float extraDialogDistance;
             if (CharacterManager.Instance.IsCharacterMessi())
-                distMulti = PlayerController.instance.ForwardSpeed / 3;
+                extraDialogDistance = PlayerController.instance.ForwardSpeed / 3;
             else
-                distMulti = 3 + PlayerController.instance.ForwardSpeed / 2;
+                extraDialogDistance = 3 + PlayerController.instance.ForwardSpeed / 2;
 
-            if (PlayerController.instance.transform.position.z + _playerDialogDistance + distMulti>= transform.position.z)
+            if (PlayerController.instance.transform.position.z + _playerDialogDistance + extraDialogDistance>= transform.position.z)
             {
                 _hasDialog = false;
 

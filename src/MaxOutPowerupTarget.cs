@@ -28,7 +28,7 @@ public class MaxOutPowerupTarget : Target
     /// <summary>
     /// A maxed-out power-up of any type adds one; the type argument is ignored.
     /// </summary>
-    protected void _HandlePowerupMaxedOut(PowerupTypes activatedPowerupType)
+    protected void _HandlePowerupMaxedOut(PowerupTypes maxedOutPowerupType)
     {
         _UpdateProgress(_progress + 1);
     }

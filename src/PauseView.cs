@@ -45,10 +45,10 @@ public class PauseView : View
     {
         string title = Singleton<LanguageManager>.Instance.GetLanguageText("End run popup title");
         string message = Singleton<LanguageManager>.Instance.GetLanguageText("End run popup message");
-        string ignoreButtonText = Singleton<LanguageManager>.Instance.GetLanguageText("No").ToUpper();
+        string cancelButtonText = Singleton<LanguageManager>.Instance.GetLanguageText("No").ToUpper();
         string confirmButtonText = Singleton<LanguageManager>.Instance.GetLanguageText("Yes").ToUpper();
         ConfirmPopup confirmPopup = Singleton<PopupsManager>.Instance.GetPopupInstance("ConfirmPopup") as ConfirmPopup;
-        confirmPopup.SetConfirmPopupContent(title, message, ignoreButtonText, confirmButtonText);
+        confirmPopup.SetConfirmPopupContent(title, message, cancelButtonText, confirmButtonText);
         // Both handlers are removed by whichever button fires, so reopening the shared popup does
         // not stack subscriptions.
         confirmPopup.OnConfirmed += _HandleEndRunPopupConfirmed;

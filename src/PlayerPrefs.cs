@@ -9,7 +9,7 @@ public static class PlayerPrefs
     /// same text; lookups by encrypted key rely on this.
     /// </summary>
     private const string _initVector = "YOUR_INIT_VECTOR";
-    private const string _randomString = "YOUR_PASSPHRASE";
+    private const string _passPhrase = "YOUR_PASSPHRASE";
     private const int _keysize = 256;
 
     public static void DeleteAll()
@@ -141,7 +141,7 @@ public static class PlayerPrefs
 
         // Derives 32 bytes for a 256-bit key; Encrypt and Decrypt must derive identically or
         // nothing reads back.
-        System.Security.Cryptography.PasswordDeriveBytes password = new System.Security.Cryptography.PasswordDeriveBytes(_randomString, null);
+        System.Security.Cryptography.PasswordDeriveBytes password = new System.Security.Cryptography.PasswordDeriveBytes(_passPhrase, null);
 
         byte[] keyBytes = password.GetBytes(_keysize / 8);
         System.Security.Cryptography.RijndaelManaged symmetricKey = new System.Security.Cryptography.RijndaelManaged();
@@ -165,7 +165,7 @@ public static class PlayerPrefs
         byte[] initVectorBytes = System.Text.Encoding.ASCII.GetBytes(_initVector);
         byte[] cipherTextBytes = System.Convert.FromBase64String(cipherText);
 
-        System.Security.Cryptography.PasswordDeriveBytes password = new System.Security.Cryptography.PasswordDeriveBytes(_randomString, null);
+        System.Security.Cryptography.PasswordDeriveBytes password = new System.Security.Cryptography.PasswordDeriveBytes(_passPhrase, null);
 
         byte[] keyBytes = password.GetBytes(_keysize / 8);
         System.Security.Cryptography.RijndaelManaged symmetricKey = new System.Security.Cryptography.RijndaelManaged();

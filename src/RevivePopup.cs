@@ -73,7 +73,7 @@ public class RevivePopup : ConfirmPopup
         // Coins shown are the banked total plus those picked up in the run in progress.
         int coins = DataManager.instance.GetTotalCoins(false) + DataManager.instance.GetLevelCoins(false);
 
-        string freeString = string.Empty;
+        string revivesLabel = string.Empty;
 
         // With enough revives only the confirm button shows; otherwise it is hidden and the buy
         // button takes its place.
@@ -94,7 +94,7 @@ public class RevivePopup : ConfirmPopup
         // ready.
         if (reviveCost == 1)
         {
-            freeString = LanguageManager.Instance.GetLanguageText("Revive");
+            revivesLabel = LanguageManager.Instance.GetLanguageText("Revive");
 
             if (HeyzapManager.Instance.IsVideoAvailable())
             {
@@ -108,14 +108,14 @@ public class RevivePopup : ConfirmPopup
         }
         else
         {
-            freeString = LanguageManager.Instance.GetLanguageText("Revives");
+            revivesLabel = LanguageManager.Instance.GetLanguageText("Revives");
             _freeRevivesButton.gameObject.SetActive(false);
         }
 
         string title = LanguageManager.Instance.GetLanguageText("Revive popup title");
         string message = string.Format(LanguageManager.Instance.GetLanguageText("Revive popup message"), 
                                                                                 ColorText(reviveCost.ToString(), _numberColor),
-                                                                                freeString,
+                                                                                revivesLabel,
                                                                                 ColorText(coins.ToString(), _numberColor));
         string declineButtonText = LanguageManager.Instance.GetLanguageText("No").ToUpper();
         string confirmButtonText = LanguageManager.Instance.GetLanguageText("Yes").ToUpper();

@@ -84,9 +84,9 @@ public class ReviveShopPopUp : Popup
 
 		_headerText.text = LanguageManager.Instance.GetLanguageText("Shop");
 
-		string freeString = LanguageManager.Instance.GetLanguageText((reviveCost == 1) ? "Revive" : "Revives");
+		string revivesLabel = LanguageManager.Instance.GetLanguageText((reviveCost == 1) ? "Revive" : "Revives");
 		string message = string.Format(LanguageManager.Instance.GetLanguageText("Revive popup message"), ColorText(reviveCost.ToString(), _numberColor),
-																												freeString, ColorText(coins.ToString(), _numberColor));
+																												revivesLabel, ColorText(coins.ToString(), _numberColor));
 
 		_messageText.text = message;
 		_cancelText.text = LanguageManager.Instance.GetLanguageText("Contest completion submit failure cancel").ToUpper();
@@ -109,24 +109,24 @@ public class ReviveShopPopUp : Popup
 		_revivesPacksShopItems = new List<RevivesPackShopItem>();
 		foreach (RevivesPack revivePack in ShopManager.Instance.revivesPacks)
 		{
-			RevivesPackShopItem ml = Singleton<ResourcesManager>.Instance.GetResourceInstance("UI/Views/Shop/RevivesPackShopItem").GetComponent<RevivesPackShopItem>();
-			ml.Init(revivePack);
-			ml.transform.SetParent(_shopPanel, false);
-			ml.Show();
+			RevivesPackShopItem revivesPackShopItem = Singleton<ResourcesManager>.Instance.GetResourceInstance("UI/Views/Shop/RevivesPackShopItem").GetComponent<RevivesPackShopItem>();
+			revivesPackShopItem.Init(revivePack);
+			revivesPackShopItem.transform.SetParent(_shopPanel, false);
+			revivesPackShopItem.Show();
 
 
-			ml.OnSelected += _HandleShopItemSelected;
-			_revivesPacksShopItems.Add(ml);
+			revivesPackShopItem.OnSelected += _HandleShopItemSelected;
+			_revivesPacksShopItems.Add(revivesPackShopItem);
 			// Keyed by store item id; a duplicate id in the pack list would make Add throw.
-			_marketItems.Add(revivePack.itemId, ml);
+			_marketItems.Add(revivePack.itemId, revivesPackShopItem);
 		}
 	}
 
 	private void onMarketItemsRefreshFinished(List<MarketItem> items)
 	{
-		foreach (RevivesPackShopItem ml in _revivesPacksShopItems)
+		foreach (RevivesPackShopItem revivesPackShopItem in _revivesPacksShopItems)
 		{
-			ml.GetMartketPrice();
+			revivesPackShopItem.GetMartketPrice();
 		}
 	}
 

@@ -45,9 +45,9 @@ public class ShopItem : MonoBehaviour
 		_collapseIcon = transform.Find("CollapseIcon").gameObject;
 		
 		// Show the item icon
-		Transform dressedIconHolder = transform.Find("IconHolder");
+		Transform iconHolder = transform.Find("IconHolder");
 		GameObject icon = Singleton<ResourcesManager>.Instance.GetResourceInstance(_buyable.iconPath);
-		icon.transform.SetParent(dressedIconHolder, false);
+		icon.transform.SetParent(iconHolder, false);
 
 		_ShowCollapsed();
 	}

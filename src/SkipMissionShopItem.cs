@@ -14,10 +14,10 @@ public class SkipMissionShopItem : ShopItem
 	private Color _enabledColor;
 	private Color _disabledColor;
 
-	public void Init(SkipMission consumableIn)
+	public void Init(SkipMission skipMissionIn)
 	{
-		base.Init(consumableIn);
-		_skipMission = consumableIn;
+		base.Init(skipMissionIn);
+		_skipMission = skipMissionIn;
 		_subtitleText = transform.Find("SubtitleText").GetComponent<Text>();
 		_priceIcon = _buyButton.transform.Find("PriceIcon").GetComponent<Image>();
 		_enabledColor = _buyButton.colors.normalColor;
