@@ -22,8 +22,7 @@ namespace Example
 			BuildSpace(player, camera);
 			BuildFog();
 			// The track's bend, changed at each trip to space.
-			GameObject curveShaderManager = SceneTools.Node("CurveShaderManager");
-			curveShaderManager.Add<CurveShaderManager>()
+			SceneTools.Node("CurveShaderManager").Add<CurveShaderManager>()
 				.Set("_offsets", new Vector2[] { new Vector2(-2f, 0f), new Vector2(0f, -2f), new Vector2(2f, 0f) })
 				.Set("_heightDecrement", 2f)
 				.Set("_minHeight", -6f);

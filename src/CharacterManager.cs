@@ -105,9 +105,7 @@ public class CharacterManager : Singleton<CharacterManager> {
     }
 
     public int GetCharacterIndex(Character character) {
-        int index = _characters.IndexOf(character);
-
-        return index;
+        return _characters.IndexOf(character);
     }
 
     public Scooter GetPrevScooter(Scooter scooter) {

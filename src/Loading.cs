@@ -21,7 +21,7 @@ public class Loading : MonoBehaviour {
 	void Awake ()
 	{
 
-		Screen.sleepTimeout = (int) SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		Application.backgroundLoadingPriority = ThreadPriority.Low;
 
 		_progressBar = _loadingCanvas.transform.Find("ProgressBackground/ProgressBar").GetComponent<Image>();

@@ -61,9 +61,7 @@ public class MainMenuView : View
         // Removed in Hide; repeated Show calls without Hide would subscribe more than once.
         Singleton<PlayFabServerManager>.Instance.OnAutoLoginFinished += _HandleAutoLoginComplete;
 
-        DataManager dataManager = DataManager.instance;
-
-        bool tutorialCompleted = dataManager.GetTutorialCompleted();
+        bool tutorialCompleted = DataManager.instance.GetTutorialCompleted();
 
         _currentResourcesItem.Show();
         _rewardButtonsItem.Show();
@@ -164,9 +162,7 @@ public class MainMenuView : View
     /// </summary>
     void _HandleAutoLoginComplete(PlayFab.PlayFabErrorCode errorCode)
     {
-        DataManager dataManager = DataManager.instance;
-
-        bool tutorialCompleted = dataManager.GetTutorialCompleted();
+        bool tutorialCompleted = DataManager.instance.GetTutorialCompleted();
 
         _playForPrizesButton.gameObject.SetActive(tutorialCompleted);
         _highscoresButton.gameObject.SetActive(tutorialCompleted);
