@@ -31,7 +31,7 @@ namespace Example
 				GameObject row = BuildShopRow<UpgradableShopItem>("UpgradableShopItem");
 				// One indicator per upgrade level that can be bought.
 				Transform levelsBar = row.transform.Child("LevelsBar");
-				for (int i = 0; i < 5; i++)
+				for (int i = 0; i < Powerup.MAX_LEVEL; i++)
 				{
 					levelsBar.Child("Level" + (i + 1)).gameObject.AddComponent<Image>();
 				}

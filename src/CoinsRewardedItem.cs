@@ -23,8 +23,8 @@ public class CoinsRewardedItem : MonoBehaviour {
     public void Show() {
         _hiddenPositionY = transform.localPosition.y;
         _displayPositionY = _hiddenPositionY - GetComponent<RectTransform>().rect.height;
-        // The amount matches the 1000 coins granted in GoldShopView.
-        _coinsText.text = LanguageManager.Instance.GetLanguageText("You earned") + " " + 1000;
+        // The amount is the like-us reward that GoldShopView grants.
+        _coinsText.text = LanguageManager.Instance.GetLanguageText("You earned") + " " + InfiniteRunner.Game.DataManager.COINS_FOR_LIKE_US;
     }
 
     public void Hide() {

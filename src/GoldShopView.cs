@@ -119,8 +119,8 @@ public class GoldShopView : View {
         if (showLikeUsFacebook) {
             _likeUsFacebookPanel.gameObject.SetActive(true);
             _likeUsFacebookButtonText.text = LanguageManager.Instance.GetLanguageText("Like us on facebook").ToUpper();
-            // The localized text is formatted with the 1000-coin reward as argument {0}.
-            _likeUsFacebookButtonSubtext.text = string.Format(LanguageManager.Instance.GetLanguageText("Get like us reward"), 1000);
+            // The localized text is formatted with the like-us reward as argument {0}.
+            _likeUsFacebookButtonSubtext.text = string.Format(LanguageManager.Instance.GetLanguageText("Get like us reward"), DataManager.COINS_FOR_LIKE_US);
         }
         else {
             _likeUsFacebookPanel.gameObject.SetActive(false);
@@ -157,12 +157,11 @@ public class GoldShopView : View {
 
     private void OnApplicationFocus(bool focus) {
         // A return to focus after the like button grants the reward once. The flag is cleared
-        // first, so later focus changes grant nothing. The 1000 here must match the amounts the
-        // panel and the banner show.
+        // first, so later focus changes grant nothing.
         if (focus && _waitingForFocus) {
             _waitingForFocus = false;
             DataManager.instance.likedUsFacebook = true;
-            DataManager.instance.AdjustTotalCoins(1000, true);
+            DataManager.instance.AdjustTotalCoins(DataManager.COINS_FOR_LIKE_US, true);
             _coinsRewardedItem.ShowAnimation();
         }
     }

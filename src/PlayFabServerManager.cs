@@ -144,7 +144,7 @@ public class PlayFabServerManager : Singleton<PlayFabServerManager> {
                 UpdateUserData (userData, false);
                 OnGetAccountInfo = (errorCode) => {
                     if (errorCode == PlayFabErrorCode.Success) {
-                        InfiniteRunner.Game.DataManager.instance.SetLastLoginMethod(1);
+                        InfiniteRunner.Game.DataManager.instance.SetLastLoginMethod((int)LoginMethod.Email);
                         InfiniteRunner.Game.DataManager.instance.userPassword = password;
                     }
                     if (OnRegisterPlayFabUser != null) {
@@ -183,7 +183,7 @@ public class PlayFabServerManager : Singleton<PlayFabServerManager> {
             (LoginResult loginWithEmailAddressResult) => {
                 OnGetAccountInfo = (errorCode) => {
                     if (errorCode == PlayFabErrorCode.Success) {
-                        InfiniteRunner.Game.DataManager.instance.SetLastLoginMethod(1);
+                        InfiniteRunner.Game.DataManager.instance.SetLastLoginMethod((int)LoginMethod.Email);
                         InfiniteRunner.Game.DataManager.instance.userPassword = password;
                     }
                     if (OnLoginWithEmailAddressOrUsername != null) {
@@ -219,7 +219,7 @@ public class PlayFabServerManager : Singleton<PlayFabServerManager> {
             (LoginResult loginWithPlayFabResult) => {
                 OnGetAccountInfo = (errorCode) => {
                     if (errorCode == PlayFabErrorCode.Success) {
-                        InfiniteRunner.Game.DataManager.instance.SetLastLoginMethod(1);
+                        InfiniteRunner.Game.DataManager.instance.SetLastLoginMethod((int)LoginMethod.Email);
                         InfiniteRunner.Game.DataManager.instance.userPassword = password;
                     }
                     if (OnLoginWithEmailAddressOrUsername != null) {
@@ -262,7 +262,7 @@ public class PlayFabServerManager : Singleton<PlayFabServerManager> {
             (LoginResult loginWithFacebookResult) => {
                 OnGetAccountInfo = (errorCode) => {
                     if (errorCode == PlayFabErrorCode.Success) {
-                        InfiniteRunner.Game.DataManager.instance.SetLastLoginMethod(2);
+                        InfiniteRunner.Game.DataManager.instance.SetLastLoginMethod((int)LoginMethod.Facebook);
                     }
                     if (OnLoginWithFacebook != null) {
                         OnLoginWithFacebook(errorCode);
@@ -303,7 +303,7 @@ public class PlayFabServerManager : Singleton<PlayFabServerManager> {
 
     public void Logout() {
         InfiniteRunner.Game.DataManager.instance.SetShouldSubmitHighScoreToPlayFab (true);
-        InfiniteRunner.Game.DataManager.instance.SetLastLoginMethod(0);
+        InfiniteRunner.Game.DataManager.instance.SetLastLoginMethod((int)LoginMethod.None);
         ResetAccountInfo();
         PlayFabClientAPI.Logout();
         if (FacebookManager.Instance.IsLoggedIn()) {

@@ -105,7 +105,7 @@ public class PowerupsManager : Singleton<PowerupsManager>
 
         // Level 5 is treated as the maximum. The event fires only when this upgrade lands exactly
         // on 5.
-        if (powerup.level == 5 && OnPowerupMaxedOut != null)
+        if (powerup.level == Powerup.MAX_LEVEL && OnPowerupMaxedOut != null)
         {
             OnPowerupMaxedOut(powerupType);
         }

@@ -65,7 +65,7 @@ public class ResultsItem : MonoBehaviour
         int coinsEarned = InfiniteRunner.Game.DataManager.instance.GetLevelCoins(true);
         // Each coin is worth 10 points. For example, 37 coins give a bonus of 370, and a score of
         // 1500 then shows a base score of 1130.
-        int bonusScore = coinsEarned * 10;
+        int bonusScore = coinsEarned * InfiniteRunner.Game.DataManager.POINTS_FOR_COIN;
 
         this._scoreValueText.text = InfiniteRunner.Game.DataManager.instance.GetScore().ToString();
         this._coinsText.text = coinsEarned.ToString();

@@ -31,9 +31,8 @@ public class RevivesRewardedItem : MonoBehaviour
     {
         _hiddenPositionY = transform.localPosition.y;
         _displayPositionY = _hiddenPositionY - GetComponent<RectTransform>().rect.height;
-        // The amount shown is fixed at 3 and must agree with the reward granted in
-        // RewardButtonsItem.
-        _revivesText.text = Singleton<LanguageManager>.Instance.GetLanguageText("You earned") + " " + 3;
+        // The amount shown is the reward granted in RewardButtonsItem.
+        _revivesText.text = Singleton<LanguageManager>.Instance.GetLanguageText("You earned") + " " + DataManager.REVIVES_FOR_VIDEO;
     }
 
     public void Hide()

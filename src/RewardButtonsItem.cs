@@ -179,9 +179,9 @@ public class RewardButtonsItem : MonoBehaviour
             }
             else
             {
-                // Grants 3 through AdjustTotalCoins, matching the number shown by
+                // Grants the video's revives through AdjustTotalCoins, the number shown by
                 // RevivesRewardedItem.
-                DataManager.instance.AdjustTotalCoins(3, false);
+                DataManager.instance.AdjustTotalCoins(DataManager.REVIVES_FOR_VIDEO, false);
                 // Saved immediately so a restart cannot claim the daily reward again.
                 _lastRevivesRewardDateTime = DateTime.Now;
                 PlayerPrefs.SetString(_LAST_REVIVES_REWARD_DATE_SAVE_ID, _lastRevivesRewardDateTime.ToString("yyyyMMdd"));
