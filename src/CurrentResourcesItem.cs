@@ -82,8 +82,8 @@ public class CurrentResourcesItem : MonoBehaviour
 			DataManager.instance.OnLevelPrimaryCoinsChanged	+= _HandleLevelCoinsChanged;
 			DataManager.instance.OnLevelSecondaryCoinsChanged += _HandleLevelRevivesChanged;
 
-			// In current-run mode the icon is opaque while shieldCooldown is true.
-			if (PlayerController.instance.shieldCooldown == true)
+			// In current-run mode the icon is opaque while shieldReady is true.
+			if (PlayerController.instance.shieldReady == true)
 			{
 				_shieldsIcon.color	= _enabledColor;
 			}

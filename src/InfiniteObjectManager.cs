@@ -838,7 +838,7 @@ public partial class InfiniteObjectManager : Singleton<InfiniteObjectManager>
                     {
                         // Bounds of every collider under the holder are kept, without duplicates,
                         // for the floating-obstacle check.
-                        boundsToBeChecked.AddRange(dataHolderComponent.GetComponentsInChildren<Collider>().Select(childCollider => childCollider.bounds).Where(childCollider => !boundsToBeChecked.Contains(childCollider)));
+                        boundsToBeChecked.AddRange(dataHolderComponent.GetComponentsInChildren<Collider>().Select(childCollider => childCollider.bounds).Where(bounds => !boundsToBeChecked.Contains(bounds)));
 
                         // Holders created on start are returned to their pool. The others only
                         // drop their prefab instance.
@@ -870,9 +870,9 @@ public partial class InfiniteObjectManager : Singleton<InfiniteObjectManager>
 
     public static void ActiveRecursively(Transform obj, bool active)
     {
-        foreach (Transform obje in obj)
+        foreach (Transform child in obj)
         {
-            ActiveRecursively(obje, active);
+            ActiveRecursively(child, active);
         }
 
         obj.gameObject.SetActive(active);

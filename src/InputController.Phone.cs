@@ -134,7 +134,7 @@ public class InputController : MonoBehaviour
         if ((DataManager.instance.GetConsumableAmount("Shield") > 0 && !GameManager.instance.tutorialOn) ||
         (GameManager.instance.tutorialOn && TutorialIndicatorUI.instance.currentAction == TutorialAction.DoubleTap))
         {
-            if (!PowerupsManager.Instance.IsPowerupActive(PowerupTypes.Shield) && playerController.shieldCooldown
+            if (!PowerupsManager.Instance.IsPowerupActive(PowerupTypes.Shield) && playerController.shieldReady
             && BossController.Instance.CurrentState != BossController.State.Tap && BossController.Instance.CurrentState != BossController.State.PlayerWon)
             {
                 DataManager.instance.AddToConsumableAmount(GameManager.instance.tutorialOn ? 0 : -1, "Shield", false);

@@ -281,7 +281,7 @@ namespace InfiniteRunner.Player
         [HideInInspector]
         public int spaceOffsetMultiplier = 1;
 
-        float _spaceH = 1.25f;
+        float _spaceHeightStep = 1.25f;
         float _spaceHeight = 1f;
         float _spaceMidHeight = 1.25f;
 
@@ -453,7 +453,7 @@ namespace InfiniteRunner.Player
             StopCoroutine("DelayedJump");
             StopCoroutine(ShieldCooldownCoroutine());
             // The shield starts each run usable.
-            shieldCooldown = true;
+            shieldReady = true;
             delayedJumpData.duration = 0f;
             coinMagnetTrigger.SetActive(false);
             playerAnimation.ResetValues(true);
@@ -1039,9 +1039,9 @@ namespace InfiniteRunner.Player
                     // set from these same expressions.
                     if (_spaceHeight == _spaceMidHeight)
                     {
-                        _spaceHeight = _spaceMidHeight + _spaceH;
+                        _spaceHeight = _spaceMidHeight + _spaceHeightStep;
                     }
-                    else if (_spaceHeight == (_spaceMidHeight - _spaceH))
+                    else if (_spaceHeight == (_spaceMidHeight - _spaceHeightStep))
                     {
                         _spaceHeight = _spaceMidHeight;
                     }
@@ -1106,13 +1106,13 @@ namespace InfiniteRunner.Player
             }
             if (_inSpace)
             {
-                if (_spaceHeight == _spaceMidHeight + _spaceH)
+                if (_spaceHeight == _spaceMidHeight + _spaceHeightStep)
                 {
                     _spaceHeight = _spaceMidHeight;
                 }
                 else if (_spaceHeight == _spaceMidHeight)
                 {
-                    _spaceHeight = _spaceMidHeight - _spaceH;
+                    _spaceHeight = _spaceMidHeight - _spaceHeightStep;
                 }
             }
             else if (!_onFloor)
@@ -1809,7 +1809,7 @@ namespace InfiniteRunner.Player
                 case PowerupTypes.ScoreDoubler: DataManager.instance.SetScoreFinalMultiplier(1); break;
                 // In the tutorial the shield is usable again at once. Otherwise the cooldown
                 // starts.
-                case PowerupTypes.Shield: shieldCooldown = GameManager.instance.tutorialOn; break;
+                case PowerupTypes.Shield: shieldReady = GameManager.instance.tutorialOn; break;
                 default: break;
             }
         }
@@ -2025,7 +2025,7 @@ namespace InfiniteRunner.Player
         /// Setting this to false starts a 2 s cooldown of unpaused time before the shield can be
         /// used again. Setting it to true makes it usable at once and raises OnShieldEnabled.
         /// </summary>
-        public bool shieldCooldown {
+        public bool shieldReady {
             get
             {
                 return _useShield;
